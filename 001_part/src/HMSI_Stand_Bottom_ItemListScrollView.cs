@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Offset and drag camera of the bottom item list, set in the inspector.
+/// </summary>
+public class HMSI_Stand_Bottom_ItemListScrollView : MonoBehaviour
+{
+	public GameObject	Offset	= null;
+	public UIDraggableCamera	DraggCam	= null;
+	
+	void Start ()
+	{
+
+	}
+	
+	void Update ()
+	{
+		
+	}
+}

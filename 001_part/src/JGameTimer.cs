@@ -1,0 +1,70 @@
+using UnityEngine;
+
+public class JGameTimer : MonoBehaviour
+{
+    private static JGameTimer m_Instance = null;
+    public static JGameTimer I
+    {
+        get
+        {
+            if (null == m_Instance)
+            {
+                m_Instance = FindObjectOfType(typeof(JGameTimer)) as JGameTimer;
+            }
+
+            return m_Instance;
+        }
+    }
+
+    void Start()
+    {
+        InitTurn();
+    }
+
+    void Update()
+    {
+        if (TimerOn)
+        {
+            if (!GetTurnTimeStop())
+            {
+                // While stopped, turntime is frozen but timeCheck does not move. With timeCheck
+                // 10, a stop at 13 and a resume at 20, turntime becomes 10.
+                turntime = Time.time - timeCheck;
+            }
+            
+            // Fires once per turn, on the first frame past gameturnseconds (15 s by default),
+            // until InitTurn clears it.
+            if (!GetTurnTimeOver() && !GetTurnTimeStop() && turntime > gameturnseconds)
+            {
+                SetTurnTimeOver(true);
+            }
+        }
+    }
+
+    public void SetTurnTimeOver(bool over)
+    { TurnTimeOver = over; }
+    public bool GetTurnTimeOver()
+    { return TurnTimeOver; }
+
+    public void SetTurnTimeStop(bool stop)
+    { TurnTimeStop = stop; }
+    public bool GetTurnTimeStop()
+    { return TurnTimeStop; }
+
+    public void InitTurn()
+    {
+        SetTurnTimeOver(false);
+        SetTurnTimeStop(false);
+        PhotonTimer.turntime = 0;
+        timeCheck = Time.time;
+    }
+
+    [SerializeField]
+    public bool TimerOn = false;
+
+    public float turntime = 0.0f;
+    public float gameturnseconds = 15.0f;
+    public float timeCheck = 0.0f;
+    bool TurnTimeOver = false;
+    bool TurnTimeStop = false;
+}
