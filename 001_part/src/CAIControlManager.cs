@@ -326,7 +326,7 @@ public class CAIControlManager : MonoBehaviour
 									
 									ServerFunction.I.GameCutIn(MotionMng.UInfo.nCharNum);
 									
-									if(Mng.I.MeUserInfo.cRoomInfo.eTurnTime == E_TIMETABLE.E_TEN)
+									if(Mng.I.MeUserInfo.cRoomInfo.eTurnTime == E_TT.E_10SEC)
 									{
 										ServerFunction.I.SetTurnTime(PrintTime.I.PrintTimeText);
 									}

@@ -5,6 +5,9 @@ public enum E_WHO
     E_ME = 0,
     E_OTHER,
 	E_AI,
+	E_MAX,
+	E_NORMAL = E_ME,
+	E_PLAYER = E_ME,
 };
 
 /// <summary>

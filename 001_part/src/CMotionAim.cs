@@ -304,7 +304,7 @@ public class CMotionAim : CState
 
                     // In 10-second rooms, the time left on the display is written back as the turn
                     // time when the shot is fired.
-                    if (Mng.I.MeUserInfo.cRoomInfo.eTurnTime == E_LIMITT.E_10SEC)
+                    if (Mng.I.MeUserInfo.cRoomInfo.eTurnTime == E_TT.E_10SEC)
                     {
                         ServerFunction.I.SetTurnTime(PrintTime.I.PrintTimeText);
                     }
@@ -355,7 +355,7 @@ public class CMotionAim : CState
 						// 100 with a multiplier of 2 and a base of 10 gives 210.
 						fDistance *= cMng.cCharRoot.fDistancePower;
 						fDistance += cMng.cCharRoot.fPowerBasic;
-						if (Mng.I.MeUserInfo.cRoomInfo.eTurnTime == E_LIMITT.E_10SEC)
+						if (Mng.I.MeUserInfo.cRoomInfo.eTurnTime == E_TT.E_10SEC)
 						{
 							ServerFunction.I.SetTurnTime(PrintTime.I.PrintTimeText);
 						}

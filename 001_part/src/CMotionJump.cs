@@ -48,7 +48,7 @@ public class CMotionJump : CState {
 		bJumpDownChange		= false;
 		// The facing is captured once, so changing direction mid-air does not change the
 		// horizontal drift.
-		if(cMng.eCharDir == E_CHAR_DIR.E_LEFT_DIR)
+		if(cMng.eCharDir == E_DIR.E_LEFT)
 		{
 			cMng.cSpriteCtrl.Mirror = true;
 			bMirror = true;

@@ -1,16 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// OVER marks the end of the enum and is not set anywhere in this code.
-/// </summary>
-public enum E_D_BLOCK_SPECIAL_STATE
-{
-	E_D_BLOCK_STATE_NONE = 0,
-	E_D_BLOCK_STATE_ICE,
-
-	E_D_BLOCK_STATE_OVER,
-}
-
 public class DBlockMotionMng : MonoBehaviour {
 	public CState[] pcStates;
 	public int[]	pnKeyStates;

@@ -7,7 +7,7 @@ public class DTopRankLevelLabel : MonoBehaviour {
 	void Start () {
 		// The character number is normalised with CalcBaseCharNum before lookup, and the level is
 		// also stored in DTakeItem.nCharLevel for later screens.
-		int nChar = HEtcMng.I.CalcBaseCharNum(Mng.I.MeUserInfo.UserTable.character.ToString());	// 캐릭터 번호
+		short nChar = HEtcMng.I.CalcBaseCharNum(Mng.I.MeUserInfo.UserTable.character.ToString());	// 캐릭터 번호
 		short sLevel = Mng.I.MeUserInfo.UserTable.CharacterDic [nChar].level;	
 		DTakeItem.nCharLevel = sLevel;
 		pLabel.text = sLevel.ToString();

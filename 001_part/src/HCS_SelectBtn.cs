@@ -1,6 +1,5 @@
 using UnityEngine;
 using GameCommon;
-using PROTOCOL.GAME.REQUEST;
 using JsonFx.Json;
 
 public class HCS_SelectBtn : MonoBehaviour {

@@ -1,6 +1,5 @@
 using GameCommon;
 using UnityEngine;
-using PROTOCOL.GAME.REQUEST;
 
 public class HCS_SlotsBtn : MonoBehaviour 
 {

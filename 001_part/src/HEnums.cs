@@ -23,7 +23,14 @@ public enum E_BGM_GAME
 	E_BGM_MAP3,
 	E_BGM_MAP4,
 	E_BGM_MAP5,
-	E_BGM_MAX
+	E_BGM_MAX,
+	ROOM = E_BGM_ROOM,
+	FIRST = E_BGM_MAP0,
+	SECOND = E_BGM_MAP1,
+	THIRD = E_BGM_MAP2,
+	FOURTH = E_BGM_MAP3,
+	FIFTH = E_BGM_MAP4,
+	SIXTH = E_BGM_MAP5
 }
 public enum E_CHARACTER_NAME
 {
@@ -136,6 +143,7 @@ public enum E_H_COMMUNITYPOPUP
 {
 	E_FRIENDINFO = 0,
 	E_FACEBOOKFRINDINFO,
+	E_NONE,
 	E_MAX
 }
 public enum E_H_EQUIP_ITEM_INVENTAP
@@ -222,4 +230,240 @@ public enum E_H_SLOTORINVEN
 {
 	E_SLOT = 0,
 	E_INVEN,
+}
+public enum E_J_GAMEMODE
+{
+	E_J_GAMEMODE_BATTLE = 0,
+	E_J_GAMEMODE_SINGLEPLAY = E_J_GAMEMODE_BATTLE,
+	E_J_GAMEMODE_USERBATTLE,
+	E_J_GAMEMODE_ADVENTURE,
+	E_J_GAMEMODE_SINGLE = E_J_GAMEMODE_ADVENTURE,
+	E_J_GAMEMODE_KART,
+	E_MAX
+}
+/// <summary>
+/// Stored in the room's "OneTeam" property: 0 each player for himself, 1 two teams. The other
+/// names for the first are the ones the battle scripts use.
+/// </summary>
+public enum E_OT
+{
+	E_ONEPLAY = 0,
+	E_SOLOPLAY = E_ONEPLAY,
+	E_SINGLE = E_ONEPLAY,
+	E_ONE = E_ONEPLAY,
+	E_OT01 = E_ONEPLAY,
+	E_USERPLAY = E_ONEPLAY,
+	E_TEAMPLAY,
+	E_MAX
+}
+public enum E_QF
+{
+	E_QUICK = 0,
+	E_FIND,
+	E_MAX
+}
+public enum E_STARTREADY
+{
+	E_NOREADY = 0,
+	E_CLICKREADY,
+	E_NOSTART,
+	E_MAX
+}
+public enum E_PROTECTED_PUBLIC
+{
+	E_PUBLIC = 0,
+	E_PROTECTED
+}
+public enum E_J_ROOMBTN
+{
+	E_J_ROOMBTN_START = 0,
+	E_J_ROOMBTN_READY,
+	E_J_ROOMBTN_CANCEL,
+	E_MAX
+}
+public enum E_H_USERCHARSKINCHAR
+{
+	E_BASECHARACTER = 0,
+	E_SKINCHARACTER
+}
+public enum E_TEAMCOLOR
+{
+	E_RED = 0,
+	E_BLUE,
+	E_WHITE,
+	E_MAX
+}
+/// <summary>
+/// The room's turn time, which is also each character's game mode. Turn by turn (one shot, 15
+/// seconds a turn) is the default and answers to all of its names.
+/// </summary>
+public enum E_TT
+{
+	E_COUNT = 0,
+	E_NOT_TIME = E_COUNT,
+	E_INDIVIDUAL = E_COUNT,
+	E_15SECOND = E_COUNT,
+	E_TIME,
+	E_10SEC,
+	E_MAX
+}
+/// <summary>
+/// Key and state numbers of a character, as in E_CHAR_KEY_STATE and E_CHAR_MOTION_STATE.
+/// </summary>
+public enum E_KEY
+{
+	E_KEY_JUMP = 3,
+	E_KEY_FALL = 4,
+	E_KEY_DIE = 6,
+	E_KEY_DAMAGE = 8
+}
+public enum E_STATE
+{
+	E_AIM = 2
+}
+public enum STATETYPE
+{
+	DIE = 6
+}
+public enum E_CHARSTATE
+{
+	ENUM_STATE_HIT = 8
+}
+/// <summary>
+/// Item numbers, the index into the item managers' cItemActive.
+/// </summary>
+public enum ItemEnum
+{
+	NONE = -1,
+	NULL = 0,
+	HEAL,
+	POWERUP,
+	MOVE,
+	STHEAL,
+	SCALEUP,
+	HEAL_MISSILE,
+	SUMMON,
+	POISON_MISSILE,
+	ICE_MISSILE,
+	SHIELD,
+	INVISIBLE,
+	BLIND_MISSILE,
+	MAX_ITEM
+}
+public enum ACTIVE
+{
+	GRAVITY = (int)ItemEnum.SHIELD,
+	SPARTAN = (int)ItemEnum.INVISIBLE
+}
+public enum ITEM_EFFECT_CASE
+{
+	POISON = (int)ItemEnum.POISON_MISSILE,
+	ICE = (int)ItemEnum.ICE_MISSILE
+}
+public enum ECharNum
+{
+	NARAE = 1000,
+	DOLF = 1100,
+	SELEN = 1200,
+	JENNY = 1300,
+	ARUCARD = 1400
+}
+public enum TouchPhaseEnum
+{
+	BEGAN = 0,
+	MOVED,
+	STATIONARY,
+	ENDED,
+	CANCELED
+}
+public enum E_J_5_GAMESCENE
+{
+	E_JGAMESCENE = 0,
+	E_MAX
+}
+public enum E_J_6_RESULTSCENE
+{
+	E_JRESULTSCENE = 0,
+	E_MAX
+}
+public enum E_J_SETINFOWHO
+{
+	E_J_SETINFOWHO_ME = 0,
+	E_J_SETINFOWHO_AI,
+	E_J_SETINFOWHO_SUPPORT,
+	E_J_SETINFOWHO_USERBATTLE,
+	E_MAX
+}
+public enum LanguageState
+{
+	ENG = 0,
+	KOR,
+}
+public enum E_TEXT_GAME
+{
+	E_TEXT_START = 0,
+	E_TURN_START,
+	E_TEXT_HERRYUP,
+	E_SUDDEN_DEATH,
+	E_TEXT_GAMEOVER,
+	E_GAME_OVER_RESULT,
+}
+/// <summary>
+/// Popup lines: each value is its index in HConfigMng.MessageTextList, as its name's number says.
+/// </summary>
+public enum E_H_INFOMESSAGE_LINE
+{
+	E_INFOMESSAGE_LINE_01_SERVERNOTRESPONSING = 1,
+	E_INFOMESSAGE_LINE_26_SYSTEMERROR = 26,
+	E_INFOMESSAGE_LINE_27_RESTART = 27,
+	E_INFOMESSAGE_LINE_41_TRYLATER = 41,
+}
+/// <summary>
+/// First popup line (index in HConfigMng.MessageTextList): the same lines the other Fail (26),
+/// Error (1) and inventory-full (19) popups use.
+/// </summary>
+public enum E_H_POPUPINFO
+{
+	E_ERROR_TEXT = 1,
+	E_COMMON_INVENFULL = 19,
+	E_RECONNECT = 26,
+}
+/// <summary>
+/// Second popup line (index in HConfigMng.MessageTextList) shown with the HCommon_Exit3Btn popups.
+/// </summary>
+public enum E_H_POPUPTYPE
+{
+	E_EXIT_3BTN = 27,
+}
+/// <summary>
+/// Index in HConfigMng's E_CHARACTERSUPPORT text list.
+/// </summary>
+public enum E_CharacterSupportText
+{
+	ATTACK = 0,
+	DEFENCE,
+	RANGE,
+	STAMINA,
+}
+/// <summary>
+/// Popup lines (index in HConfigMng.MessageTextList) of a failed request, as in the other Fail popups.
+/// </summary>
+public enum EMsgIdx
+{
+	TaskFail = 26,
+	TryAgain = 27,
+}
+public enum E_J_AUDIO
+{
+	E_J_AUDIO_BG = 0,
+	E_J_AUDIO_EFFECT,
+	E_J_AUDIO_NGUIBTN,
+}
+/// <summary>
+/// Each value is a child index under GameSoundManager.
+/// </summary>
+public enum E_SOUND_GAME
+{
+	E_SOUND_START = 0,
+	E_SOUND_JUMP,
 }

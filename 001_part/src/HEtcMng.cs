@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO.Compression;
 using System.Text;
 
-using P31RestKit;
 using GameCommon;
 
 public class HEtcMng : MonoBehaviour {

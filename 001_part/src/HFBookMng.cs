@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using Prime31;
-using BelvotecUtils;
-using MiniJSON;
 using JsonFx.Json;
 
 /// <summary>

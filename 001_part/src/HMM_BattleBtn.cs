@@ -46,7 +46,7 @@ public class HMM_BattleBtn : MonoBehaviour
 	}
 	
 	
-	private void OnBattleGameRankingSendFail()
+	private void OnBattleGameRankingFail()
 	{
 		if (bCheck)
 		{
@@ -67,7 +67,7 @@ public class HMM_BattleBtn : MonoBehaviour
 	/// <summary>
 	/// A server that does not respond sends the player back to the first scene.
 	/// </summary>
-	private void OnBattleGameRankingSendError()
+	private void OnBattleGameRankingError()
 	{
 		if (bCheck)
 		{

@@ -67,6 +67,15 @@ public class HMM_CustomBtn : MonoBehaviour
             }
         }
     }
+    /// <summary>
+    /// Photon callback once connected and in the lobby: the player's properties go up, then the
+    /// room lobby opens.
+    /// </summary>
+    private void OnJoinedLobby()
+    {
+        Mng.I.SetMePlayerInfoInHashTable();
+        HEtcMng.I.LoadLevelAsync("9_Room");
+    }
     private void OnSlotSkillFail()
     {
         if (bCheck2)

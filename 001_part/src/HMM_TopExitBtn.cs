@@ -79,13 +79,12 @@ public class HMM_TopExitBtn : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Photon callback after leaving a room; the scene name passed is lowercase, unlike the
-    /// "9_Room" checked in OnClick.
+    /// Photon callback after leaving a room: back to the room lobby.
     /// </summary>
     private void OnLeftRoom()
     {
 
-        HEtcMng.I.LoadLevelAsync("9_room");
+        HEtcMng.I.LoadLevelAsync("9_Room");
         Mng.I.MeUserInfo.SetStartReady(E_STARTREADY.E_NOREADY);
         Mng.I.MeUserInfo.SetMaster(0);
     }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ExitGames.Client.Photon;
 
 /// <summary>
 /// The result screen state; the A key spawns the win label prefab.

@@ -179,7 +179,7 @@ public class JRoomMng : MonoBehaviour {
             {
                 foreach (PhotonPlayer PlayerInfo in PhotonNetwork.playerList)                       //현재 접속하고 있는 유저 리스트 중에서
                 {
-                    int MiniRoomPos = (int)PlayerInfo.customProperties["MiniRoomPos"];              //그 유저의 미니룸 위치가 ☆중복된 경우가 있는지
+                    int PlayerMiniRoomPos = (int)PlayerInfo.customProperties["MiniRoomPos"];              //그 유저의 미니룸 위치가 ☆중복된 경우가 있는지
                     
                     Overlap.Clear();                                                                //겹치는 자리 계산해주기
 
@@ -199,7 +199,7 @@ public class JRoomMng : MonoBehaviour {
                     bool IsOverlap = false;
                     for (int i = 0; i < Overlap.Count; i++)
                     {
-                        if (MiniRoomPos == Overlap[i])                                              //현재 미니룸위치와 겹치는 Overlap[i]에서의 i가 있는지 확인
+                        if (PlayerMiniRoomPos == Overlap[i])                                              //현재 미니룸위치와 겹치는 Overlap[i]에서의 i가 있는지 확인
                         {
                             IsOverlap = true;
                             break;

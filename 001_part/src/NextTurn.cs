@@ -22,7 +22,7 @@ public class NextTurn : MonoBehaviour
     void OnDestroy()
     {
         if (Application.loadedLevelName == "5_Game"
-                && (int)Mng.I.MeUserInfo.cRoomInfo.eTurnTime == (int)ETurnTime.E_15SECOND)
+                && (int)Mng.I.MeUserInfo.cRoomInfo.eTurnTime == (int)E_TT.E_15SECOND)
         {
             if (TurnChange && (ShotGame == null) && CreateCoin == false)
             {                

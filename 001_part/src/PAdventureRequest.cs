@@ -5,7 +5,6 @@ using JsonFx.Json;
 using System;
 using System.Text;
 using GameCommon;
-using P31RestKit;
 
 public class PAdventureRequest : MonoBehaviour
 {
@@ -45,7 +44,7 @@ public class PAdventureRequest : MonoBehaviour
 		if (true == www.isDone && null == www.error) {
 			PAdventureResponse.ReceiveAdventureStart(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.FAILURE_ADVENTURE_START);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnAdventureStartError);
 		}
 	}
 	
@@ -80,7 +79,7 @@ public class PAdventureRequest : MonoBehaviour
 		if (true == www.isDone && null == www.error) {
 			PAdventureResponse.ReceiveAdventureResult(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.FAILURE_ADVENTURE_FINISH);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnAdventureResultError);
 		}
 	}
 	
@@ -110,7 +109,7 @@ public class PAdventureRequest : MonoBehaviour
 		if (true == www.isDone && null == www.error) {
 			PAdventureResponse.ReceiveAdventureRanking(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.FAILURE_ADVENTURE_GET_RANKING);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnAdventureRankingError);
 		}
 	}
 	

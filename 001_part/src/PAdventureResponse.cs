@@ -26,7 +26,7 @@ public class PAdventureResponse : MonoBehaviour
                     Debug.Log("ret : " + xn["ret"].InnerText);
                     Debug.Log("retmsg : " + xn["retmsg"].InnerText);
 
-                    HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.NETWORKING_MESSAGE_DO_INFO_07);
+                    HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnServerOff);
                     return;
                 }
             }
@@ -36,7 +36,7 @@ public class PAdventureResponse : MonoBehaviour
             {
                 if (Convert.ToInt64(xn["ret"].InnerText) == (long)PReturn_Data.iType.LoginOverLap)
                 {
-                    HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.NETWORKING_MESSAGE_DO_INFO_04);
+                    HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
                     return;
                 }
             }
@@ -60,11 +60,11 @@ public class PAdventureResponse : MonoBehaviour
 
             if (nodeCount == sucNodeCount)
             {
-                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.NETWORKING_MESSAGE_DO_ADVENTURE_START_01);
+                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnAdventureStartSuccess);
             }
             else
             {
-                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.NETWORKING_MESSAGE_DO_ADVENTURE_START_02);
+                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnAdventureStartFail);
             }
         }
     }
@@ -88,7 +88,7 @@ public class PAdventureResponse : MonoBehaviour
                     Debug.Log("ret : " + xn["ret"].InnerText);
                     Debug.Log("retmsg : " + xn["retmsg"].InnerText);
 
-                    HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.NETWORKING_MESSAGE_DO_INFO_07);
+                    HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnServerOff);
                     return;
                 }
             }
@@ -98,7 +98,7 @@ public class PAdventureResponse : MonoBehaviour
             {
                 if (Convert.ToInt64(xn["ret"].InnerText) == (long)PReturn_Data.iType.LoginOverLap)
                 {
-                    HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.NETWORKING_MESSAGE_DO_INFO_04);
+                    HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
                     return;
                 }
             }
@@ -130,7 +130,7 @@ public class PAdventureResponse : MonoBehaviour
                     }
                     catch
                     {
-                        HPrefabMng.I.CreateMessagePopupPrefab("HCommon_Exit3Btn", new Vector3(0, 0, -5.0f), (int)PGameNetworkingMessage.NETWORKING_MESSAGE_DO_INFO_04, (int)PGameNetworkingMessage.NETWORKING_MESSAGE_DO_INFO_07, false, E_H_POPUPWINDOWTYPE.E_OK);
+                        HPrefabMng.I.CreateMessagePopupPrefab("HCommon_Exit3Btn", new Vector3(0, 0, -5.0f), (int)PGameNetworkingMessage.OnOverlapAccess, (int)PGameNetworkingMessage.OnServerOff, false, E_H_POPUPWINDOWTYPE.E_OK);
                         HEtcMng.I.AuthenticationRequest.SendLogFail(Mng.I.MeUserInfo.UserTable.user.ToString(), "ReceiveAdventureRanking() {" + xn["nick"].InnerText + "} [PAdventureResponse.cs]");
                         return;
                     }
@@ -164,11 +164,11 @@ public class PAdventureResponse : MonoBehaviour
 
             if (nodeCount == sucNodeCount)
             {
-                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.NETWORKING_MESSAGE_DO_ADVENTURE_RANKING_01);
+                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnAdventureRankingSuccess);
             }
             else
             {
-                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.NETWORKING_MESSAGE_DO_ADVENTURE_RANKING_02);
+                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnAdventureRankingFail);
             }
         }
     }
@@ -195,7 +195,7 @@ public class PAdventureResponse : MonoBehaviour
                     Debug.Log("ret : " + xn["ret"].InnerText);
                     Debug.Log("retmsg : " + xn["retmsg"].InnerText);
 
-                    HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.NETWORKING_MESSAGE_DO_INFO_07);
+                    HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnServerOff);
                     return;
                 }
             }
@@ -207,7 +207,7 @@ public class PAdventureResponse : MonoBehaviour
                 {
                     if (Convert.ToInt64(xn["ret"].InnerText) == (long)PReturn_Data.iType.LoginOverLap)
                     {
-                        HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.NETWORKING_MESSAGE_DO_INFO_04);
+                        HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
                         return;
                     }
                 }
@@ -280,7 +280,7 @@ public class PAdventureResponse : MonoBehaviour
                         if (Convert.ToInt32(xn["missioncheck"].InnerText) == 1)
                         {
                             Debug.Log("Mission missioncheck");
-                            HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.NETWORKING_MESSAGE_MISSION_01);
+                            HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnMissionComplete);
                             Debug.Log("Mission ETCMng");
                             DTakeItem.MissionData.Add(Mng.I.MeUserInfo.UserTable.MissionData[missionnum]);
                             Debug.Log("Mission DTakeItem.Add");
@@ -329,15 +329,15 @@ public class PAdventureResponse : MonoBehaviour
 
             if (bExceptionCheck == true)
             {
-                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.NETWORKING_MESSAGE_DO_ADVENTURE_RESULT_03);
+                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnAdventureResultError);
             }
             else if (nodeCount == sucNodeCount)
             {
-                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.NETWORKING_MESSAGE_DO_ADVENTURE_RESULT_01);
+                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnAdventureResultSuccess);
             }
             else
             {
-                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.NETWORKING_MESSAGE_DO_ADVENTURE_RESULT_02);
+                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnAdventureResultFail);
             }
         }
     }

@@ -36,7 +36,7 @@ public class PAuthenticationRequest : MonoBehaviour
         }
         else
         {
-            HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.NETWORKING_MESSAGE_DO_LOGIN_01);
+            HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnLoginError);
         }
 
         StopCoroutine("SendLoginData");
@@ -65,7 +65,7 @@ public class PAuthenticationRequest : MonoBehaviour
         }
         else
         {
-            HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.NETWORKING_MESSAGE_DO_LOGOUT_01);
+            HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnLogoutError);
         }
 
         StopCoroutine("SendLogoutData");
@@ -100,7 +100,7 @@ public class PAuthenticationRequest : MonoBehaviour
         }
         else
         {
-            HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.NETWORKING_MESSAGE_DO_REGISTER_01);
+            HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnRegisterError);
         }
 
         StopCoroutine("SendRegisterData");
@@ -131,7 +131,7 @@ public class PAuthenticationRequest : MonoBehaviour
         }
         else
         {
-            HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.NETWORKING_MESSAGE_DO_INFO_01);
+            HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnUserInfoError);
         }
 
         StopCoroutine("SendInfoData");
@@ -161,7 +161,7 @@ public class PAuthenticationRequest : MonoBehaviour
         }
         else
         {
-            HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.NETWORKING_MESSAGE_DO_INFORE_01);
+            HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnInfoRefreshError);
         }
 
         StopCoroutine("SendInfoRefreshData");
@@ -192,7 +192,7 @@ public class PAuthenticationRequest : MonoBehaviour
         }
         else
         {
-            HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.NETWORKING_MESSAGE_DO_MEMBER_LEAVE_01);
+            HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnMemberLeaveError);
         }
 
         StopCoroutine("SendMemberLeaveData");
@@ -246,7 +246,7 @@ public class PAuthenticationRequest : MonoBehaviour
         }
         else
         {
-            HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.NETWORKING_MESSAGE_DO_ONOFF_01);
+            HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnGCMOnOffError);
         }
 
         StopCoroutine("SendGCMOnOffData");

@@ -116,11 +116,11 @@ public class PAuthenticationResponse : MonoBehaviour {
 
             if (totalnum == completenum)
             {
-                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.PHTTP_AUTHENTICATION_LOGIN_SUCESS);
+                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnLoginOk);
             }
             else
             {
-                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.PHTTP_AUTHENTICATION_LOGIN_FAILED);
+                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnLoginFail);
             }
         }
     }
@@ -155,11 +155,11 @@ public class PAuthenticationResponse : MonoBehaviour {
 
             if (totalnum == completenum)
             {
-                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.PHTTP_AUTHENTICATION_LOGOUT_SUCESS);
+                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnLogoutOk);
             }
             else
             {
-                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.PHTTP_AUTHENTICATION_LOGOUT_FAILED);
+                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnLogoutFail);
             }
         }
     }
@@ -233,11 +233,11 @@ public class PAuthenticationResponse : MonoBehaviour {
 
             if (totalnum == completenum)
             {
-                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.PHTTP_AUTH_REGIST_SUCESS);
+                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnRegisterOk);
             }
             else
             {
-                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.PHTTP_AUTH_REGIST_FAILED);
+                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnRegisterFail);
             }
         }
     }
@@ -271,7 +271,7 @@ public class PAuthenticationResponse : MonoBehaviour {
                     Debug.Log("ret : " + node["ret"].InnerText);
                     Debug.Log("retmsg : " + node["retmsg"].InnerText);
 
-                    HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.PHTTP_AUTH_OUTOFSERVICE);
+                    HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnServerOff);
 
                     return;
                 }
@@ -288,7 +288,7 @@ public class PAuthenticationResponse : MonoBehaviour {
             {
                 if (Convert.ToInt64(node["ret"].InnerText) == -5)
                 {
-                    HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.PHTTP_AUTH_OVERLAP_SERROR);
+                    HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
                     return;
 
 
@@ -445,11 +445,11 @@ public class PAuthenticationResponse : MonoBehaviour {
 
             if (totalnum == completenum)
             {
-                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.PHTTP_AUTH_INIT_SCUCESS);
+                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnUserInfoSuccess);
             }
             else
             {
-                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.PHTTP_AUTH_INIT_FAILED);
+                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnUserInfoFail);
             }
         }
     }
@@ -476,7 +476,7 @@ public class PAuthenticationResponse : MonoBehaviour {
                 {
                     Debug.Log("ret : " + node["ret"].InnerText);
                     Debug.Log("retmsg : " + node["retmsg"].InnerText);
-                    HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.PHTTP_AUTH_OUTOFSERVICE);
+                    HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnServerOff);
 
                     return;
                 }
@@ -489,7 +489,7 @@ public class PAuthenticationResponse : MonoBehaviour {
             {
                 if (Convert.ToInt64(node["ret"].InnerText) == -5)
                 {
-                    HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.PHTTP_AUTH_OVERLAP_SERROR);
+                    HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
                     return;
                 }
             }
@@ -699,11 +699,11 @@ public class PAuthenticationResponse : MonoBehaviour {
 
             if (totalnum == completenum)
             {
-                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.PHTTP_AUTH_REFRESH_SCUCESS);
+                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnInfoRefreshSuccess);
             }
             else
             {
-                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.PHTTP_AUTH_REFRESH_FAILED);
+                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnInfoRefreshFail);
             }
         }
     }
@@ -753,13 +753,13 @@ public class PAuthenticationResponse : MonoBehaviour {
 
             if (totalnum == completenum)
             {
-                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.PHTTP_AUTH_LEAVE_SUCESS);
+                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnMemberLeaveOk);
 
                 return;
             }
             else
             {
-                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.PHTTP_AUTH_LEAVE_FAILED);
+                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnMemberLeaveFail);
             }
         }
     }
@@ -793,11 +793,11 @@ public class PAuthenticationResponse : MonoBehaviour {
 
             if (totalnum == completenum)
             {
-                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.PHTTP_GCM_ONOFF_SUCCESS);
+                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnGCMOnOffOk);
             }
             else
             {
-                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.PHTTP_GCM_ONOFF_FAILED);
+                HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnGCMOnOffFail);
             }
         }
     }

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Text;
 
 using JsonFx.Json;
+using GameCommon;
 
 public class PFriendsRequest : MonoBehaviour
 {
@@ -55,7 +56,7 @@ public class PFriendsRequest : MonoBehaviour
         }
         else
         {
-            HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.PHTTP_FRIEND_ADD_ALL_FAILED);
+            HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnFriendAddAllError);
         }
     }
 
@@ -91,7 +92,7 @@ public class PFriendsRequest : MonoBehaviour
         }
         else
         {
-            HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.PHTTP_FRIEND_INFO_FAILED);
+            HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnFriendInfoError);
 
         }
 
@@ -126,7 +127,7 @@ public class PFriendsRequest : MonoBehaviour
         }
         else
         {
-            HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.PHTTP_FRIEND_SELECT_FAILED);
+            HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnFriendSelectError);
 
         }
 
@@ -162,7 +163,7 @@ public class PFriendsRequest : MonoBehaviour
         }
         else
         {
-            HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.PHTTP_FRIEND_TICKET_SEND_FAILED);
+            HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnFriendTicketSendError);
 
         }
 
@@ -197,7 +198,7 @@ public class PFriendsRequest : MonoBehaviour
         }
         else
         {
-            HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.PHTTP_FRIEND_INVITE_TICKET_FAILED);
+            HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnFriendInviteSendError);
 
         }
 

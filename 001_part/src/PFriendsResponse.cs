@@ -3,7 +3,6 @@ using GameCommon;
 using UnityEngine;
 using System.Xml;
 using JsonFx.Json;
-using P31RestKit;
 
 public class PFriendsResponse : MonoBehaviour
 {
@@ -47,11 +46,11 @@ public class PFriendsResponse : MonoBehaviour
 			// 수신받은 data 확인
 			if(iResultCount == iNodeCount)
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.FRIEND_ADD_SUCCESS);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnFriendAddALLSuccess);
 			}
 			else
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.FRIEND_ADD_NO_DATA);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnFriendAddAllFail);
 			}
 		}
 	}
@@ -78,7 +77,7 @@ public class PFriendsResponse : MonoBehaviour
 				{
 					Debug.Log("ret : " + data["ret"].InnerText);
 					Debug.Log("retmsg : " + data["retmsg"].InnerText);
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.RECEIVE_ONOFF_FAIL);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnServerOff);
 					return;
 				}
 			}
@@ -88,7 +87,7 @@ public class PFriendsResponse : MonoBehaviour
 			{
 				if(Convert.ToInt64(data["ret"].InnerText) == -5)
 				{
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.RECEIVE_OVERLAP_FAIL);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
 					return;
 				}
 			}
@@ -149,11 +148,11 @@ public class PFriendsResponse : MonoBehaviour
 			// 수신받은 data 확인
 			if(iResultCount == iNodeCount)
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.FRIEND_INFO_SUCCESS);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnFriendInfoSuccess);
 			}
 			else
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.FRIEND_INFO_NO_DATA);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnFriendInfoFail);
 			}
 		}
 	}
@@ -178,7 +177,7 @@ public class PFriendsResponse : MonoBehaviour
 				{
 					Debug.Log("ret : " + data["ret"].InnerText);
 					Debug.Log("retmsg : " + data["retmsg"].InnerText);
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.RECEIVE_ONOFF_FAIL);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnServerOff);
 					return;
 				}
 			}
@@ -188,7 +187,7 @@ public class PFriendsResponse : MonoBehaviour
 			{
 				if(Convert.ToInt64(data["ret"].InnerText) == -5)
 				{
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.RECEIVE_OVERLAP_FAIL);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
 					return;
 				}
 			}
@@ -316,11 +315,11 @@ public class PFriendsResponse : MonoBehaviour
 			// 수신받은 data 확인
 			if(iResultCount == iNodeCount)
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.FRIEND_SELECT_SUCCESS);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnFriendSelectSuccess);
 			}
 			else
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.FRIEND_SELECT_FAIL);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnFriendSelectFail);
 			}
 		};
 	}
@@ -344,7 +343,7 @@ public class PFriendsResponse : MonoBehaviour
 				{
 					Debug.Log("ret : " + data["ret"].InnerText);
 					Debug.Log("retmsg : " + data["retmsg"].InnerText);
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.RECEIVE_ONOFF_FAIL);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnServerOff);
 					return;
 				}
 			}
@@ -354,7 +353,7 @@ public class PFriendsResponse : MonoBehaviour
 			{
 				if(Convert.ToInt64(data["ret"].InnerText) == -5)
 				{
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.RECEIVE_OVERLAP_FAIL);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
 					return;
 				}
 			}
@@ -376,11 +375,11 @@ public class PFriendsResponse : MonoBehaviour
 			// 수신받은 data 확인
 			if(iResultCount == iNodeCount)
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.FRIEND_TICKET_SEND_SUCCESS);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnFriendTicketSendSuccess);
 			}
 			else
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.FRIEND_TICKET_SEND_FAIL);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnFriendTicketSendFail);
 			}
 		};
 		
@@ -406,7 +405,7 @@ public class PFriendsResponse : MonoBehaviour
 				{
 					Debug.Log("ret : " + data["ret"].InnerText);
 					Debug.Log("retmsg : " + data["retmsg"].InnerText);
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.RECEIVE_ONOFF_FAIL);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnServerOff);
 					return;
 				}
 			}
@@ -416,7 +415,7 @@ public class PFriendsResponse : MonoBehaviour
 			{
 				if(Convert.ToInt64(data["ret"].InnerText) == -5)
 				{
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.RECEIVE_OVERLAP_FAIL);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
 					return;
 				}
 			}
@@ -436,11 +435,11 @@ public class PFriendsResponse : MonoBehaviour
 			// 수신받은 data 확인
 			if(iResultCount == iNodeCount)
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.FRIEND_INVITE_TICKET_SUCCESS);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnFriendInviteSuccess);
 			}
 			else
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.FRIEND_INVITE_TICKET_FAIL);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnFriendInviteSendFail);
 			}
 		};
 		

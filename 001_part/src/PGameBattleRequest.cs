@@ -37,7 +37,7 @@ public class PGameBattleRequest : MonoBehaviour
 		}
 		else
 		{
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.BATTLE_GAME_RANKING_FAIL);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnBattleGameRankingError);
 		}
 	}
 	
@@ -70,7 +70,7 @@ public class PGameBattleRequest : MonoBehaviour
 		}
 		else
 		{
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.BATTLE_GAME_SELECT_FAIL);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnBattleGameSelectError);
 		}
 	}
 	
@@ -103,7 +103,7 @@ public class PGameBattleRequest : MonoBehaviour
 		}
 		else
 		{
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.BATTLE_GAME_START_FAIL);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnBattleGameStartError);
 		}
 		
 	}
@@ -137,7 +137,7 @@ public class PGameBattleRequest : MonoBehaviour
 		}
 		else
 		{
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.BATTLE_GAME_FRIEND_START_FAIL);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnBattleGameFriendStartError);
 		}
 		
 	}

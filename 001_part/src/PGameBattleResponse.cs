@@ -37,7 +37,7 @@ public class PGameBattleResponse : MonoBehaviour
 				{
 					Debug.Log("ret : " + node["ret"].InnerText);
 					Debug.Log("retmsg : " + node["retmsg"].InnerText);
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnOffCheck);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnServerOff);
 					return;
 				}
 			}
@@ -46,7 +46,7 @@ public class PGameBattleResponse : MonoBehaviour
 			{			
 				if(Convert.ToInt64(node["ret"].InnerText) == -5)
 				{
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.Overlap);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
 					return;
 				}			
 			}
@@ -89,11 +89,11 @@ public class PGameBattleResponse : MonoBehaviour
 			
 			if (subtotalcount == subsuccesscount)
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.BattleRankingSuccess);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnBattleGameRankingSuccess);
 			}
 			else
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.BattleRankingFailed);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnBattleGameRankingFail);
 			}		
 		}
     }
@@ -121,7 +121,7 @@ public class PGameBattleResponse : MonoBehaviour
 				{
 					Debug.Log("ret : " + node["ret"].InnerText);
 					Debug.Log("retmsg : " + node["retmsg"].InnerText);
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnOffCheck);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnServerOff);
 					return;
 				}
 			}
@@ -130,7 +130,7 @@ public class PGameBattleResponse : MonoBehaviour
 			{			
 				if(Convert.ToInt64(node["ret"].InnerText) == -5)
 				{
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.Overlap);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
 					return;
 				}			
 			}
@@ -278,11 +278,11 @@ public class PGameBattleResponse : MonoBehaviour
 			
 			if (subtotalcount == subsuccesscount)
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.BattleSelectSuccess);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnBattleGameSelectSuccess);
 			}
 			else
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.BattleSelectFailed);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnBattleGameSelectFail);
 			}
 		}
     }
@@ -310,7 +310,7 @@ public class PGameBattleResponse : MonoBehaviour
 				{
 					Debug.Log("ret : " + node["ret"].InnerText);
 					Debug.Log("retmsg : " + node["retmsg"].InnerText);
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnOffCheck);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnServerOff);
 					return;
 				}
 			}
@@ -319,7 +319,7 @@ public class PGameBattleResponse : MonoBehaviour
 			{			
 				if(Convert.ToInt64(node["ret"].InnerText) == -5)
 				{
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.Overlap);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
 					return;
 				}			
 			}
@@ -343,11 +343,11 @@ public class PGameBattleResponse : MonoBehaviour
 			
 			if (subtotalcount ==subsuccesscount)
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.BattleStartSuccess);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnBattleGameStartSuccess);
 			}
 			else
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.BattleStartFailed);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnBattleGameStartFail);
 			}
 		}
     }
@@ -375,7 +375,7 @@ public class PGameBattleResponse : MonoBehaviour
 				{
 					Debug.Log("ret : " + node["ret"].InnerText);
 					Debug.Log("retmsg : " + node["retmsg"].InnerText);
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnOffCheck);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnServerOff);
 					return;
 				}
 			}
@@ -384,7 +384,7 @@ public class PGameBattleResponse : MonoBehaviour
 			{			
 				if(Convert.ToInt64(node["ret"].InnerText) == -5)
 				{
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.Overlap);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
 					return;
 				}			
 			}
@@ -406,11 +406,11 @@ public class PGameBattleResponse : MonoBehaviour
 			
 			if (subtotalcount ==subsuccesscount)
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.BattleFriendStartSuccess);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnBattleGameFriendStartSuccess);
 			}
 			else
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.BattleFriendStartFailed);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnBattleGameFriendStartFail);
 			}
 		}
     }
@@ -448,7 +448,7 @@ public class PGameBattleResponse : MonoBehaviour
 				{
 					Debug.Log("ret : " + node["ret"].InnerText);
 					Debug.Log("retmsg : " + node["retmsg"].InnerText);
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnOffCheck);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnServerOff);
 					return;
 				}
 			}
@@ -457,7 +457,7 @@ public class PGameBattleResponse : MonoBehaviour
 			{			
 				if(Convert.ToInt64(node["ret"].InnerText) == -5)
 				{
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.Overlap);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
 					return;
 				}			
 			}
@@ -523,7 +523,7 @@ public class PGameBattleResponse : MonoBehaviour
 					// mission is added to CompleteMission.
 					if (Convert.ToInt32(node["missioncheck"].InnerText) == 1)
 					{
-						HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.MissionResultCheck);
+						HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnMissionComplete);
 						JGameDataMng.I.CompleteMission.Add(Mng.I.MeUserInfo.UserTable.MissionData[short.Parse(node["num"].InnerText)]);
 					}			
 						
@@ -583,11 +583,11 @@ public class PGameBattleResponse : MonoBehaviour
 			
 			if (subtotalcount == subsuccesscount)
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.BattleResultSuccess);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnBattleGameResultSuccess);
 			}
 			else
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.BattleResultFailed);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnBattleGameResultFail);
 			}
 		}
     }

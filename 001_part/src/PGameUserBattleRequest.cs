@@ -37,7 +37,7 @@ public class PGameUserBattleRequest : MonoBehaviour
 			if(www.isDone && www.error == null)
 				PGameUserBattleResponse.ReceiveUserBattleStart(www.text);
 			else
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_USERBATTLE_GAME_START_FAILED);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnUserBattleGameStartError);
 		}
 	}
 
@@ -65,7 +65,7 @@ public class PGameUserBattleRequest : MonoBehaviour
 			if(www.isDone && www.error == null)
 				PGameUserBattleResponse.ReceiveUserBattleResult(www.text);
 			else
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_USERBATTLE_GAME_SCORE_FAILED);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnUserBattleGameResultError);
 		}
 	}
 
@@ -92,7 +92,7 @@ public class PGameUserBattleRequest : MonoBehaviour
 			if(www.isDone && www.error == null)
 				PGameUserBattleResponse.ReceiveUserBattleConnect(www.text);
 			else
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_USERBATTLE_GAME_SCORE_FAILED);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnUserBattleGameConnectError);
 		}
 	}
 

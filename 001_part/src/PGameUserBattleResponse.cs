@@ -29,7 +29,7 @@ public class PGameUserBattleResponse : MonoBehaviour
 				{
 					Debug.Log("ret : " + xml["ret"].InnerText);
 					Debug.Log("retmsg : " + xml["retmsg"].InnerText);
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_ACT_CLOSE);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnServerOff);
 					return;
 				}
 			}
@@ -39,15 +39,15 @@ public class PGameUserBattleResponse : MonoBehaviour
 			{
 				if(System.Convert.ToInt64(xml2["ret"].InnerText) == -5)
 				{
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_ACT_OVERLAP);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
 					return;
 				}
 			}
 
 			if(total == success)
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_USERBATTLE_GAME_START_SUCCESS);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnUserBattleGameStartSuccess);
 			else
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_USERBATTLE_GAME_START_ERROR);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnUserBattleGameStartFail);
 		}
 	}
 
@@ -70,7 +70,7 @@ public class PGameUserBattleResponse : MonoBehaviour
 				{
 					Debug.Log("ret : " + xml["ret"].InnerText);
 					Debug.Log("retmsg : " + xml["retmsg"].InnerText);
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_ACT_CLOSE);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnServerOff);
 					return;
 				}
 			}
@@ -80,7 +80,7 @@ public class PGameUserBattleResponse : MonoBehaviour
 			{
 				if(System.Convert.ToInt64(xml2["ret"].InnerText) == -5)
 				{
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_ACT_OVERLAP);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
 					return;
 				}
 			}
@@ -99,9 +99,9 @@ public class PGameUserBattleResponse : MonoBehaviour
 			total += node3.Count;
 
 			if(total == success)
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_USERBATTLE_GAME_SCORE_SUCCESS);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnUserBattleGameResultSuccess);
 			else
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_USERBATTLE_GAME_SCORE_ERROR);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnUserBattleGameResultFail);
 		}
 	}
 
@@ -124,7 +124,7 @@ public class PGameUserBattleResponse : MonoBehaviour
 				{
 					Debug.Log("ret : " + xml["ret"].InnerText);
 					Debug.Log("retmsg : " + xml["retmsg"].InnerText);
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_ACT_CLOSE);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnServerOff);
 					return;
 				}
 			}
@@ -134,15 +134,15 @@ public class PGameUserBattleResponse : MonoBehaviour
 			{
 				if(System.Convert.ToInt64(xml2["ret"].InnerText) == -5)
 				{
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_ACT_OVERLAP);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
 					return;
 				}
 			}
 
 			if(total == success)
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_USERBATTLE_GAME_RECONNECT_SUCCESS);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnUserBattleGameConnectSuccess);
 			else
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_USERBATTLE_GAME_RECONNECT_ERROR);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnUserBattleGameConnectFail);
 		}
 	}
 }

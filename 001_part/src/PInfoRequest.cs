@@ -37,7 +37,7 @@ public class PInfoRequest : MonoBehaviour
 		if(www != null && www.isDone && www.error == null)
 			PInfoResponse.ReceiveShopCharacterSkin(www.text);
 		else
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_SHOP_INFO_CHARACTER_SKIN_FAILED);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnShopCharacterSkinError);
 	}
 	
 	public void SendShopCharacterLevel()
@@ -59,7 +59,7 @@ public class PInfoRequest : MonoBehaviour
 		if(www != null && www.isDone && www.error == null)
 			PInfoResponse.ReceiveShopCharacterLevel(www.text);
 		else
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_SHOP_INFO_CHARACTER_LEVEL_FAILED);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnShopCharacterLevelError);
 	}
 
 	public void SendShopCoinGemTicket()
@@ -81,7 +81,7 @@ public class PInfoRequest : MonoBehaviour
 		if(www != null && www.isDone && www.error == null)
 			PInfoResponse.ReceiveShopCoinGemTicket(www.text);
 		else
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_SHOP_INFO_COIN_GEM_TICKET_FAILED);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnShopCoinGemTicketError);
 	}
 
 	public void SendShopItemEnchant()
@@ -103,7 +103,7 @@ public class PInfoRequest : MonoBehaviour
 		if(www != null && www.isDone && www.error == null)
 			PInfoResponse.ReceiveShopItemEnchant(www.text);
 		else
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_SHOP_INFO_ITEM_SKILL_ENCHANT_FAILED);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnShopItemEnchantError);
 	}
 
 	public void SendShopAcc()
@@ -125,7 +125,7 @@ public class PInfoRequest : MonoBehaviour
 		if(www != null && www.isDone && www.error == null)
 			PInfoResponse.ReceiveShopAcc(www.text);
 		else
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_SHOP_INFO_ACC_FAILED);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnShopAccError);
 	}
 	
 	private WWW wwwdata(string data, string url)

@@ -88,9 +88,9 @@ public class PInfoResponse : MonoBehaviour
 			}
 			
 			if(total == success)
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_SHOP_INFO_CHARACTER_SKIN_SUCCESS);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnShopCharacterSkinSuccess);
 			else
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_SHOP_INFO_CHARACTER_SKIN_ERROR);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnShopCharacterSkinFail);
 		}
 	}
 
@@ -135,9 +135,9 @@ public class PInfoResponse : MonoBehaviour
 			}
 			
 			if(total == success)
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_SHOP_INFO_CHARACTER_LEVEL_SUCCESS);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnShopCharacterLevelSuccess);
 			else
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_SHOP_INFO_CHARACTER_LEVEL_ERROR);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnShopCharacterLevelFail);
 		}
 	}
 
@@ -227,9 +227,9 @@ public class PInfoResponse : MonoBehaviour
 			}
 			
 			if(total == success)
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_SHOP_INFO_COIN_GEM_TICKET_SUCCESS);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnShopCoinGemTicketSuccess);
 			else
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_SHOP_INFO_COIN_GEM_TICKET_ERROR);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnShopCoinGemTicketFail);
 		}
 	}
 
@@ -315,9 +315,9 @@ public class PInfoResponse : MonoBehaviour
 			}
 			
 			if(total == success)
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_SHOP_INFO_ITEM_SKILL_ENCHANT_SUCCESS);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnShopItemEnchantSuccess);
 			else
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_SHOP_INFO_ITEM_SKILL_ENCHANT_ERROR);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnShopItemEnchantFail);
 		}
 	}
 
@@ -366,9 +366,9 @@ public class PInfoResponse : MonoBehaviour
 			}
 			
 			if(total == success)
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_SHOP_INFO_ACC_SUCCESS);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnShopAccSuccess);
 			else
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.GAMEMSG_S2C_SHOP_INFO_ACC_ERROR);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnShopAccFail);
 		}
 	}
 }

@@ -35,7 +35,7 @@ public class PMailboxRequest : MonoBehaviour
 		} else if (www.isDone && www.error == null) {
 			PMailboxResponse.ReceiveMailAlrimeeImport(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.MailImportFailMessage);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnMailAlrimeeImportError);
 		}
 	}
 
@@ -63,7 +63,7 @@ public class PMailboxRequest : MonoBehaviour
 		} else if (www.isDone && www.error == null) {
 			PMailboxResponse.ReceiveMailStorageImport(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.StorageImportFailMessage);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnMailStorageImportError);
 		}
 	}
 
@@ -91,7 +91,7 @@ public class PMailboxRequest : MonoBehaviour
 		} else if (www.isDone && www.error == null) {
 			PMailboxResponse.ReceiveMailStorageUpdate(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.StorageImportFailMessage);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnMailStorageUpdateError);
 		}
 	}
 	
@@ -120,7 +120,7 @@ public class PMailboxRequest : MonoBehaviour
 		} else if (www.isDone && www.error == null) {
 			PMailboxResponse.ReceiveMailReceive(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.MailReceiveFailMessage);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnMailReceiveError);
 		}
 	}
 
@@ -147,7 +147,7 @@ public class PMailboxRequest : MonoBehaviour
 		} else if (www.isDone && www.error == null) {
 			PMailboxResponse.ReceiveMailAlrimeeOtherSelect(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OtherUserSelectMessage);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnMailAlrimeeSelectError);
 		}
 	}
 
@@ -175,7 +175,7 @@ public class PMailboxRequest : MonoBehaviour
 		} else if (www.isDone && www.error == null) {
 			PMailboxResponse.ReceiveMailAlrimeeRead(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.MailAlrimeeReadMessage);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnMailAlrimeeReadError);
 		}
 	}
 
@@ -203,7 +203,7 @@ public class PMailboxRequest : MonoBehaviour
 		} else if (www.isDone && www.error == null) {
 			PMailboxResponse.ReceiveMailStorageRead(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.MailStorageReadMesssage);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnMailStorageReadError);
 		}
 	}
 	

@@ -34,7 +34,7 @@ public class PShopRequest : MonoBehaviour {
 		if (www != null && www.isDone == true && www.error == null) {
 			PShopResponse.ReceiveShopCharacterBuy(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.SEND_SHOP_CHARACTER_BUY, new object[0]);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnCharacterBuyError, new object[0]);
 		}
 	}
 	
@@ -64,7 +64,7 @@ public class PShopRequest : MonoBehaviour {
 		if (www != null && www.isDone == true && www.error == null) {
 			PShopResponse.ReceiveShopSkinBuy(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.SEND_SHOP_SKIN_BUY, new object[0]);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnSkinBuyError, new object[0]);
 		}
 	}
 
@@ -94,7 +94,7 @@ public class PShopRequest : MonoBehaviour {
 		if (www != null && www.isDone == true && www.error == null) {
 			PShopResponse.ReceiveBasicCharacterChange(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.SEND_BASIC_CHAR_CHANGE, new object[0]);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnBasicCharacterChangeError, new object[0]);
 		}
 		
 		
@@ -126,7 +126,7 @@ public class PShopRequest : MonoBehaviour {
 		if (www != null && www.isDone == true && www.error == null) {
 			PShopResponse.ReceiveBasicSkinChange(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.SEND_BASIC_SKIN_CHANGE, new object[0]);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnBasicSkinChangeError, new object[0]);
 		}
 		
 		
@@ -157,7 +157,7 @@ public class PShopRequest : MonoBehaviour {
 		if (www != null && www.isDone == true && www.error == null) {
 			PShopResponse.ReceiveShopCoinBuy(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.SEND_SHOP_COIN_BUY, new object[0]);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnCoinBuyError, new object[0]);
 		}
 	}
 	
@@ -189,7 +189,7 @@ public class PShopRequest : MonoBehaviour {
 		if (www != null && www.isDone == true && www.error == null) {
 			PShopResponse.ReceiveShopGemBuy(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.SEND_SHOP_GEM_BUY, new object[0]);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnGemBuyError, new object[0]);
 		}
 	}
 
@@ -221,7 +221,7 @@ public class PShopRequest : MonoBehaviour {
 			Debug.Log(www.text);
 			PShopResponse.ReceiveShopIosGemBuy(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.SEND_SHOP_IOS_GEM_BUY, new object[0]);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnIosGemBuyError, new object[0]);
 		}
 	}
 		
@@ -250,7 +250,7 @@ public class PShopRequest : MonoBehaviour {
 		if (www != null && www.isDone == true && www.error == null) {
 			PShopResponse.ReceiveShopTicketBuy(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.SEND_SHOP_TICKET_BUY, new object[0]);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnTicketBuyError, new object[0]);
 		}
 	}
 	
@@ -279,7 +279,7 @@ public class PShopRequest : MonoBehaviour {
 		if (www != null && www.isDone == true && www.error == null) {
 			PShopResponse.ReceiveShopItemBuy(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.SEND_SHOP_ITEM_BUY, new object[0]);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnItemBuyError, new object[0]);
 		}
 	}
 	
@@ -308,7 +308,7 @@ public class PShopRequest : MonoBehaviour {
 		if (www != null && www.isDone == true && www.error == null) {
 			PShopResponse.ReceiveShopItemSetBuy(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.SEND_SHOP_SET_ITEM_BUY, new object[0]);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnItemSetBuyError, new object[0]);
 		}
 	}
 	
@@ -338,7 +338,7 @@ public class PShopRequest : MonoBehaviour {
 		if (www != null && www.isDone == true && www.error == null) {
 			PShopResponse.ReceiveShopItemSale(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.SEND_SHOP_ITEM_SALE, new object[0]);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnItemSaleError, new object[0]);
 		}
 	}
 	
@@ -367,7 +367,7 @@ public class PShopRequest : MonoBehaviour {
 		if (www != null && www.isDone == true && www.error == null) {
 			PShopResponse.ReceiveShopSkillBuy(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.SEND_SHOP_SKILL_BUY, new object[0]);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnSkillBuyError, new object[0]);
 		}
 	}
 	
@@ -396,7 +396,7 @@ public class PShopRequest : MonoBehaviour {
 		if (www != null && www.isDone == true && www.error == null) {
 			PShopResponse.ReceiveShopSkillSetBuy(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.SEND_SHOP_SET_SKILL_BUY, new object[0]);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnSkillSetBuyError, new object[0]);
 		}
 	}
 	
@@ -425,7 +425,7 @@ public class PShopRequest : MonoBehaviour {
 		if (www != null && www.isDone == true && www.error == null) {
 			PShopResponse.ReceiveShopSkillMount(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.SEND_SHOP_SKILL_MOUNT, new object[0]);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnSkillMountError, new object[0]);
 		}
 	}
 		
@@ -454,7 +454,7 @@ public class PShopRequest : MonoBehaviour {
 		if (www != null && www.isDone == true && www.error == null) {
 			PShopResponse.ReceiveShopSkillUnmount(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.SEND_SHOP_SKILL_UNMOUNT, new object[0]);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnSkillUnmountError, new object[0]);
 		}
 	}
 	
@@ -483,7 +483,7 @@ public class PShopRequest : MonoBehaviour {
 		if (www != null && www.isDone == true && www.error == null) {
 			PShopResponse.ReceiveShopAccMount(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.SEND_SHOP_ACC_MOUNT, new object[0]);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnAccMountError, new object[0]);
 		}
 	}
 	
@@ -511,7 +511,7 @@ public class PShopRequest : MonoBehaviour {
 		if (www != null && www.isDone == true && www.error == null) {
 			PShopResponse.ReceiveShopAccUnmount(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.SEND_SHOP_ACC_UNMOUNT, new object[0]);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnAccUnmountError, new object[0]);
 		}
 	}
 	
@@ -541,7 +541,7 @@ public class PShopRequest : MonoBehaviour {
 		if (www != null && www.isDone == true && www.error == null) {
 			PShopResponse.ReceiveShopAccSale(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.SEND_SHOP_ACC_SALE, new object[0]);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnAccSaleError, new object[0]);
 		}
 	}
 		
@@ -571,7 +571,7 @@ public class PShopRequest : MonoBehaviour {
 		if (www != null && www.isDone == true && www.error == null) {
 			PShopResponse.ReceiveShopAccEnchant(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.SEND_SHOP_ACC_ENCHANT, new object[0]);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnAccEnchantError, new object[0]);
 		}
 	}
 
@@ -600,7 +600,7 @@ public class PShopRequest : MonoBehaviour {
 		if (www != null && www.isDone == true && www.error == null) {
 			PShopResponse.ReceiveShopItemUse(www.text);
 		} else {
-			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.SEND_SHOP_ITEM_USE, new object[0]);
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnItemUseError, new object[0]);
 		}
 	}
 	

@@ -37,7 +37,7 @@ public class PUserRequest : MonoBehaviour
         }
         else
         {
-            HEtcMng.I.SendResponseMessage( PGameNetworkingMessage.REQUEST_TICKET_TIME_UPDATE_FAIL );
+            HEtcMng.I.SendResponseMessage( PGameNetworkingMessage.OnTicketTimeUpdateError );
         }
     }
 
@@ -69,7 +69,7 @@ public class PUserRequest : MonoBehaviour
         }
         else
         {
-            HEtcMng.I.SendResponseMessage( PGameNetworkingMessage.REQUEST_SLOT_ACC_FAIL );
+            HEtcMng.I.SendResponseMessage( PGameNetworkingMessage.OnSlotAccError );
         }
     }
 
@@ -101,7 +101,7 @@ public class PUserRequest : MonoBehaviour
         }
         else
         {
-            HEtcMng.I.SendResponseMessage( PGameNetworkingMessage.REQUEST_SLOT_SKILL_FAIL );
+            HEtcMng.I.SendResponseMessage( PGameNetworkingMessage.OnSlotSkillError );
         }
     }
 
@@ -133,7 +133,7 @@ public class PUserRequest : MonoBehaviour
         }
         else
         {
-            HEtcMng.I.SendResponseMessage( PGameNetworkingMessage.REQUEST_INVEN_ITEM_FAIL );
+            HEtcMng.I.SendResponseMessage( PGameNetworkingMessage.OnInvenItemError );
         }
     }
 
@@ -165,7 +165,7 @@ public class PUserRequest : MonoBehaviour
         }
         else
         {
-            HEtcMng.I.SendResponseMessage( PGameNetworkingMessage.REQUEST_SLOT_INVEN_ALL_FAIL );
+            HEtcMng.I.SendResponseMessage( PGameNetworkingMessage.OnSlotInvenAllError );
         }
     }
 
@@ -197,7 +197,7 @@ public class PUserRequest : MonoBehaviour
         }
         else
         {
-            HEtcMng.I.SendResponseMessage( PGameNetworkingMessage.REQUEST_MISSION_FAIL );
+            HEtcMng.I.SendResponseMessage( PGameNetworkingMessage.OnMissionError );
         }
     }
 

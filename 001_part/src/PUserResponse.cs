@@ -32,7 +32,7 @@ public class PUserResponse : MonoBehaviour
 				{
 					Debug.Log ("ret : " + node["ret"].InnerText);
 					Debug.Log ("retmsg : " + node["retmsg"].InnerText);
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.UserCloseServerError);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnServerOff);
 					return;
 				}
 			}
@@ -42,7 +42,7 @@ public class PUserResponse : MonoBehaviour
 			{
 				if(Convert.ToInt64(node["ret"].InnerText) == -5)
 				{
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.UserLoginForceError);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
 					return;
 				}
 			}
@@ -70,11 +70,11 @@ public class PUserResponse : MonoBehaviour
 			
 			if(successcount == count)
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.TicketTimeUpdateSuccess);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnTicketTimeUpdateSuccess);
 			}
 			else
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.TicketTimeUpdateFailed);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnTicketTimeUpdateFail);
 			}
 		}
 	}
@@ -98,7 +98,7 @@ public class PUserResponse : MonoBehaviour
 				{
 					Debug.Log ("ret : " + node["ret"].InnerText);
 					Debug.Log ("retmsg : " + node["retmsg"].InnerText);
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.UserCloseServerError);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnServerOff);
 					return;
 				}
 			}
@@ -108,7 +108,7 @@ public class PUserResponse : MonoBehaviour
 			{
 				if(Convert.ToInt64(node["ret"].InnerText) == -5)
 				{
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.UserLoginForceError);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
 					return;
 				}
 			}
@@ -172,11 +172,11 @@ public class PUserResponse : MonoBehaviour
 			
 			if(successcount == count)
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.SlotAccBaseSuccess);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnSlotAccSuccess);
 			}
 			else
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.SlotAccBaseFailed);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnSlotAccFail);
 			}
 		}
 	}
@@ -200,7 +200,7 @@ public class PUserResponse : MonoBehaviour
 				{
 					Debug.Log ("ret : " + node["ret"].InnerText);
 					Debug.Log ("retmsg : " + node["retmsg"].InnerText);
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.UserCloseServerError);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnServerOff);
 					return;
 				}
 			}
@@ -210,7 +210,7 @@ public class PUserResponse : MonoBehaviour
 			{
 				if(Convert.ToInt64(node["ret"].InnerText) == -5)
 				{
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.UserLoginForceError);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
 					return;
 				}
 			}
@@ -252,11 +252,11 @@ public class PUserResponse : MonoBehaviour
 			
 			if(successcount == count)
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.SlotSkillBaseSuccess);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnSlotSkillSuccess);
 			}
 			else
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.SlotSkillBaseFailed);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnSlotSkillFail);
 			}
 		}
 	}
@@ -281,7 +281,7 @@ public class PUserResponse : MonoBehaviour
 				{
 					Debug.Log ("ret : " + node["ret"].InnerText);
 					Debug.Log ("retmsg : " + node["retmsg"].InnerText);
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.UserCloseServerError);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnServerOff);
 					return;
 				}
 			}
@@ -291,7 +291,7 @@ public class PUserResponse : MonoBehaviour
 			{
 				if(Convert.ToInt64(node["ret"].InnerText) == -5)
 				{
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.UserLoginForceError);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
 					return;
 				}
 			}
@@ -377,11 +377,11 @@ public class PUserResponse : MonoBehaviour
 			
 			if(successcount == count)
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.InvenBaseSuccess);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnInvenItemSuccess);
 			}
 			else
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.InvenBaseFailed);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnInvenItemFail);
 			}
 		}
 	}
@@ -406,7 +406,7 @@ public class PUserResponse : MonoBehaviour
 				{
 					Debug.Log ("ret : " + node["ret"].InnerText);
 					Debug.Log ("retmsg : " + node["retmsg"].InnerText);
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.UserCloseServerError);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnServerOff);
 					return;
 				}
 			}
@@ -416,7 +416,7 @@ public class PUserResponse : MonoBehaviour
 			{
 				if(Convert.ToInt64(node["ret"].InnerText) == -5)
 				{
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.UserLoginForceError);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
 					return;
 				}
 			}
@@ -576,11 +576,11 @@ public class PUserResponse : MonoBehaviour
 			
 			if(successcount == count)
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.SlotInvenAllSuccess);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnSlotInvenAllSuccess);
 			}
 			else
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.SlotInvenAllFailed);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnSlotInvenAllFail);
 			}
 		}
 	}
@@ -604,7 +604,7 @@ public class PUserResponse : MonoBehaviour
 				{
 					Debug.Log ("ret : " + node["ret"].InnerText);
 					Debug.Log ("retmsg : " + node["retmsg"].InnerText);
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.UserCloseServerError);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnServerOff);
 					return;
 				}
 			}
@@ -614,7 +614,7 @@ public class PUserResponse : MonoBehaviour
 			{
 				if(Convert.ToInt64(node["ret"].InnerText) == -5)
 				{
-					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.UserLoginForceError);
+					HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
 					return;
 				}
 			}
@@ -654,11 +654,11 @@ public class PUserResponse : MonoBehaviour
 			
 			if(successcount == count)
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.MissionBaseSuccess);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnMissionSuccess);
 			}
 			else
 			{
-				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.MissionBaseFailed);
+				HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnMissionFail);
 			}
 		}
 	}

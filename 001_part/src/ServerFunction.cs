@@ -524,8 +524,8 @@ public class ServerFunction : MonoBehaviour
 			temp.GetComponent<CMissileMng>().MissileBoom = ItemBoom;
 			temp.GetComponent<CMissileMng>().ItemName = (ItemEnum)ItemNum;
 		}
-		// In adventure mode the camera locks onto the new missile.
-		if (CMotionMngobj.GameMode == E_GAME_MODE.E_ADVENTURE_GAME)
+		// In turn-by-turn mode the camera locks onto the new missile.
+		if (CMotionMngobj.GameMode == E_TT.E_NOT_TIME)
         {
 			CCameraTarget.TargetGame = temp;
 			CCameraManager.I.SetFree(false);
@@ -629,7 +629,7 @@ public class ServerFunction : MonoBehaviour
 			temp.GetComponent<CMissileMng>().MissileBoom = ItemBoom;
 			temp.GetComponent<CMissileMng>().ItemName = (ItemEnum)ItemNum; 
 		}
-		if (CMotionMngobj.GameMode == E_GAME_MODE.E_ADVENTURE_GAME)
+		if (CMotionMngobj.GameMode == E_TT.E_NOT_TIME)
         {
 			CCameraTarget.TargetGame = temp;
 			CCameraManager.I.SetFree(false);
@@ -777,6 +777,8 @@ public class ServerFunction : MonoBehaviour
             // Game data is saved before the sudden-death UI is destroyed and the game-over text is
             // shown.
             JGameDataMng.I.SetGameData();
+            HEtcMng.I.BattleRequest.SendBattleResult(Mng.I.MeUserInfo.UserTable.user.ToString(), Mng.I.MeUserInfo.BattleIndex.ToString(),
+                JGameDataMng.I.TotalDamage, 0, (TurnManager.I.WinTeam == FindMyObject.I.UInfo.eTeamColor) ? 1 : 0);
 
             HPrefabMng.I.DestroyPrefab("UI/Center_Offset_GameScene(SuddenDeath)(Clone)");
 
@@ -785,6 +787,18 @@ public class ServerFunction : MonoBehaviour
 			GameTextUI.GameTextShow(E_TEXT_GAME.E_TEXT_GAMEOVER);
 			
 		}
+	}
+	//==============================================
+	// The reply to the result sent at game over leads to the result scene; in a user battle the
+	// master takes the whole room there.
+	void OnBattleGameResultSuccess()
+	{
+		HEtcMng.I.LoadLevelAsync("6_Result");
+	}
+	void OnUserBattleGameResultSuccess()
+	{
+		if(GetMasterControl())
+			ServerRPCMng.I.ChangeSceneRPC(PhotonTargets.All, 2);
 	}
 	//==============================================
 	public void SetTurnTimeStop(bool stop)

@@ -1,5 +1,4 @@
 using UnityEngine;
-using nGUI2Unity;
 using JsonFx.Json;
 
 
@@ -282,7 +281,7 @@ public class ServerRPCMng : Photon.MonoBehaviour {
         }
 
         // 상대가 미사일 발사시 카메라 타겟 변경
-        if (cMOtionMng.GameMode == GameMode.eGame_Local) {
+        if (cMOtionMng.GameMode == E_TT.E_NOT_TIME) {
             CCameraTarget.TargetGame = pcMissile;
             Camera.mainCamera.GetComponent<CCameraManager>().SetFree(false);
         }
@@ -397,7 +396,7 @@ public class ServerRPCMng : Photon.MonoBehaviour {
         }
 
         // 상대가 미사일 발사시 카메라 타겟 변경
-        if (cMOtionMng.GameMode == GameMode.eGame_Local) {
+        if (cMOtionMng.GameMode == E_TT.E_NOT_TIME) {
             CCameraTarget.TargetGame = pcMissile;
             Camera.mainCamera.GetComponent<CCameraManager>().SetFree(false);
         }
@@ -815,6 +814,15 @@ public class ServerRPCMng : Photon.MonoBehaviour {
     public void GameOver(PhotonMessageInfo info) {
         //게임데이터 파일에 로컬 데이터 세팅
         JGameDataMng.I.SetGameData();           // 로컬 게임데이터 저장하기
+        // The master names the MVP, the character that dealt the most damage; SetMvpPlayer sends the result.
+        if (ServerFunction.I.GetMasterControl()) {
+            CMotionMng cMvp = null;
+            foreach (CMotionMng cMng in FindObjectsOfType(typeof(CMotionMng))) {
+                if (cMvp == null || cMng.TotalDamage > cMvp.TotalDamage)
+                    cMvp = cMng;
+            }
+            SetMvpPlayerRPC(PhotonTargets.All, cMvp.UInfo.nCharNum, cMvp.UInfo.nLevel, cMvp.UInfo.sNickName, cMvp.UInfo.nRank);
+        }
 
         HPrefabMng.I.DestroyPrefab("UI/Center_Offset_GameScene(SuddenDeath)(Clone)");
         GameTextUI.GameTextShow(E_TEXT_GAME.E_TEXT_GAMEOVER);
@@ -835,6 +843,8 @@ public class ServerRPCMng : Photon.MonoBehaviour {
             } else if (Mng.I.MeUserInfo.sNickName != MvpNick) {
                 HEtcMng.I.UserBattleRequest.SendUserBattleResult(Mng.I.MeUserInfo.UserTable.user.ToString(), 0);
             }
+        } else {
+            HEtcMng.I.UserBattleRequest.SendUserBattleResult(Mng.I.MeUserInfo.UserTable.user.ToString(), (TurnManager.I.WinTeam == Mng.I.MeUserInfo.eTeamColor) ? 1 : 0);
         }
 
     }

@@ -241,8 +241,8 @@ namespace GameCommon
 
         // Friend
         OnFriendAddALLSuccess = 29,
-        OnFriendAddALLFail = 30,
-        OnFriendAddALLError = 31,
+        OnFriendAddAllFail = 30,
+        OnFriendAddAllError = 31,
         OnFriendInfoSuccess = 32,
         OnFriendInfoFail = 33,
         OnFriendInfoError = 34,

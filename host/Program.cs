@@ -1,0 +1,51 @@
+// The program's start: Unity is not to be had, so this does its part. It builds the boot objects,
+// loads the first scene, runs frames and prints the log. Steps, in order:
+//   until:SCENE   run frames until SCENE is loaded (at most 3000 frames)
+//   frames:N      run N frames
+//   click:SCRIPT  click the live object that carries the script named SCRIPT, as NGUI's UICamera would
+// With no steps it runs until 3_Lobby.
+using System;
+using UnityEngine;
+
+public static class Program
+{
+	public static int Main(string[] args)
+	{
+		Scenes.RegisterAll();
+		Scenes.Boot();
+		if (args.Length == 0)
+			args = new[] { "until:3_Lobby" };
+		foreach (string step in args)
+		{
+			int colon = step.IndexOf(':');
+			string verb = colon < 0 ? step : step.Substring(0, colon);
+			string value = colon < 0 ? string.Empty : step.Substring(colon + 1);
+			switch (verb)
+			{
+				case "until":
+					if (!Engine.RunUntil(() => Application.loadedLevelName == value))
+					{
+						Console.WriteLine("host: " + value + " was not reached; now in " + Application.loadedLevelName);
+						return 1;
+					}
+					break;
+				case "frames":
+					Engine.RunFrames(int.Parse(value));
+					break;
+				case "click":
+					if (!Scenes.Click(value))
+					{
+						Console.WriteLine("host: no live object carries " + value);
+						return 1;
+					}
+					Engine.RunFrames(1);
+					break;
+				default:
+					Console.WriteLine("host: unknown step " + step);
+					return 2;
+			}
+		}
+		Console.WriteLine("host: now in " + Application.loadedLevelName);
+		return 0;
+	}
+}

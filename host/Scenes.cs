@@ -1,0 +1,103 @@
+// Does Unity's part for the scenes: the .unity files are not in the project, so each scene is
+// built here from what the scripts show of it (JOBS.md §3): the scene's manager object with its
+// State components in the order of the scene's enum, and the named parent objects that the
+// scripts hang prefabs on. Boot() makes the managers that the first scene holds and that persist.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public static class Scenes
+{
+	/// <summary>The game-server login scene; the code loads it by no name, so the host names it.</summary>
+	public const string Login = "2_Login";
+
+	static readonly string[] PopupParents = { "PopupOffset_I", "PopupOffset_II", "PopupOffset_III", "PopupOffset_III_Panel", "PopupOffset_IV", "PopupPanel", "UIAnchor" };
+
+	public static void RegisterAll()
+	{
+		Prefabs.RegisterAll();
+		Register("1_FacebookLogin", () => Manager<HFBLoginSceneMng>(typeof(HFBLoginScene)).cSceneList = States, 1);
+		Register(Login, () => Manager<HGSLoginSceneMng>(typeof(HGSLoginScene), typeof(HGSSubscribeScene)).cSceneList = States, 2);
+		Register("3_Lobby", () => Manager<HMainMenuSceneMng>(typeof(HMainMenuScene), typeof(HCharSelScene), typeof(HMyRoomEquipScene),
+			typeof(HBattleReady1Scene), typeof(HBattleReady2Scene), typeof(HMyRoomShopScene), typeof(HAdventureScene), typeof(HAdvReadyScene),
+			typeof(HUserBattleLobby1Scene), typeof(HUserBattleLobby2Scene), typeof(HUserBattleLobbyScene)).cSceneList = States, 3);
+		Register("4_Loading", () => Manager<HLoadingSceneMng>(typeof(HLoadingScene)).cSceneList = States, 4,
+			"Bottom_BattleOffset_LoadingLabel", "Offset_CenterLeft_BattleChar", "Offset_CenterRight_BattleChar", "Offset_UserChar");
+		Register("5_Game", () => Manager<HGameSceneMng>(typeof(HGameScene)).cSceneList = States, 5,
+			"0_LeftTopIn[GameScene]", "1_TopCenterIn[GameScene]", "2_RightTopIn[GameScene]", "4_CenterIn[GameScene]",
+			"6_LeftBottomIn[GameScene]", "7_CenterBottomIn[GameScene]", "8_RightBottomIn[GameScene]");
+		Register("6_Result", () => Manager<HResultSceneMng>(typeof(HResultScene)).cSceneList = States, 6,
+			"1_Top", "2_ResultScene", "2_TopRight", "3_CenterLeft", "3_CenterLeft_BG", "4_Center", "4_Center_BG", "5_CenterRight",
+			"5_CenterRight_BG", "6_BottomLeft", "8_BottomRight");
+		Register("7_Adventure", () => Manager<DAdvReadySceneMng>(), 7, "BottomItemSelectPanel", "CenterWeekRankingPanel", "TopInfoPanel");
+		Register("8_DAdvScene", () => { Manager<DAdvSceneMng>(); Manager<DObjectCtrlMng>(); }, 8,
+			"2_MyCharOffset", "3_EnermyCharOffset", "Center_Offset", "GameAnchor", "MapAnchor", "StateAnchor", "DragBarLayout");
+		Register("9_Room", () => Manager<HMainMenuSceneMng>(typeof(HUserBattleLobby1Scene), typeof(HUserBattleLobby2Scene),
+			typeof(HCharSelScene), typeof(HMyRoomEquipScene), typeof(HMyRoomShopScene)).cSceneList = States, 9, "3_CenterAnchor");
+		Register("10_GameRoom", () => Manager<HMainMenuSceneMng>(typeof(HUserBattleLobbyScene), typeof(HCharSelScene),
+			typeof(HMyRoomEquipScene), typeof(HMyRoomShopScene)).cSceneList = States, 10, "3_CenterAnchor", "3_JPhotonViewMng");
+		Register("11_AdventureLoading", () => Manager<DAdventureLoadingSceneMng>(), 11);
+	}
+
+	/// <summary>The boot scene: the managers that persist, then the first scene.</summary>
+	public static void Boot()
+	{
+		GameObject mng = new GameObject("Mng");
+		mng.AddComponent<UserInfo>();
+		mng.AddComponent<Mng>();
+		foreach (Type type in new[] { typeof(HConfigMng), typeof(HEtcMng), typeof(HFBookMng), typeof(HPhotonMng), typeof(HPrefabMng),
+			typeof(ServerFunction), typeof(JVersionMng), typeof(JUrlViewMng), typeof(JWeekRankMng), typeof(JAudioManager), typeof(JNoticeMng) })
+		{
+			GameObject go = new GameObject(type.Name);
+			go.AddComponent(type);
+			UnityEngine.Object.DontDestroyOnLoad(go);
+		}
+		UnityEngine.Object.DontDestroyOnLoad(mng);
+		Application.LoadLevel("1_FacebookLogin");
+	}
+
+	/// <summary>Clicks the first live object that carries the named script.</summary>
+	static void Register(string name, Action build, int index, params string[] parents)
+	{
+		Engine.RegisterScene(name, () =>
+		{
+			GameObject main = new GameObject("Main Camera");
+			main.tag = "MainCamera";
+			main.AddComponent<Camera>();
+			GameObject uiCamera = new GameObject("2D Camera");
+			uiCamera.AddComponent<Camera>();
+			uiCamera.AddComponent<UICamera>();
+			foreach (string parent in PopupParents)
+				new GameObject(parent).transform.parent = uiCamera.transform;
+			foreach (string parent in parents)
+				new GameObject(parent).transform.parent = uiCamera.transform;
+			build();
+		}, index);
+	}
+
+	public static bool Click(string script)
+	{
+		foreach (MonoBehaviour behaviour in (MonoBehaviour[])UnityEngine.Object.FindObjectsOfType(typeof(MonoBehaviour)))
+		{
+			if (behaviour.GetType().Name == script)
+			{
+				Engine.Click(behaviour.gameObject);
+				return true;
+			}
+		}
+		return false;
+	}
+
+	static List<State> States;
+
+	/// <summary>The scene's manager with its State components in enum order.</summary>
+	static T Manager<T>(params Type[] states) where T : MonoBehaviour
+	{
+		GameObject go = new GameObject(typeof(T).Name);
+		T manager = go.AddComponent<T>();
+		States = new List<State>();
+		foreach (Type state in states)
+			States.Add((State)go.AddComponent(state));
+		return manager;
+	}
+}

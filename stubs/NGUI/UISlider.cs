@@ -1,0 +1,13 @@
+// Stand-in for NGUI 2's UISlider: holds its value from 0 to 1; nothing is drawn.
+using UnityEngine;
+
+public class UISlider : MonoBehaviour
+{
+	float mValue = 1f;
+
+	public float sliderValue
+	{
+		get { return mValue; }
+		set { mValue = value; }
+	}
+}
