@@ -18,9 +18,9 @@ public static class Scenes
 		Prefabs.RegisterAll();
 		Register("1_FacebookLogin", () => Manager<HFBLoginSceneMng>(typeof(HFBLoginScene)).cSceneList = States, 1);
 		Register(Login, () => Manager<HGSLoginSceneMng>(typeof(HGSLoginScene), typeof(HGSSubscribeScene)).cSceneList = States, 2);
-		Register("3_Lobby", () => Manager<HMainMenuSceneMng>(typeof(HMainMenuScene), typeof(HCharSelScene), typeof(HMyRoomEquipScene),
+		Register("3_Lobby", () => Lobby(typeof(HMainMenuScene), typeof(HCharSelScene), typeof(HMyRoomEquipScene),
 			typeof(HBattleReady1Scene), typeof(HBattleReady2Scene), typeof(HMyRoomShopScene), typeof(HAdventureScene), typeof(HAdvReadyScene),
-			typeof(HUserBattleLobby1Scene), typeof(HUserBattleLobby2Scene), typeof(HUserBattleLobbyScene)).cSceneList = States, 3);
+			typeof(HUserBattleLobby1Scene), typeof(HUserBattleLobby2Scene), typeof(HUserBattleLobbyScene)), 3, "JNoticeStart");
 		Register("4_Loading", () => Manager<HLoadingSceneMng>(typeof(HLoadingScene)).cSceneList = States, 4,
 			"Bottom_BattleOffset_LoadingLabel", "Offset_CenterLeft_BattleChar", "Offset_CenterRight_BattleChar", "Offset_UserChar");
 		Register("5_Game", () => Manager<HGameSceneMng>(typeof(HGameScene)).cSceneList = States, 5,
@@ -42,11 +42,12 @@ public static class Scenes
 	/// <summary>The boot scene: the managers that persist, then the first scene.</summary>
 	public static void Boot()
 	{
+		new GameObject("2D Camera").AddComponent<Camera>();
 		GameObject mng = new GameObject("Mng");
 		mng.AddComponent<UserInfo>();
 		mng.AddComponent<Mng>();
 		foreach (Type type in new[] { typeof(HConfigMng), typeof(HEtcMng), typeof(HFBookMng), typeof(HPhotonMng), typeof(HPrefabMng),
-			typeof(ServerFunction), typeof(JVersionMng), typeof(JUrlViewMng), typeof(JWeekRankMng), typeof(JAudioManager), typeof(JNoticeMng) })
+			typeof(ServerFunction), typeof(JVersionMng), typeof(JUrlViewMng), typeof(JWeekRankMng), typeof(JAudioManager) })
 		{
 			GameObject go = new GameObject(type.Name);
 			go.AddComponent(type);
@@ -89,6 +90,13 @@ public static class Scenes
 	}
 
 	static List<State> States;
+
+	/// <summary>The lobby's managers: the menu with its screens, and the notice marquee.</summary>
+	static void Lobby(params Type[] states)
+	{
+		new GameObject("JNoticeMng").AddComponent<JNoticeMng>();
+		Manager<HMainMenuSceneMng>(states).cSceneList = States;
+	}
 
 	/// <summary>The scene's manager with its State components in enum order.</summary>
 	static T Manager<T>(params Type[] states) where T : MonoBehaviour

@@ -117,8 +117,17 @@ namespace UnityEngine
 		public Vector3 velocity;
 		public bool useGravity = true;
 
-		public void AddForce(Vector3 force) { }
-		public void AddForce(float x, float y, float z) { }
+		// A force acts for one frame step on a unit mass.
+		public void AddForce(Vector3 force) { velocity += force * Time.deltaTime; }
+		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
+
+		// Each frame the body falls with gravity and moves by its velocity; nothing collides.
+		internal void Step(float dt)
+		{
+			if (useGravity)
+				velocity += Physics.gravity * dt;
+			transform.position += velocity * dt;
+		}
 	}
 
 	// Silent.

@@ -76,6 +76,12 @@ namespace UnityEngine
 			s_InFrame = true;
 			RunStarts();
 			CallAll("FixedUpdate");
+			foreach (GameObject go in s_Objects.ToArray())
+			{
+				Rigidbody body = go.IsLive && go.m_Active ? go.GetComponent<Rigidbody>() : null;
+				if (body != null)
+					body.Step(Time.deltaTime);
+			}
 			CallAll("Update");
 			RunInvokes();
 			RunCoroutines();
