@@ -4,10 +4,22 @@
 using System;
 using UnityEngine;
 
-public static class Prefabs
+public static partial class Prefabs
 {
+	// Each group of jobs registers its prefabs in its own file.
+	static partial void RegisterLobbyPrefabs();
+	static partial void RegisterSocialPrefabs();
+	static partial void RegisterBattlePrefabs();
+	static partial void RegisterRoomPrefabs();
+	static partial void RegisterAdventurePrefabs();
+
 	public static void RegisterAll()
 	{
+		RegisterLobbyPrefabs();
+		RegisterSocialPrefabs();
+		RegisterBattlePrefabs();
+		RegisterRoomPrefabs();
+		RegisterAdventurePrefabs();
 		Resources.RegisterPrefab("HFaceBookLoginPrefab", prefab => Child(prefab, "HFBLoginBtn", typeof(HFBLoginBtn), typeof(BoxCollider)));
 		Resources.RegisterPrefab("HGSLoginInfoPrefab", prefab =>
 		{
@@ -21,10 +33,11 @@ public static class Prefabs
 			Child(hero, "HSC_DolfImg", typeof(UISlicedSprite));
 			Child(hero, "HSC_NareImg", typeof(UISlicedSprite));
 			Child(prefab, "SelectImg");
-			UILabel name = (UILabel)Child(prefab, "NameLabel", typeof(UILabel)).GetComponent<UILabel>();
-			((HNareBtnIn4)Child(prefab, "HNareBtnIn4", typeof(HNareBtnIn4), typeof(BoxCollider)).GetComponent<HNareBtnIn4>()).NameLabel = name;
-			((HDolfBtnIn4)Child(prefab, "HDolfBtnIn4", typeof(HDolfBtnIn4), typeof(BoxCollider)).GetComponent<HDolfBtnIn4>()).NameLabel = name;
-			Child(Child(prefab, "InputNickName", typeof(UIInput)), "Label", typeof(UILabel));
+			UILabel name = Child(prefab, "NameLabel", typeof(UILabel)).GetComponent<UILabel>();
+			Child(prefab, "HNareBtnIn4", typeof(HNareBtnIn4), typeof(BoxCollider)).GetComponent<HNareBtnIn4>().NameLabel = name;
+			Child(prefab, "HDolfBtnIn4", typeof(HDolfBtnIn4), typeof(BoxCollider)).GetComponent<HDolfBtnIn4>().NameLabel = name;
+			GameObject input = Child(prefab, "InputNickName", typeof(UIInput));
+			input.GetComponent<UIInput>().label = Child(input, "Label", typeof(UILabel)).GetComponent<UILabel>();
 			Child(prefab, "HCompletBtnIn4", typeof(HCompletBtnIn4), typeof(BoxCollider));
 		});
 	}

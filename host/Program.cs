@@ -1,8 +1,9 @@
 // The program's start: Unity is not to be had, so this does its part. It builds the boot objects,
 // loads the first scene, runs frames and prints the log. Steps, in order:
 //   until:SCENE   run frames until SCENE is loaded (at most 3000 frames)
-//   frames:N      run N frames
+//   frames:N      run N frames (waiting a moment at each while a web request is out)
 //   click:SCRIPT  click the live object that carries the script named SCRIPT, as NGUI's UICamera would
+//   type:NAME=TEXT  type TEXT into the input field of the live object named NAME
 // With no steps it runs until 3_Lobby.
 using System;
 using UnityEngine;
@@ -30,7 +31,8 @@ public static class Program
 					}
 					break;
 				case "frames":
-					Engine.RunFrames(int.Parse(value));
+					int frames = int.Parse(value);
+					Engine.RunUntil(() => --frames < 0);
 					break;
 				case "click":
 					if (!Scenes.Click(value))
@@ -39,6 +41,16 @@ public static class Program
 						return 1;
 					}
 					Engine.RunFrames(1);
+					break;
+				case "type":
+					int equals = value.IndexOf('=');
+					GameObject field = GameObject.Find(value.Substring(0, equals));
+					if (field == null || field.GetComponent<UIInput>() == null)
+					{
+						Console.WriteLine("host: no input field " + value.Substring(0, equals));
+						return 1;
+					}
+					field.GetComponent<UIInput>().text = value.Substring(equals + 1);
 					break;
 				default:
 					Console.WriteLine("host: unknown step " + step);

@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class JRoomStartBtn : MonoBehaviour
 {
-	// 경기 시작 버튼이 눌린 상태 (InitTurn 에서도 켜고 GameStart 에서 끈다)
+	// Set when the start is clicked (and by InitTurn); the match's GameStart clears it.
 	public static bool StartClick = false;
 
 	bool bCheck = false;
@@ -20,10 +20,7 @@ public class JRoomStartBtn : MonoBehaviour
 		{
 			case E_J_ROOMBTN.E_J_ROOMBTN_START:
 				{
-					if (bCheck)
-						return;
-
-					// 방장 외의 모든 유저가 준비해야 시작할 수 있다.
+					// Every player but the master must be ready.
 					foreach (PhotonPlayer Player in PhotonNetwork.playerList)
 					{
 						if (Player != PhotonNetwork.player && (E_STARTREADY)(int)Player.customProperties["eStartReadyBtnState"] != E_STARTREADY.E_CLICKREADY)
@@ -48,7 +45,7 @@ public class JRoomStartBtn : MonoBehaviour
 		if (bCheck)
 		{
 			bCheck = false;
-			// 게임 중인 방에는 들어올 수 없도록 닫는다 (결과 씬이나 시작 실패에서 다시 연다).
+			// A room in play takes no one in; the result scene and a failed start open it again.
 			PhotonNetwork.room.open = false;
 			ServerRPCMng.I.ChangeSceneRPC(PhotonTargets.All, 3);
 		}

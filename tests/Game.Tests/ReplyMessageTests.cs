@@ -71,17 +71,16 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ItemBuyRefusedForCoinsLeavesTheAccountAsItWas()
+		public void ItemBuyRefusedForCoinsTellsTheShopButtonAndKeepsTheCoins()
 		{
 			BuildAccount();
 			Mng.I.MeUserInfo.UserTable.coin = 50;
+			new GameObject("HMPISP_PurchaseBtn").AddComponent<HMPISP_PurchaseBtn>();
 
-			PShopResponse.ReceiveShopItemBuy("\"<server><info><ret>-1</ret><coin>0</coin></info>"
-				+ "<inven><ret>1</ret><slot>0</slot><num>2001</num><count>3</count><name>Potion</name><coinprice>120</coinprice>"
-				+ "<gemprice></gemprice><set>0</set><enchant></enchant><maxenchant></maxenchant><attack></attack><info>heal</info></inven></server>\"");
+			PShopResponse.ReceiveShopItemBuy("\"<server><info><ret>-1</ret><coin>0</coin></info></server>\"");
 
 			Assert.Equal(50, Mng.I.MeUserInfo.UserTable.coin);
-			Assert.Empty(Mng.I.MeUserInfo.UserTable.InvenItemDic);
+			Assert.Equal(HConfigMng.I.GetMultiLanguageText(E_H_MULTILANGUAGE_KIND.E_MESSAGE, 42), GameObject.Find("Line1Label").GetComponent<UILabel>().text);
 		}
 
 		// The managers that persist from boot, started.

@@ -1,0 +1,60 @@
+// Stand-in for the game's web backend: `GameServer <port>` serves on 127.0.0.1:<port> until Ctrl-C, SIGTERM or the
+// end of standard input (when standard input is /dev/null, as for a job started with & in a script, only the signals).
+using System;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Threading;
+
+namespace GameServer
+{
+	public static class Program
+	{
+		public static int Main(string[] args)
+		{
+			int port;
+			if (args.Length != 1 || !int.TryParse(args[0], out port))
+			{
+				Console.Error.WriteLine("usage: GameServer <port>");
+				return 2;
+			}
+
+			Server server = new Server();
+			server.Start(port);
+			Console.WriteLine("listening on 127.0.0.1:" + port);
+
+			ManualResetEventSlim stop = new ManualResetEventSlim();
+			Console.CancelKeyPress += (sender, e) => { e.Cancel = true; stop.Set(); };
+			using (PosixSignalRegistration.Create(PosixSignal.SIGTERM, context => { context.Cancel = true; stop.Set(); }))
+			{
+				if (!StdinIsNull())
+				{
+					Thread reader = new Thread(() =>
+					{
+						while (Console.In.ReadLine() != null)
+						{
+						}
+						stop.Set();
+					});
+					reader.IsBackground = true;
+					reader.Start();
+				}
+				stop.Wait();
+			}
+
+			server.Stop();
+			return 0;
+		}
+
+		static bool StdinIsNull()
+		{
+			try
+			{
+				return new FileInfo("/proc/self/fd/0").LinkTarget == "/dev/null";
+			}
+			catch (Exception)
+			{
+				return false;
+			}
+		}
+	}
+}

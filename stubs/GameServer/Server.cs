@@ -1,0 +1,223 @@
+// Stand-in for the game's web backend: an HttpListener on 127.0.0.1 that answers the client's POSTs to
+// <base>/<dir>/<file>.php the way its P*Response classes parse them: HTTP 200 with a JSON string holding
+// <server> XML, one child node per record, each with a "ret" element. Accounts live in memory.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.Encodings.Web;
+using System.Text.Json;
+using System.Threading;
+using System.Xml.Linq;
+
+namespace GameServer
+{
+	public class Server
+	{
+		// accounts by user number; handlers change them under a lock on this dictionary
+		public readonly Dictionary<long, Account> Accounts = new Dictionary<long, Account>();
+		// texts sent to log/log.php
+		public readonly List<string> Logs = new List<string>();
+		// while set, every reply is only server/onoff with ret -6 (maintenance)
+		public volatile bool Maintenance;
+		// the time the ticket recharge, cooldowns, mails and attendance go by
+		public Func<DateTime> Clock = () => DateTime.Now;
+
+		static readonly JsonSerializerOptions s_Json = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
+
+		readonly Dictionary<string, Action<Call>> m_Routes = new Dictionary<string, Action<Call>>();
+		long m_NextUser = 1;
+		long m_NextMail = 1;
+		HttpListener m_Listener;
+		Thread m_Thread;
+
+		public Server()
+		{
+			AuthenticationHandlers.Register(m_Routes);
+			InfoHandlers.Register(m_Routes);
+			UserHandlers.Register(m_Routes);
+			ShopHandlers.Register(m_Routes);
+			FriendsHandlers.Register(m_Routes);
+			GameBattleHandlers.Register(m_Routes);
+			GameUserBattleHandlers.Register(m_Routes);
+			AdventureHandlers.Register(m_Routes);
+			MailboxHandlers.Register(m_Routes);
+		}
+
+		public void Start(int port)
+		{
+			m_Listener = new HttpListener();
+			m_Listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+			m_Listener.Start();
+			m_Thread = new Thread(Loop) { IsBackground = true, Name = "GameServer" };
+			m_Thread.Start();
+		}
+
+		public void Stop()
+		{
+			if (m_Listener == null)
+				return;
+			m_Listener.Stop();
+			m_Listener.Close();
+			m_Thread.Join();
+			m_Listener = null;
+		}
+
+		#region Accounts
+		public Account FindByFbId(string fbid)
+		{
+			foreach (Account a in Accounts.Values)
+			{
+				if (a.FbId == fbid)
+					return a;
+			}
+			return null;
+		}
+
+		public Account FindByNick(string nick)
+		{
+			foreach (Account a in Accounts.Values)
+			{
+				if (a.Nick == nick)
+					return a;
+			}
+			return null;
+		}
+
+		public Account Find(long user)
+		{
+			Account a;
+			return Accounts.TryGetValue(user, out a) ? a : null;
+		}
+
+		public Account NewAccount()
+		{
+			Account a = new Account { User = m_NextUser++, TicketFrom = Clock() };
+			Accounts.Add(a.User, a);
+			return a;
+		}
+
+		public long NewMailIndex()
+		{
+			return m_NextMail++;
+		}
+
+		// 1-based place by battle score (ties by user number)
+		public long BattleRanking(Account a)
+		{
+			return Place(a, x => x.Score);
+		}
+
+		// 1-based place by best adventure score
+		public long AdventureRanking(Account a)
+		{
+			return Place(a, x => x.AdventureScore);
+		}
+
+		public List<Account> ByBattleScore()
+		{
+			List<Account> list = new List<Account>(Accounts.Values);
+			list.Sort((x, y) => x.Score != y.Score ? y.Score.CompareTo(x.Score) : x.User.CompareTo(y.User));
+			return list;
+		}
+
+		long Place(Account a, Func<Account, int> score)
+		{
+			long place = 1;
+			foreach (Account x in Accounts.Values)
+			{
+				if (score(x) > score(a) || (score(x) == score(a) && x.User < a.User))
+					place++;
+			}
+			return place;
+		}
+		#endregion
+
+		// The reply body for a POST of body to path: a JSON string holding the <server> document.
+		// Only the path's last two parts ("<dir>/<file>.php") choose the handler; null when none does.
+		public string Answer(string path, string body)
+		{
+			string[] parts = path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
+			Action<Call> handler;
+			if (parts.Length < 2 || !m_Routes.TryGetValue(parts[parts.Length - 2] + "/" + parts[parts.Length - 1], out handler))
+				return null;
+
+			XElement reply;
+			if (Maintenance)
+			{
+				reply = new XElement("server", Call.Node("onoff", -6, ("retmsg", "Server maintenance")));
+			}
+			else
+			{
+				using (JsonDocument json = JsonDocument.Parse(string.IsNullOrWhiteSpace(body) ? "{}" : body))
+				{
+					lock (Accounts)
+					{
+						Call call = new Call(this, json.RootElement);
+						handler(call);
+						reply = call.Reply;
+					}
+				}
+			}
+			return JsonSerializer.Serialize(reply.ToString(SaveOptions.DisableFormatting), s_Json);
+		}
+
+		void Loop()
+		{
+			while (true)
+			{
+				HttpListenerContext context;
+				try
+				{
+					context = m_Listener.GetContext();
+				}
+				catch (Exception)
+				{
+					// stopped
+					return;
+				}
+
+				try
+				{
+					Handle(context);
+				}
+				catch (Exception e)
+				{
+					Console.Error.WriteLine("GameServer: " + context.Request.Url.AbsolutePath + ": " + e);
+					try
+					{
+						context.Response.StatusCode = 500;
+						context.Response.Close();
+					}
+					catch (Exception)
+					{
+					}
+				}
+			}
+		}
+
+		void Handle(HttpListenerContext context)
+		{
+			string body;
+			using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+				body = reader.ReadToEnd();
+
+			string answer = Answer(context.Request.Url.AbsolutePath, body);
+			HttpListenerResponse response = context.Response;
+			if (answer == null)
+			{
+				response.StatusCode = 404;
+				response.Close();
+				return;
+			}
+
+			byte[] bytes = Encoding.UTF8.GetBytes(answer);
+			response.StatusCode = 200;
+			response.ContentType = "application/json; charset=utf-8";
+			response.ContentLength64 = bytes.Length;
+			response.OutputStream.Write(bytes, 0, bytes.Length);
+			response.Close();
+		}
+	}
+}
