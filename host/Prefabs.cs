@@ -7,7 +7,8 @@ using UnityEngine;
 public static partial class Prefabs
 {
 	// Each group of jobs registers its prefabs in its own file.
-	static partial void RegisterLobbyPrefabs();
+	static partial void RegisterMenuPrefabs();
+	static partial void RegisterShopPrefabs();
 	static partial void RegisterSocialPrefabs();
 	static partial void RegisterBattlePrefabs();
 	static partial void RegisterRoomPrefabs();
@@ -15,7 +16,8 @@ public static partial class Prefabs
 
 	public static void RegisterAll()
 	{
-		RegisterLobbyPrefabs();
+		RegisterMenuPrefabs();
+		RegisterShopPrefabs();
 		RegisterSocialPrefabs();
 		RegisterBattlePrefabs();
 		RegisterRoomPrefabs();

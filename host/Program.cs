@@ -2,9 +2,9 @@
 // loads the first scene, runs frames and prints the log. Steps, in order:
 //   until:SCENE   run frames until SCENE is loaded (at most 3000 frames)
 //   frames:N      run N frames (waiting a moment at each while a web request is out)
-//   click:SCRIPT  click the live object that carries the script named SCRIPT, as NGUI's UICamera would
+//   click:SCRIPT  click the object that carries the script named SCRIPT as soon as one is live, as NGUI's UICamera would
 //   type:NAME=TEXT  type TEXT into the input field of the live object named NAME
-// With no steps it runs until 3_Lobby.
+// With no steps it signs in and runs until 3_Lobby.
 using System;
 using UnityEngine;
 
@@ -15,7 +15,7 @@ public static class Program
 		Scenes.RegisterAll();
 		Scenes.Boot();
 		if (args.Length == 0)
-			args = new[] { "until:3_Lobby" };
+			args = new[] { "click:HFBLoginBtn", "until:3_Lobby" };
 		foreach (string step in args)
 		{
 			int colon = step.IndexOf(':');

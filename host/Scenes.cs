@@ -34,8 +34,8 @@ public static class Scenes
 			"2_MyCharOffset", "3_EnermyCharOffset", "Center_Offset", "GameAnchor", "MapAnchor", "StateAnchor", "DragBarLayout");
 		Register("9_Room", () => Manager<HMainMenuSceneMng>(typeof(HUserBattleLobby1Scene), typeof(HUserBattleLobby2Scene),
 			typeof(HCharSelScene), typeof(HMyRoomEquipScene), typeof(HMyRoomShopScene)).cSceneList = States, 9, "3_CenterAnchor");
-		Register("10_GameRoom", () => Manager<HMainMenuSceneMng>(typeof(HUserBattleLobbyScene), typeof(HCharSelScene),
-			typeof(HMyRoomEquipScene), typeof(HMyRoomShopScene)).cSceneList = States, 10, "3_CenterAnchor", "3_JPhotonViewMng");
+		Register("10_GameRoom", () => GameRoom(typeof(HUserBattleLobbyScene), typeof(HCharSelScene), typeof(HMyRoomEquipScene),
+			typeof(HMyRoomShopScene)), 10, "3_CenterAnchor");
 		Register("11_AdventureLoading", () => Manager<DAdventureLoadingSceneMng>(), 11);
 	}
 
@@ -57,7 +57,6 @@ public static class Scenes
 		Application.LoadLevel("1_FacebookLogin");
 	}
 
-	/// <summary>Clicks the first live object that carries the named script.</summary>
 	static void Register(string name, Action build, int index, params string[] parents)
 	{
 		Engine.RegisterScene(name, () =>
@@ -76,17 +75,26 @@ public static class Scenes
 		}, index);
 	}
 
+	/// <summary>
+	/// Clicks the first live object that carries the named script, waiting up to 300 frames for one
+	/// and then a frame more, so that its Start has run, as it has before anything can be touched.
+	/// </summary>
 	public static bool Click(string script)
 	{
+		GameObject target = null;
+		if (!Engine.RunUntil(() => (target = Find(script)) != null, 300))
+			return false;
+		Engine.Frame();
+		Engine.Click(target);
+		return true;
+	}
+
+	static GameObject Find(string script)
+	{
 		foreach (MonoBehaviour behaviour in (MonoBehaviour[])UnityEngine.Object.FindObjectsOfType(typeof(MonoBehaviour)))
-		{
-			if (behaviour.GetType().Name == script)
-			{
-				Engine.Click(behaviour.gameObject);
-				return true;
-			}
-		}
-		return false;
+			if (behaviour.GetType().Name == script && behaviour.gameObject.active)
+				return behaviour.gameObject;
+		return null;
 	}
 
 	static List<State> States;
@@ -95,6 +103,17 @@ public static class Scenes
 	static void Lobby(params Type[] states)
 	{
 		new GameObject("JNoticeMng").AddComponent<JNoticeMng>();
+		Manager<HMainMenuSceneMng>(states).cSceneList = States;
+	}
+
+	/// <summary>
+	/// The game room: the menu with its screens, and the player's networked object (its RPCs), kept
+	/// through the loading, battle and result scenes.
+	/// </summary>
+	static void GameRoom(params Type[] states)
+	{
+		new GameObject("3_JPhotonViewMng").AddComponent<JMngDestroy>().LiveSceneLevel = new[] { 4, 5, 6 };
+		new GameObject("JCreatePhotonView").AddComponent<JCreatePhotonView>();
 		Manager<HMainMenuSceneMng>(states).cSceneList = States;
 	}
 

@@ -505,10 +505,6 @@ public class PGameBattleResponse : MonoBehaviour
 			{
 				if (Convert.ToInt32(node["ret"].InnerText) > 0)
 				{
-					// A mission not yet fetched this session (the mission popup fetches them) gets
-					// its entry here.
-					if (!Mng.I.MeUserInfo.UserTable.MissionData.ContainsKey(short.Parse(node["num"].InnerText)))
-						Mng.I.MeUserInfo.UserTable.MissionData.Add(short.Parse(node["num"].InnerText), new PMission_Data());
 					
 					// Each mission is addressed by its num, and every field is overwritten from
 					// the node.

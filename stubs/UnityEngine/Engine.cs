@@ -219,6 +219,11 @@ namespace UnityEngine
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.m_GameObject = go;
 			go.m_Components.Add(c);
+			// As Unity's serializer does, a public field of a [Serializable] class starts as a new instance.
+			foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public))
+				if (f.GetValue(c) == null && !f.FieldType.IsAbstract && f.FieldType.IsDefined(typeof(SerializableAttribute), false)
+					&& !typeof(Object).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null)
+					f.SetValue(c, Activator.CreateInstance(f.FieldType));
 			MonoBehaviour mb = c as MonoBehaviour;
 			if (mb != null && go.IsLive)
 			{
@@ -451,6 +456,8 @@ namespace UnityEngine
 							list.Add(Remap(item, map));
 						f.SetValue(to, list);
 					}
+					else if (ft.IsDefined(typeof(SerializableAttribute), false))
+						f.SetValue(to, typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(v, null));
 				}
 			}
 		}

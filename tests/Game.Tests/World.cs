@@ -54,10 +54,10 @@ namespace Game.Tests
 				throw new Exception(scene + " was not reached; in " + Application.loadedLevelName + "\n" + string.Join("\n", Engine.LogLines));
 		}
 
-		/// <summary>Clicks the object carrying the script as soon as one is live, then runs a frame.</summary>
+		/// <summary>Clicks the object carrying the script once one is live and started, then runs a frame.</summary>
 		public static void Click(string script)
 		{
-			if (!Engine.RunUntil(() => Scenes.Click(script), 300))
+			if (!Scenes.Click(script))
 				throw new Exception("no live " + script + "\n" + string.Join("\n", Engine.LogLines));
 			Engine.Frame();
 		}
