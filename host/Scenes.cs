@@ -20,7 +20,7 @@ public static class Scenes
 		Register(Login, () => Manager<HGSLoginSceneMng>(typeof(HGSLoginScene), typeof(HGSSubscribeScene)).cSceneList = States, 2);
 		Register("3_Lobby", () => Lobby(typeof(HMainMenuScene), typeof(HCharSelScene), typeof(HMyRoomEquipScene),
 			typeof(HBattleReady1Scene), typeof(HBattleReady2Scene), typeof(HMyRoomShopScene), typeof(HAdventureScene), typeof(HAdvReadyScene),
-			typeof(HUserBattleLobby1Scene), typeof(HUserBattleLobby2Scene), typeof(HUserBattleLobbyScene)), 3, "JNoticeStart");
+			typeof(HUserBattleLobby1Scene), typeof(HUserBattleLobby2Scene), typeof(HUserBattleLobbyScene)), 3, "JNoticeStart", "3_CenterAnchor");
 		Register("4_Loading", () => Manager<HLoadingSceneMng>(typeof(HLoadingScene)).cSceneList = States, 4,
 			"Bottom_BattleOffset_LoadingLabel", "Offset_CenterLeft_BattleChar", "Offset_CenterRight_BattleChar", "Offset_UserChar");
 		Register("5_Game", () => Manager<HGameSceneMng>(typeof(HGameScene)).cSceneList = States, 5,
@@ -47,7 +47,7 @@ public static class Scenes
 		mng.AddComponent<UserInfo>();
 		mng.AddComponent<Mng>();
 		foreach (Type type in new[] { typeof(HConfigMng), typeof(HEtcMng), typeof(HFBookMng), typeof(HPhotonMng), typeof(HPrefabMng),
-			typeof(ServerFunction), typeof(JVersionMng), typeof(JUrlViewMng), typeof(JWeekRankMng), typeof(JAudioManager) })
+			typeof(ServerFunction), typeof(JGameDataMng), typeof(JVersionMng), typeof(JUrlViewMng), typeof(JWeekRankMng), typeof(JAudioManager) })
 		{
 			GameObject go = new GameObject(type.Name);
 			go.AddComponent(type);
