@@ -6,7 +6,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public static class Scenes
+public static partial class Scenes
 {
 	/// <summary>The game-server login scene; the code loads it by no name, so the host names it.</summary>
 	public const string Login = "2_Login";
@@ -23,10 +23,10 @@ public static class Scenes
 			typeof(HUserBattleLobby1Scene), typeof(HUserBattleLobby2Scene), typeof(HUserBattleLobbyScene)), 3, "JNoticeStart", "3_CenterAnchor");
 		Register("4_Loading", () => Manager<HLoadingSceneMng>(typeof(HLoadingScene)).cSceneList = States, 4,
 			"Bottom_BattleOffset_LoadingLabel", "Offset_CenterLeft_BattleChar", "Offset_CenterRight_BattleChar", "Offset_UserChar");
-		Register("5_Game", () => Manager<HGameSceneMng>(typeof(HGameScene)).cSceneList = States, 5,
+		Register("5_Game", GameScene, 5,
 			"0_LeftTopIn[GameScene]", "1_TopCenterIn[GameScene]", "2_RightTopIn[GameScene]", "4_CenterIn[GameScene]",
 			"6_LeftBottomIn[GameScene]", "7_CenterBottomIn[GameScene]", "8_RightBottomIn[GameScene]");
-		Register("6_Result", () => Manager<HResultSceneMng>(typeof(HResultScene)).cSceneList = States, 6,
+		Register("6_Result", ResultScene, 6,
 			"1_Top", "2_ResultScene", "2_TopRight", "3_CenterLeft", "3_CenterLeft_BG", "4_Center", "4_Center_BG", "5_CenterRight",
 			"5_CenterRight_BG", "6_BottomLeft", "8_BottomRight");
 		Register("7_Adventure", () => Manager<DAdvReadySceneMng>(), 7, "BottomItemSelectPanel", "CenterWeekRankingPanel", "TopInfoPanel");

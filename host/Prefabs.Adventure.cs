@@ -1,0 +1,158 @@
+// Does Unity's part for the adventure's prefabs (7_Adventure, 8_DAdvScene): their children and
+// scripts, found by the names and fields that the adventure scripts read. The scenes' own objects
+// that carry scripts (the sound players, the round timer, the block board) come with the first
+// prefab each scene's manager makes, as the scene builders make only blank parents.
+using System;
+using UnityEngine;
+
+public static partial class Prefabs
+{
+	static partial void RegisterAdventurePrefabs()
+	{
+		// The ready screen's booster boxes "1".."5" (5: all four), their prices, the start button.
+		Resources.RegisterPrefab("DItemSelectOffset", prefab =>
+		{
+			SoundPlayers(prefab);
+			DItemBtnGroupCtrl group = Child(prefab, "DItemBtnGroupCtrl", typeof(DItemBtnGroupCtrl)).GetComponent<DItemBtnGroupCtrl>();
+			group.ItemComment = Child(group.gameObject, "ItemComment", typeof(UILabel)).GetComponent<UILabel>();
+			for (int i = 0; i < 5; i++)
+			{
+				GameObject box = Child(group.gameObject, (i + 1).ToString(), typeof(UICheckbox), typeof(BoxCollider), i < 4 ? typeof(NormalItemBtn) : typeof(AllItemBtn));
+				group.ItemCheckBox[i] = box.GetComponent<UICheckbox>();
+				GameObject price = Child(box, "PriceLabel", typeof(UILabel), typeof(DItemPriceLabel));
+				price.GetComponent<DItemPriceLabel>().pLabel = price.GetComponent<UILabel>();
+			}
+			Child(prefab, "GameStartBtn", typeof(GameStartBtn), typeof(BoxCollider));
+			Child(prefab, "DExitBtn", typeof(DExitBtn), typeof(BoxCollider));
+		});
+
+		Resources.RegisterPrefab("DAR_AdvRankingPanleScrollViewPrefab", prefab =>
+		{
+			DAR_AdvRankingPanleScrollViewPrefab panel = prefab.GetComponent<DAR_AdvRankingPanleScrollViewPrefab>();
+			panel.GridOffsetGam = Child(prefab, "Grid", typeof(UIGrid));
+			panel.Grid = panel.GridOffsetGam.GetComponent<UIGrid>();
+		});
+
+		Resources.RegisterPrefab("DAR_AdvRankingScrollViewListItem", prefab =>
+		{
+			DAR_AdventureScrollViewListItem row = prefab.AddComponent<DAR_AdventureScrollViewListItem>();
+			row.RankNumLabel = Child(prefab, "RankNumLabel", typeof(UILabel)).GetComponent<UILabel>();
+			row.TopRankNumSprite = Child(prefab, "TopRankNumSprite", typeof(UISprite)).GetComponent<UISprite>();
+			row.CharSprite = Child(prefab, "CharSprite", typeof(UISprite)).GetComponent<UISprite>();
+			row.NickName = Child(prefab, "NickName", typeof(UILabel)).GetComponent<UILabel>();
+			row.Score = Child(prefab, "Score", typeof(UILabel)).GetComponent<UILabel>();
+			row.FPI_PhotoSprite = Child(prefab, "FPI_PhotoSprite", typeof(UITexture)).GetComponent<UITexture>();
+		});
+
+		Resources.RegisterPrefab("DTopInfoOffset", prefab =>
+		{
+			GameObject level = Child(prefab, "LevelLabel", typeof(UILabel), typeof(DTopRankLevelLabel));
+			level.GetComponent<DTopRankLevelLabel>().pLabel = level.GetComponent<UILabel>();
+			GameObject days = Child(prefab, "InitCountLabel", typeof(UILabel), typeof(DRankingInitCount));
+			days.GetComponent<DRankingInitCount>().pLabel = days.GetComponent<UILabel>();
+		});
+
+		// The puzzle's top bar, with the scene's sound players and round timer.
+		Resources.RegisterPrefab("DTop_Offset_UI", prefab =>
+		{
+			SoundPlayers(prefab);
+			Child(prefab, "DGameTimer", typeof(DGameTimer));
+			Child(prefab, "TimeLabel", typeof(UILabel));
+			Child(prefab, "TimeBar", typeof(UISlider), typeof(DTimeBar));
+			Child(prefab, "ScoreLabel", typeof(UILabel), typeof(Animation));
+			Child(prefab, "EnermyHP", typeof(UISlider));
+			GameObject fever = Child(prefab, "FeverGauge", typeof(UISprite), typeof(DFeverCtrl));
+			fever.GetComponent<DFeverCtrl>().Slider = fever.GetComponent<UISprite>();
+		});
+
+		// The block board: seven columns and seven rows of spawn points on a hex grid (odd columns
+		// half a cell up, DBlockMotionMove), the blocks' parent with its wave animation, and the
+		// parent of their effects.
+		Resources.RegisterPrefab("DBottom_Offset_UI", prefab =>
+		{
+			GameObject board = Child(prefab, "BlockObject", typeof(Animation));
+			for (int x = 1; x <= 7; x++)
+				Child(board, "XSpawn" + x).transform.localPosition = new Vector3(-240f + 80f * (x - 1), 0f, 0f);
+			for (int y = 0; y < 7; y++)
+				Child(board, "YSpawn" + y).transform.localPosition = new Vector3(0f, 300f - 60f * y, 0f);
+			Child(prefab, "BlockPosObject");
+		});
+
+		// One block: its sprites, its collider and its motion states, with the effects it clones.
+		Resources.RegisterPrefab("DBlockObject", prefab =>
+		{
+			Child(prefab, "Block", typeof(UISprite));
+			Child(prefab, "Select", typeof(UISprite));
+			Child(prefab, "SkillOver", typeof(UISprite), typeof(UISpriteAnimation));
+			prefab.AddComponent<SphereCollider>().radius = 23f;
+			DBlockMotionMng block = prefab.AddComponent<DBlockMotionMng>();
+			block.PangMissileGam = Effect("DPangMissile");
+			DBlockMotionPang pang = prefab.AddComponent<DBlockMotionPang>();
+			pang.NormalPangGam = Effect("NormalPang");
+			pang.WavePangGam = Effect("WavePang");
+			pang.SuperPangGam = Effect("SuperPang");
+			foreach (Type state in new[] { typeof(DBlockMotionNone), typeof(DBlockMotionClick), typeof(DBlockMotionMove), typeof(DBlockMotionBomb), typeof(DBlockMotionSBomb) })
+				prefab.AddComponent(state);
+			prefab.AddComponent<DBlockMotionRBomb>().RainbowMissileGam = Effect("DRainbowMissileMove");
+		});
+
+		Resources.RegisterPrefab("DComboUI", prefab =>
+		{
+			prefab.AddComponent<Animation>();
+			prefab.AddComponent<DComboScript>();
+			Child(prefab, "ComboLabel", typeof(UILabel));
+			Child(prefab, "ComboSprite", typeof(UISprite));
+		});
+		Resources.RegisterPrefab("DPreviewScore", prefab => prefab.AddComponent<UILabel>());
+		Resources.RegisterPrefab("DDragBarSprite", prefab => prefab.AddComponent<UISprite>());
+		Resources.RegisterPrefab("DPangEffect", prefab => Child(prefab, "Sprite", typeof(UISprite), typeof(UISpriteAnimation)));
+		Resources.RegisterPrefab("DFeverUI", prefab => prefab.AddComponent<Animation>());
+		Resources.RegisterPrefab("DTimeExtendUI", prefab =>
+		{
+			prefab.AddComponent<DTimeExtendAnimScript>();
+			Child(prefab, "Sprite", typeof(UISprite));
+		});
+		// The countdown, time-up and finale banners go when their animation ends.
+		Resources.RegisterPrefab("DCountDown", prefab =>
+		{
+			Banner(prefab);
+			Child(prefab, "Sprite", typeof(UISprite));
+		});
+		Resources.RegisterPrefab("DUITimeUp", Banner);
+		Resources.RegisterPrefab("DUIFinale", Banner);
+
+		// The monsters: the hit bar's colour and the motion that the missiles' hits play.
+		for (int i = 0; i < 15; i++)
+		{
+			Resources.RegisterPrefab("DEChar" + i, prefab =>
+			{
+				prefab.AddComponent<UISprite>();
+				DMonsterMng monster = prefab.AddComponent<DMonsterMng>();
+				monster.nSprite = prefab.AddComponent<DNGUI_Color>();
+				monster.MyAni = prefab.AddComponent<Animation>();
+			});
+		}
+	}
+
+	// DGameSoundManager with one player for each E_D_SOUND_GAME sound (turning one on plays it), and
+	// the music player SoundBGM.
+	static void SoundPlayers(GameObject prefab)
+	{
+		Child(prefab, "SoundBGM", typeof(AudioSource));
+		GameObject sounds = Child(prefab, "DGameSoundManager", typeof(DGameSoundManager));
+		for (int i = 0; i < (int)E_D_SOUND_GAME.E_D_SOUND_MAX; i++)
+			Child(sounds, "Sound" + i, typeof(AudioSource)).active = false;
+	}
+
+	static void Banner(GameObject prefab)
+	{
+		prefab.AddComponent<Animation>();
+		prefab.AddComponent<DAutoDestroy>();
+	}
+
+	// An effect prefab that a block clones.
+	static GameObject Effect(string name)
+	{
+		return (GameObject)Resources.Load("8_DAdvScene/1_Prefabs/" + name, typeof(GameObject));
+	}
+}
