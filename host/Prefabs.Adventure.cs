@@ -1,7 +1,7 @@
 // Does Unity's part for the adventure's prefabs (7_Adventure, 8_DAdvScene): their children and
 // scripts, found by the names and fields that the adventure scripts read. The scenes' own objects
-// that carry scripts (the sound players, the round timer, the block board) come with the first
-// prefab each scene's manager makes, as the scene builders make only blank parents.
+// that carry scripts (the sound players, the round timer, the block board) come with the prefabs
+// that each scene's manager makes in its Awake, as the scene builders make only blank parents.
 using System;
 using UnityEngine;
 
@@ -23,7 +23,6 @@ public static partial class Prefabs
 				price.GetComponent<DItemPriceLabel>().pLabel = price.GetComponent<UILabel>();
 			}
 			Child(prefab, "GameStartBtn", typeof(GameStartBtn), typeof(BoxCollider));
-			Child(prefab, "DExitBtn", typeof(DExitBtn), typeof(BoxCollider));
 		});
 
 		Resources.RegisterPrefab("DAR_AdvRankingPanleScrollViewPrefab", prefab =>
@@ -44,12 +43,11 @@ public static partial class Prefabs
 			row.FPI_PhotoSprite = Child(prefab, "FPI_PhotoSprite", typeof(UITexture)).GetComponent<UITexture>();
 		});
 
+		// The player's level, which the round's final score adds as a percentage.
 		Resources.RegisterPrefab("DTopInfoOffset", prefab =>
 		{
 			GameObject level = Child(prefab, "LevelLabel", typeof(UILabel), typeof(DTopRankLevelLabel));
 			level.GetComponent<DTopRankLevelLabel>().pLabel = level.GetComponent<UILabel>();
-			GameObject days = Child(prefab, "InitCountLabel", typeof(UILabel), typeof(DRankingInitCount));
-			days.GetComponent<DRankingInitCount>().pLabel = days.GetComponent<UILabel>();
 		});
 
 		// The puzzle's top bar, with the scene's sound players and round timer.
@@ -103,7 +101,11 @@ public static partial class Prefabs
 			Child(prefab, "ComboLabel", typeof(UILabel));
 			Child(prefab, "ComboSprite", typeof(UISprite));
 		});
-		Resources.RegisterPrefab("DPreviewScore", prefab => prefab.AddComponent<UILabel>());
+		Resources.RegisterPrefab("DPreviewScore", prefab =>
+		{
+			prefab.AddComponent<UILabel>();
+			prefab.AddComponent<DPreviewLabel>();
+		});
 		Resources.RegisterPrefab("DDragBarSprite", prefab => prefab.AddComponent<UISprite>());
 		Resources.RegisterPrefab("DPangEffect", prefab => Child(prefab, "Sprite", typeof(UISprite), typeof(UISpriteAnimation)));
 		Resources.RegisterPrefab("DFeverUI", prefab => prefab.AddComponent<Animation>());

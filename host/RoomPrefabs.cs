@@ -6,19 +6,6 @@ public static partial class Prefabs
 {
 	static partial void RegisterRoomPrefabs()
 	{
-		// The top bar that HMainMenuSceneMng builds in every scene it manages.
-		Resources.RegisterPrefab("1_MainMenus", prefab =>
-		{
-			Child(prefab, "0_TopCenterAnchor");
-			Child(prefab, "1_TopLeftAnchor");
-			GameObject right = Child(Child(prefab, "2_TopRightAnchor"), "HMM_TopRightGroup");
-			Child(right, "HMM_TopExitBtn", typeof(HMM_TopExitBtn), typeof(BoxCollider));
-			Child(right, "HMM_TopMissionBtn", typeof(BoxCollider));
-			Child(right, "HMM_TopOptionBtn", typeof(BoxCollider));
-			Child(prefab, "4_BottomCenterAnchor");
-			Child(prefab, "5_BottomRightAnchor");
-		});
-
 		// The room list: six room buttons a page, and the button to the create screen.
 		Resources.RegisterPrefab("HULJ_UserBattleLobby1Scene", prefab =>
 		{

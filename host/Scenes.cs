@@ -20,7 +20,7 @@ public static partial class Scenes
 		Register(Login, () => Manager<HGSLoginSceneMng>(typeof(HGSLoginScene), typeof(HGSSubscribeScene)).cSceneList = States, 2);
 		Register("3_Lobby", () => Lobby(typeof(HMainMenuScene), typeof(HCharSelScene), typeof(HMyRoomEquipScene),
 			typeof(HBattleReady1Scene), typeof(HBattleReady2Scene), typeof(HMyRoomShopScene), typeof(HAdventureScene), typeof(HAdvReadyScene),
-			typeof(HUserBattleLobby1Scene), typeof(HUserBattleLobby2Scene), typeof(HUserBattleLobbyScene)), 3, "JNoticeStart", "3_CenterAnchor");
+			typeof(HUserBattleLobby1Scene), typeof(HUserBattleLobby2Scene), typeof(HUserBattleLobbyScene)), 3, "JNoticeStart", "3_CenterAnchor", "JNoticeEnd", "PopupScrollViewOffset_I");
 		Register("4_Loading", () => Manager<HLoadingSceneMng>(typeof(HLoadingScene)).cSceneList = States, 4,
 			"Bottom_BattleOffset_LoadingLabel", "Offset_CenterLeft_BattleChar", "Offset_CenterRight_BattleChar", "Offset_UserChar");
 		Register("5_Game", GameScene, 5,
@@ -30,7 +30,7 @@ public static partial class Scenes
 			"1_Top", "2_ResultScene", "2_TopRight", "3_CenterLeft", "3_CenterLeft_BG", "4_Center", "4_Center_BG", "5_CenterRight",
 			"5_CenterRight_BG", "6_BottomLeft", "8_BottomRight");
 		Register("7_Adventure", () => Manager<DAdvReadySceneMng>(), 7, "BottomItemSelectPanel", "CenterWeekRankingPanel", "TopInfoPanel");
-		Register("8_DAdvScene", () => { Manager<DAdvSceneMng>(); Manager<DObjectCtrlMng>(); }, 8,
+		Register("8_DAdvScene", () => { Manager<DObjectCtrlMng>(); Manager<DAdvSceneMng>().m_sCountDownScale = new[] { Vector3.one, Vector3.one, Vector3.one, Vector3.one }; }, 8,
 			"2_MyCharOffset", "3_EnermyCharOffset", "Center_Offset", "GameAnchor", "MapAnchor", "StateAnchor", "DragBarLayout");
 		Register("9_Room", () => Manager<HMainMenuSceneMng>(typeof(HUserBattleLobby1Scene), typeof(HUserBattleLobby2Scene),
 			typeof(HCharSelScene), typeof(HMyRoomEquipScene), typeof(HMyRoomShopScene)).cSceneList = States, 9, "3_CenterAnchor");

@@ -40,7 +40,7 @@ public class DBlockMotionMove : CState {
 		// The z depends on the row, so lower rows sit further back.
 		vPos.z = -cMng.m_nYIndex;
 		
-		transform.name = cMng.m_nYIndex.ToString() + " " + cMng.m_nXIndex.ToString() + "BlockObject";
+		transform.name = cMng.m_nYIndex.ToString() + cMng.m_nXIndex.ToString() + "BlockObject";
 
 		DObjectCtrlMng.I.SetBlockMng (cMng.m_nYIndex, cMng.m_nXIndex, cMng);
 
@@ -75,7 +75,7 @@ public class DBlockMotionMove : CState {
 					DObjectCtrlMng.I.DBlockHaveIndex[cMng.m_nYIndex + 1, cMng.m_nXIndex] = true;
 					
 					cMng.m_nYIndex ++;
-					transform.name = cMng.m_nYIndex.ToString() + " " + cMng.m_nXIndex.ToString() + "BlockObject";
+					transform.name = cMng.m_nYIndex.ToString() + cMng.m_nXIndex.ToString() + "BlockObject";
 					
 					DObjectCtrlMng.I.SetBlockMng(cMng.m_nYIndex, cMng.m_nXIndex, cMng);
 				}

@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Confirm button of the charge purchase popup; HPC_Btns sets what it buys. Coin and ticket packs
-/// are bought with gems through the shop request; gem packs are paid with money through the
-/// platform's store.
+/// are bought with gems through the shop request, and the popup waits for the reply; gem packs are
+/// paid with money through the platform's store.
 /// </summary>
 public class HPCB_ConfirmBtn : MonoBehaviour
 {
@@ -17,10 +17,10 @@ public class HPCB_ConfirmBtn : MonoBehaviour
 		{
 		case "HPC_CoinBtn":
 			HEtcMng.I.ShopRequest.SendShopCoinBuy(Mng.I.MeUserInfo.UserTable.user.ToString(), nBuyCnt);
-			break;
+			return;
 		case "HPC_TicketBtn":
 			HEtcMng.I.ShopRequest.SendShopTicketBuy(Mng.I.MeUserInfo.UserTable.user.ToString(), nBuyCnt);
-			break;
+			return;
 		case "HPC_GemBtn":
 			// No store is built into this game (no billing code is compiled), so the payment is
 			// not made: "Payment is failed", and no gem purchase is sent.
@@ -28,5 +28,60 @@ public class HPCB_ConfirmBtn : MonoBehaviour
 			break;
 		}
 		HPrefabMng.I.DestroyPrefab("HPCB_ChargeBuyPopup(Clone)");
+	}
+
+	// Coins and gems changed: the header labels follow.
+	void OnCoinBuySuccess()
+	{
+		Close(43, -1);
+		HEtcMng.I.SendResponseMessage("OnUpdateUserInfoMessage");
+	}
+
+	// Tickets and gems changed: the ticket timer, the ticket icons and the header labels follow.
+	void OnTicketBuySuccess()
+	{
+		Close(43, -1);
+		HEtcMng.I.CalcTicketUpdate();
+		HEtcMng.I.SendResponseMessage("OnSetTicketMessage");
+		HEtcMng.I.SendResponseMessage("OnUpdateUserInfoMessage");
+	}
+
+	void OnCoinBuyNoCash()
+	{
+		Close(15, -1);
+	}
+
+	void OnTicketBuyNoCash()
+	{
+		Close(15, -1);
+	}
+
+	void OnCoinBuyFail()
+	{
+		Close(26, 27);
+		HEtcMng.I.AuthenticationRequest.SendLogFail(Mng.I.MeUserInfo.UserTable.user.ToString(), "OnCoinBuyFail() [HPCB_ConfirmBtn.cs]");
+	}
+
+	void OnTicketBuyFail()
+	{
+		Close(26, 27);
+		HEtcMng.I.AuthenticationRequest.SendLogFail(Mng.I.MeUserInfo.UserTable.user.ToString(), "OnTicketBuyFail() [HPCB_ConfirmBtn.cs]");
+	}
+
+	void OnCoinBuyError()
+	{
+		HPrefabMng.I.CreateMessagePopupPrefab("HGotoFirstScene", new Vector3(0, 0, -5), 1, 27, false, E_H_POPUPWINDOWTYPE.E_OK);
+	}
+
+	void OnTicketBuyError()
+	{
+		HPrefabMng.I.CreateMessagePopupPrefab("HGotoFirstScene", new Vector3(0, 0, -5), 1, 27, false, E_H_POPUPWINDOWTYPE.E_OK);
+	}
+
+	// Closes the purchase popup and shows the message of the reply.
+	void Close(int nLine1, int nLine2)
+	{
+		HPrefabMng.I.DestroyPrefab("HPCB_ChargeBuyPopup(Clone)");
+		HPrefabMng.I.CreateMessagePopupPrefab("HCommon_Exit3Btn", new Vector3(0, 0, -5), nLine1, nLine2, false, E_H_POPUPWINDOWTYPE.E_OK);
 	}
 }

@@ -15,7 +15,8 @@ public class PShopResponse : MonoBehaviour
 {
 	#region Characters, skins
 	// shop/shop_character_buy.php: server/info {ret (-1 too few gems), gem},
-	// server/char {ret, character, skin, name, level, exp, nextexp} -> UserTable.CharacterDic[character]
+	// server/char {ret, character, skin, name, level, exp, nextexp} -> UserTable.CharacterDic[character],
+	// server/charskin {ret, skin, name} -> UserTable.SkinDic[skin] (the new character's own look is owned too)
 	public static void ReceiveShopCharacterBuy(string str)
 	{
 		XmlDocument xdoc = LoadReply(str);
@@ -55,6 +56,22 @@ public class PShopResponse : MonoBehaviour
 			}
 		}
 		total += charlist.Count;
+
+		XmlNodeList skinlist = xdoc.SelectNodes("server/charskin");
+		foreach (XmlNode node in skinlist)
+		{
+			if (Convert.ToInt64(node["ret"].InnerText) > 0)
+			{
+				PTypes_Character _SData = new PTypes_Character();
+
+				_SData.skin = short.Parse(node["skin"].InnerText);
+				_SData.name = node["name"].InnerText;
+
+				Mng.I.MeUserInfo.UserTable.SkinDic[_SData.skin] = _SData;
+				success++;
+			}
+		}
+		total += skinlist.Count;
 
 		SendResult(total == success, PGameNetworkingMessage.OnCharacterBuySuccess, PGameNetworkingMessage.OnCharacterBuyFail);
 	}

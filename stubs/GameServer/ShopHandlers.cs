@@ -25,7 +25,7 @@
 // coin/ticket buy: pack (pack size); gem buy: pack (+ signature, originalJson or receipt, not checked);
 // item/skill (set) buy: num; set buys are ten at the client's set price (unit price x 10 x 0.9);
 // item/acc sale and acc enchant: slot, inven (inven > 0: that inventory slot, else the skill slot "slot" or the worn
-// accessory); sales give half the coin price a unit; skill mount and acc mount: num (inventory slot); skill unmount:
+// accessory); sales give the price the client's sell popup shows (SalePrice); skill mount and acc mount: num (inventory slot); skill unmount:
 // num (skill slot); item use: inven (inventory slot of a potion).
 using System;
 using System.Collections.Generic;
@@ -164,7 +164,7 @@ namespace GameServer
 			return 1;
 		}
 
-		// a skill or item stack from an inventory slot (inven) or a skill slot (slot), for half its coin price a unit
+		// a skill or item stack from an inventory slot (inven) or a skill slot (slot), for its sale price
 		static long ItemSale(Call call, Account a, List<(string, object)> extra)
 		{
 			int inven = call.Int("inven");
@@ -176,7 +176,7 @@ namespace GameServer
 				item = slot >= 1 && slot <= a.SkillSlots.Length ? a.SkillSlots[slot - 1] : null;
 			if (item == null || Catalog.IsAcc(item.Num))
 				return 0;
-			a.Coin += item.Entry.CoinPrice / 2 * item.Count;
+			a.Coin += SalePrice(item.Entry.CoinPrice * item.Count);
 			if (inven > 0)
 				a.Inven[inven - 1] = null;
 			else
@@ -184,19 +184,25 @@ namespace GameServer
 			return 1;
 		}
 
-		// an accessory from an inventory slot (inven) or the worn one, for half its coin price
+		// an accessory from an inventory slot (inven) or the worn one, for its sale price
 		static long AccSale(Call call, Account a, List<(string, object)> extra)
 		{
 			int inven = call.Int("inven");
 			InvenItem acc = inven > 0 ? a.At(inven) : a.Acc;
 			if (acc == null || !Catalog.IsAcc(acc.Num))
 				return 0;
-			a.Coin += acc.Entry.CoinPrice / 2;
+			a.Coin += SalePrice(acc.Entry.CoinPrice);
 			if (inven > 0)
 				a.Inven[inven - 1] = null;
 			else
 				a.Acc = null;
 			return 1;
+		}
+
+		// 30% of the whole stack's coin price, rounded for totals up to 3 and floored above, as the sell popup shows it
+		static int SalePrice(int total)
+		{
+			return total <= 3 ? (int)Math.Round(total * 0.3) : (int)Math.Floor(total * 0.3);
 		}
 
 		// one potion from an inventory slot: adds its battles of boost

@@ -1,0 +1,437 @@
+// Does Unity's part for the prefabs of the character select, my room, shop and charge shop screens
+// (3_Lobby, and the same screens in 9_Room and 10_GameRoom): their children and scripts, found by
+// the names, parent chains and fields that those screens' scripts read.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public static partial class Prefabs
+{
+	static partial void RegisterShopPrefabs()
+	{
+		RegisterShopCharacterPrefabs();
+		RegisterShopMyRoomPrefabs();
+		RegisterShopItemPopupPrefabs();
+		RegisterShopStorePrefabs();
+		RegisterShopChargePrefabs();
+	}
+
+	#region Character select
+	static void RegisterShopCharacterPrefabs()
+	{
+		// The selected character's panel: level, name, story, weapon and stats, and the offset of its picture.
+		Resources.RegisterPrefab("HCS_CharSelScene", prefab =>
+		{
+			HCS_CharSelScene panel = prefab.GetComponent<HCS_CharSelScene>();
+			panel.CSLevelLabel = ShopLabel(prefab, "CSLevelLabel");
+			panel.CSNameLabel = ShopLabel(prefab, "CSNameLabel");
+			panel.CSStoryLabel = ShopLabel(prefab, "CSStoryLabel");
+			panel.ChSkillNameLabel = ShopLabel(prefab, "ChSkillNameLabel");
+			panel.ChSkillInfoLabel = ShopLabel(prefab, "ChSkillInfoLabel");
+			panel.ChSkillSprite = ShopSprite(prefab, "ChSkillSprite");
+			panel.ChStatusAttackValueLabel = ShopLabel(prefab, "ChStatusAttackValueLabel");
+			panel.ChStatusDefenceValueLabel = ShopLabel(prefab, "ChStatusDefenceValueLabel");
+			panel.ChStatusRangeValueLabel = ShopLabel(prefab, "ChStatusRangeValueLabel");
+			panel.ChStatusStaminaValueLabel = ShopLabel(prefab, "ChStatusStaminaValueLabel");
+			Child(prefab, "CSIllustSpriteOffset");
+		});
+
+		// The slot list: its camera, one offset a slot (HCharSelScene names them by count), and the
+		// purchase, select and skin buttons.
+		Resources.RegisterPrefab("HCS_CharSlotListScrollView", prefab =>
+		{
+			HCS_CharSlotListScrollView view = prefab.GetComponent<HCS_CharSlotListScrollView>();
+			Child(prefab, "CSScrollViewCamera", typeof(UIDraggableCamera));
+			GameObject table = Child(prefab, "CSTable", typeof(UITable));
+			view.ScrollView_UITable = table.GetComponent<UITable>();
+			foreach (int character in Enum.GetValues(typeof(ECharNum)))
+				Child(table, ((character - (int)ECharNum.NARAE) / 100) + "_Offset");
+
+			GameObject group = Child(prefab, "HCS_BtnGroup", typeof(HCS_BtnGroup));
+			HCS_BtnGroup buttons = group.GetComponent<HCS_BtnGroup>();
+			buttons.PurchaseBtnGam = ShopButton(group, "HCS_PurchaseBtn", typeof(HCS_PurchaseBtn));
+			buttons.PurchaseBtnCollider = buttons.PurchaseBtnGam.GetComponent<Collider>();
+			buttons.PurchaseBtnBackSprite = ShopSprite(buttons.PurchaseBtnGam, "Background");
+			buttons.SelectBtn = ShopButton(group, "HCS_SelectBtn", typeof(HCS_SelectBtn));
+			buttons.SelectBtnCollider = buttons.SelectBtn.GetComponent<Collider>();
+			buttons.SelectBtnBackSprite = ShopSprite(buttons.SelectBtn, "Background");
+			buttons.SkinBtn = ShopButton(group, "HCS_SkinBtn", typeof(HCS_SkinBtn));
+			buttons.SkinBtnCollider = buttons.SkinBtn.GetComponent<Collider>();
+			buttons.SkinBtnBackSprite = ShopSprite(buttons.SkinBtn, "Background");
+			view.SkinBtnCs = buttons.SkinBtn.GetComponent<HCS_SkinBtn>();
+		});
+
+		// A slot and a skin slot for each look of each character (the character's number plus 0..9).
+		foreach (int character in Enum.GetValues(typeof(ECharNum)))
+		{
+			for (int look = character; look < character + 10; look++)
+			{
+				Resources.RegisterPrefab("HCS_Slot_" + look, prefab =>
+				{
+					prefab.AddComponent<BoxCollider>();
+					HCS_SlotsBtn slot = prefab.AddComponent<HCS_SlotsBtn>();
+					slot.DragCam = prefab.AddComponent<UIDragCamera>();
+					slot.UICharSprite = ShopSprite(prefab, "UICharSprite");
+					slot.UILockSprite = Child(prefab, "UILockSprite", typeof(UISlicedSprite)).GetComponent<UISlicedSprite>();
+					slot.UISelectSprite = Child(prefab, "UISelectSprite", typeof(UISlicedSprite)).GetComponent<UISlicedSprite>();
+					slot.NameLabel = ShopLabel(prefab, "NameLabel");
+					slot.UIPriceLabel = ShopLabel(prefab, "UIPriceLabel");
+					slot.ChSloGemSprite = ShopSprite(prefab, "ChSloGemSprite");
+				});
+				Resources.RegisterPrefab("HCS_SkinSlot_" + look, prefab =>
+				{
+					prefab.AddComponent<BoxCollider>();
+					HCS_SkinSlotBtn slot = prefab.AddComponent<HCS_SkinSlotBtn>();
+					slot.DragCam = prefab.AddComponent<UIDragCamera>();
+					slot.ChSkinSlotNameLabel = ShopLabel(prefab, "ChSkinSlotNameLabel");
+					slot.ChSkinSlotInfoLabel = ShopLabel(prefab, "ChSkinSlotInfoLabel");
+					slot.ChSkinSlotStatLabel = ShopLabel(prefab, "ChSkinSlotStatLabel");
+					slot.ChSkinSlotStatLabel2 = ShopLabel(prefab, "ChSkinSlotStatLabel2");
+					slot.ChSkinSlotPirceLabel = ShopLabel(prefab, "ChSkinSlotPirceLabel");
+					slot.ChSkinSlotGemSprite = ShopSprite(prefab, "ChSkinSlotGemSprite");
+					slot.chSkinSlotSelectSprite = ShopSprite(prefab, "chSkinSlotSelectSprite");
+					slot.ChSkinSlotUseLabelGam = Child(prefab, "ChSkinSlotUseLabel", typeof(UILabel));
+				});
+			}
+		}
+
+		// The purchase popup; its cancel button closes the popup two levels above it.
+		Resources.RegisterPrefab("HCSP_CharPurchasePopup", prefab =>
+		{
+			HCSP_CharPurchasePopup popup = prefab.GetComponent<HCSP_CharPurchasePopup>();
+			popup.CharNameLabel = ShopLabel(prefab, "CharNameLabel");
+			popup.AttackLabel = ShopLabel(prefab, "AttackLabel");
+			popup.DefeLabel = ShopLabel(prefab, "DefeLabel");
+			popup.RangeLabel = ShopLabel(prefab, "RangeLabel");
+			popup.StaminaLabel = ShopLabel(prefab, "StaminaLabel");
+			popup.SpriteOffset = Child(prefab, "SpriteOffset");
+			GameObject group = Child(prefab, "BtnGroup");
+			ShopButton(group, "HCSP_PurchaseBtn", typeof(HCSP_PurchaseBtn));
+			ShopButton(group, "HCSP_CancelBtn", typeof(HCSP_CancelBtn));
+		});
+
+		// The skin list and the skin purchase popup (its buttons read the popup two levels above them).
+		Resources.RegisterPrefab("HCS_CharSkinSlotListScrollView", prefab =>
+		{
+			HCS_CharSkinSlotListScrollView view = prefab.GetComponent<HCS_CharSkinSlotListScrollView>();
+			view.DragCam = Child(prefab, "CSkinSScrollViewCamera", typeof(UIDraggableCamera)).GetComponent<UIDraggableCamera>();
+			view.CSkinSList_OffsetGam = Child(prefab, "CSkinSList_Offset");
+		});
+		Resources.RegisterPrefab("HCS_CharSelSkinBuyPopup", prefab =>
+		{
+			HCS_CharSelSkinBuyPopup popup = prefab.GetComponent<HCS_CharSelSkinBuyPopup>();
+			popup.HCS_CharNameLabel = ShopLabel(prefab, "HCS_CharNameLabel");
+			popup.HCS_InfoLabel = ShopLabel(prefab, "HCS_InfoLabel");
+			popup.HCS_PriceLabel = ShopLabel(prefab, "HCS_PriceLabel");
+			popup.HCS_StateLabel = ShopLabel(prefab, "HCS_StateLabel");
+			popup.HCS_StateLabel2 = ShopLabel(prefab, "HCS_StateLabel2");
+			popup.HCS_CharAnimationSpriteOffset = Child(prefab, "HCS_CharAnimationSpriteOffset");
+			GameObject group = Child(prefab, "BtnGroup");
+			popup.SkinPurchaseBtnCs = ShopButton(group, "HCS_SelSkinPurchaseBtn", typeof(HCS_SelSkinPurchaseBtn)).GetComponent<HCS_SelSkinPurchaseBtn>();
+			popup.HCS_SelSkinCancelBtnCs = ShopButton(group, "HCS_SelSkinCancelBtn", typeof(HCS_SelSkinCancelBtn)).GetComponent<HCS_SelSkinCancelBtn>();
+		});
+	}
+	#endregion
+
+	#region My room
+	static void RegisterShopMyRoomPrefabs()
+	{
+		// The equip screen: the character picture, the stat labels that follow user info updates,
+		// the accessory slot and the three skill slots.
+		Resources.RegisterPrefab("HME_MyRoomEquipScene", prefab =>
+		{
+			HME_MyRoomEquipScene scene = prefab.GetComponent<HME_MyRoomEquipScene>();
+			scene.HME_SelectCharacterOffset = Child(prefab, "HME_SelectCharacterOffset", typeof(HME_SelectCharacterOffset));
+			scene.AttackValueLabel = ShopLabel(prefab, "AttackValueLabel");
+			scene.AttackValueLabel.gameObject.AddComponent<HME_UpdateAttackAttribLabel>().AttackLabel = scene.AttackValueLabel;
+			scene.DefenseValueLabel = ShopLabel(prefab, "DefenseValueLabel");
+			scene.DefenseValueLabel.gameObject.AddComponent<HME_UpdateDefenseAttribLabel>().DefenseLabel = scene.DefenseValueLabel;
+			scene.DistanceValueLabel = ShopLabel(prefab, "DistanceValueLabel");
+			scene.DistanceValueLabel.gameObject.AddComponent<HME_UpdateRangeAttribLabel>().RangeLabel = scene.DistanceValueLabel;
+			scene.StaminaValueLabel = ShopLabel(prefab, "StaminaValueLabel");
+			scene.StaminaValueLabel.gameObject.AddComponent<HME_UpdateStaminaAttribLabel>().StaminaLabel = scene.StaminaValueLabel;
+			ShopSlots(prefab, "HMEquipSlotGroup", out scene.SlotEquipDataList, out scene.SlotEquipSpriteList,
+				out scene.SlotItemDataList, out scene.SlotItemSpriteList, out scene.SlotItemCntLabelList);
+		});
+
+		// The inventory list; HMSI_InvenSampleBtn takes cells under MSIStandInvenList_Offset for inventory cells.
+		Resources.RegisterPrefab("HMPII_MyRoomInvenScrollView", prefab =>
+		{
+			HMPII_MyRoomInvenScrollView view = prefab.GetComponent<HMPII_MyRoomInvenScrollView>();
+			view.DragCamera = Child(prefab, "InvenScrollViewCamera", typeof(UIDraggableCamera)).GetComponent<UIDraggableCamera>();
+			view.Offset = Child(prefab, "MSIStandInvenList_Offset");
+		});
+
+		// An inventory cell: one sprite a kind and the count, each with its appear animation.
+		Resources.RegisterPrefab("HMSI_InvenSampleBtn", prefab =>
+		{
+			prefab.AddComponent<BoxCollider>();
+			prefab.AddComponent<UIDragCamera>();
+			HMSI_InvenSampleBtn cell = prefab.GetComponent<HMSI_InvenSampleBtn>();
+			cell.AccSlotSprite = ShopSprite(prefab, "AccSlotSprite", typeof(Animation));
+			cell.ItemSlotSprite = ShopSprite(prefab, "ItemSlotSprite", typeof(Animation));
+			cell.SkillSlotSprite = ShopSprite(prefab, "SkillSlotSprite", typeof(Animation));
+			cell.CountLabel = ShopLabel(prefab, "CountLabel", typeof(Animation));
+		});
+	}
+
+	// The accessory slot (under a group named so that it counts as a slot) and skill slots 1..3
+	// (HME_ItemSelSlotBtn reads its slot from the tenth character of its name).
+	static void ShopSlots(GameObject prefab, string groupName, out List<HME_QuipIconSlotsBtn> accButtons, out List<UISprite> accSprites,
+		out List<HME_ItemSelSlotBtn> skillButtons, out List<UISprite> skillSprites, out List<UILabel> skillCounts)
+	{
+		GameObject acc = ShopButton(Child(prefab, groupName), "HME_QuipIconSlotsBtn", typeof(HME_QuipIconSlotsBtn));
+		accButtons = new List<HME_QuipIconSlotsBtn> { acc.GetComponent<HME_QuipIconSlotsBtn>() };
+		accSprites = new List<UISprite> { ShopSprite(acc, "AccSprite", typeof(Animation)) };
+		skillButtons = new List<HME_ItemSelSlotBtn>();
+		skillSprites = new List<UISprite>();
+		skillCounts = new List<UILabel>();
+		GameObject skills = Child(prefab, "ItemSlotGroup");
+		for (int slot = 1; slot <= 3; slot++)
+		{
+			GameObject skill = ShopButton(skills, "ItemSlot_" + slot, typeof(HME_ItemSelSlotBtn));
+			skillButtons.Add(skill.GetComponent<HME_ItemSelSlotBtn>());
+			skillSprites.Add(ShopSprite(skill, "SkillSprite", typeof(Animation)));
+			skillCounts.Add(ShopLabel(skill, "CntLabel", typeof(Animation)));
+		}
+	}
+	#endregion
+
+	#region Item popups
+	static void RegisterShopItemPopupPrefabs()
+	{
+		// A skill or potion (in a slot or the inventory): use, release and sell; the buttons read the
+		// popup two levels above them.
+		Resources.RegisterPrefab("HMPII_MyRoomItemPopup", prefab =>
+		{
+			HMPII_MyRoomItemPopup popup = prefab.GetComponent<HMPII_MyRoomItemPopup>();
+			ShopItemPopupParts(prefab, popup);
+			GameObject group = Child(prefab, "BtnGroup");
+			popup.HMPII_ItemUsingBtnGam = ShopButton(group, "HMPII_ItemUsingBtn", typeof(HMPII_ItemUsingBtn));
+			popup.HMPII_ItemReleaseBtnGam = ShopButton(group, "HMPII_ItemReleaseBtn", typeof(HMPII_ItemReleaseBtn));
+			popup.HMPII_SellBtnGam = ShopButton(group, "HMPII_SellBtn", typeof(HMPII_SellBtn));
+		});
+
+		// An accessory (worn or in the inventory): read as both popup kinds; wear, take off, enchant and sell.
+		Resources.RegisterPrefab("HMPII_MyRoomEquipPopup", prefab =>
+		{
+			HMPII_MyRoomItemPopup popup = prefab.AddComponent<HMPII_MyRoomItemPopup>();
+			ShopItemPopupParts(prefab, popup);
+			GameObject group = Child(prefab, "BtnGroup");
+			popup.HMPII_ItemUsingBtnGam = ShopButton(group, "HMPII_EquipUsingBtn", typeof(HMPII_EquipUsingBtn));
+			popup.HMPII_ItemReleaseBtnGam = ShopButton(group, "HMPII_EquipReleaseBtn", typeof(HMPII_EquipReleaseBtn));
+			popup.HMPII_SellBtnGam = ShopButton(group, "HMPII_SellBtn", typeof(HMPII_SellBtn));
+			HMPII_MyRoomEquipPopup equip = prefab.GetComponent<HMPII_MyRoomEquipPopup>();
+			equip.AccImageSprite = popup.EquipImageSprite;
+			equip.ItemImageSprite = popup.ItemImageSprite;
+			equip.SkillImageSprite = popup.SkillImageSprite;
+			equip.NameLabel = popup.NameLabel;
+			equip.InfoLabel = popup.InfoLabel;
+			equip.StateLabel = popup.StateLabel;
+			equip.HMPII_EquipUsingBtnGam = popup.HMPII_ItemUsingBtnGam;
+			equip.HMPII_EquipReleaseBtnGam = popup.HMPII_ItemReleaseBtnGam;
+			equip.HMPII_EnchantBtnGam = ShopButton(group, "HMPII_EnchantBtn", typeof(HMPII_EnchantBtn));
+		});
+
+		// An enchant stone: only sold from here.
+		Resources.RegisterPrefab("HMPII_MyRoomEnchantPopup", prefab =>
+		{
+			HMPII_MyRoomItemPopup popup = prefab.AddComponent<HMPII_MyRoomItemPopup>();
+			ShopItemPopupParts(prefab, popup);
+			popup.HMPII_SellBtnGam = ShopButton(Child(prefab, "BtnGroup"), "HMPII_SellBtn", typeof(HMPII_SellBtn));
+		});
+
+		// The enchant of an accessory with its stone, and the result.
+		Resources.RegisterPrefab("HMPII_ShopEnchantPopup", prefab =>
+		{
+			HMPII_MyRoomItemPopup popup = prefab.AddComponent<HMPII_MyRoomItemPopup>();
+			ShopItemPopupParts(prefab, popup);
+			popup.HMPII_AccSprite = ShopSprite(prefab, "HMPII_AccSprite");
+			popup.HMPII_AccInfoLabel = ShopLabel(prefab, "HMPII_AccInfoLabel");
+			popup.HMPII_EnchantInfoLabel = ShopLabel(prefab, "HMPII_EnchantInfoLabel");
+			ShopButton(Child(prefab, "BtnGroup"), "HMPII_EnchantOkBtn", typeof(HMPII_EnchantOkBtn));
+		});
+		Resources.RegisterPrefab("HMPER_MyRoomEnchantSuccessPopup", prefab =>
+		{
+			HMPER_MyRoomEnchantSuccessPopup popup = prefab.GetComponent<HMPER_MyRoomEnchantSuccessPopup>();
+			popup.RightEquipImageSprite = ShopSprite(prefab, "RightEquipImageSprite");
+			popup.RightItemImageSprite = ShopSprite(prefab, "RightItemImageSprite");
+			popup.RightSkillImageSprite = ShopSprite(prefab, "RightSkillImageSprite");
+			popup.RightNameLabel = ShopLabel(prefab, "RightNameLabel");
+			popup.RightStatLabel = ShopLabel(prefab, "RightStatLabel");
+			popup.RightStatNormalLabel = ShopLabel(prefab, "RightStatNormalLabel");
+			ShopButton(Child(prefab, "BtnGroup"), "HMPER_ConfirmBtn", typeof(HMPER_ConfirmBtn));
+		});
+
+		// The sale: its buttons read and close the popup three levels above them.
+		Resources.RegisterPrefab("HMPIS_MyRoomSellPopup", prefab =>
+		{
+			HMPIS_MyRoomSellPopup popup = prefab.GetComponent<HMPIS_MyRoomSellPopup>();
+			popup.AccImageSprite = ShopSprite(prefab, "AccImageSprite");
+			popup.ItemImageSprite = ShopSprite(prefab, "ItemImageSprite");
+			popup.SkillImageSprite = ShopSprite(prefab, "SkillImageSprite");
+			popup.NameLabel = ShopLabel(prefab, "NameLabel");
+			popup.GemSprite = ShopSprite(prefab, "GemSprite");
+			popup.CoinSprite = ShopSprite(prefab, "CoinSprite");
+			popup.PriceLabel = ShopLabel(prefab, "PriceLabel");
+			GameObject group = Child(Child(prefab, "PopupGroup"), "BtnGroup");
+			ShopButton(group, "HMPIS_ConfirmBtn", typeof(HMPIS_ConfirmBtn));
+			ShopButton(group, "HMPIS_CancelBtn", typeof(HMPIS_CancelBtn));
+		});
+	}
+
+	static void ShopItemPopupParts(GameObject prefab, HMPII_MyRoomItemPopup popup)
+	{
+		popup.EquipImageSprite = ShopSprite(prefab, "EquipImageSprite");
+		popup.ItemImageSprite = ShopSprite(prefab, "ItemImageSprite");
+		popup.SkillImageSprite = ShopSprite(prefab, "SkillImageSprite");
+		popup.NameLabel = ShopLabel(prefab, "NameLabel");
+		popup.InfoLabel = ShopLabel(prefab, "InfoLabel");
+		popup.StateLabel = ShopLabel(prefab, "StateLabel");
+	}
+	#endregion
+
+	#region Shop
+	static void RegisterShopStorePrefabs()
+	{
+		// The worn accessory, skill slots and inventory beside the shop.
+		Resources.RegisterPrefab("HMSI_ShopInvenScrollView", prefab =>
+		{
+			HMSI_ShopInvenScrollView view = prefab.GetComponent<HMSI_ShopInvenScrollView>();
+			view.DragCamera = Child(prefab, "InvenScrollViewCamera", typeof(UIDraggableCamera)).GetComponent<UIDraggableCamera>();
+			view.Offset = Child(prefab, "MSIStandInvenList_Offset");
+			ShopSlots(prefab, "SlotGroup", out view.SlotEquipDataList, out view.SlotEquipSpriteList,
+				out view.SlotItemDataList, out view.SlotItemSpriteList, out view.SlotItemCntLabelList);
+		});
+
+		// The goods list with its category buttons (HMSI_CateBtn picks the category by its name).
+		Resources.RegisterPrefab("HMSI_ShopMenuScrollView", prefab =>
+		{
+			HMSI_ShopMenuScrollView view = prefab.GetComponent<HMSI_ShopMenuScrollView>();
+			view.HMSIStandTopItemScrollViewCameraGam = Child(prefab, "HMSIStandTopItemScrollViewCamera", typeof(UIDraggableCamera), typeof(SpringPosition));
+			view.DragCamera = view.HMSIStandTopItemScrollViewCameraGam.GetComponent<UIDraggableCamera>();
+			view.Offset = Child(prefab, "ShopMenuList_Offset", typeof(UITable));
+			view.Table = view.Offset.GetComponent<UITable>();
+			GameObject categories = Child(prefab, "CategoryGroup");
+			foreach (string name in new[] { "HMSI_CateAllBtn", "HMSI_CateSkilllBtn", "HMSI_CateEnchantBtn", "HMSI_CatePotionBtn" })
+				ShopButton(categories, name, typeof(HMSI_CateBtn)).GetComponent<HMSI_CateBtn>().ShopMenuScrollViewSc = view;
+		});
+
+		// One of the goods.
+		Resources.RegisterPrefab("HMSI_ShopSampleBtn", prefab =>
+		{
+			prefab.AddComponent<BoxCollider>();
+			prefab.AddComponent<UIDragCamera>();
+			HMSI_ShopSampleBtn goods = prefab.GetComponent<HMSI_ShopSampleBtn>();
+			goods.SSCoinSprite = ShopSprite(prefab, "SSCoinSprite");
+			goods.SSGemSprite = ShopSprite(prefab, "SSGemSprite");
+			goods.SSItemSlotSprite = ShopSprite(prefab, "SSItemSlotSprite");
+			goods.SSSkillSlotSprite = ShopSprite(prefab, "SSSkillSlotSprite");
+			goods.SSSelSprite = ShopSprite(prefab, "SSSelSprite");
+			goods.SSNameLabel = ShopLabel(prefab, "SSNameLabel");
+			goods.SSPriceLabel = ShopLabel(prefab, "SSPriceLabel");
+		});
+
+		// Buying one, or a set of ten; the buttons read the popup two levels above them.
+		Resources.RegisterPrefab("HMPISP_MyRoomShopitemPopup", prefab =>
+		{
+			HMPISP_MyRoomShopitemPopup popup = prefab.GetComponent<HMPISP_MyRoomShopitemPopup>();
+			popup.HMPISP_ItemCoinSprite = ShopSprite(prefab, "HMPISP_ItemCoinSprite");
+			popup.HMPISP_ItemGemSprite = ShopSprite(prefab, "HMPISP_ItemGemSprite");
+			popup.HMPISP_ItemImageSprite = ShopSprite(prefab, "HMPISP_ItemImageSprite");
+			popup.HMPISP_SkillImageSprite = ShopSprite(prefab, "HMPISP_SkillImageSprite");
+			popup.HMPISP_ItemNameLabel = ShopLabel(prefab, "HMPISP_ItemNameLabel");
+			popup.HMPISP_ItemPriceLabel = ShopLabel(prefab, "HMPISP_ItemPriceLabel");
+			popup.HMPISP_ItemInfoLabel = ShopLabel(prefab, "HMPISP_ItemInfoLabel");
+			GameObject group = Child(prefab, "BtnGroup");
+			ShopButton(group, "HMPISP_PurchaseBtn", typeof(HMPISP_PurchaseBtn));
+			ShopButton(group, "HMPISP_SetPurchaseBtn", typeof(HMPISP_SetPurchaseBtn));
+		});
+		Resources.RegisterPrefab("HMPISP_MyRoomShopSetitemPopup", prefab =>
+		{
+			HMPISP_MyRoomShopSetitemPopup popup = prefab.GetComponent<HMPISP_MyRoomShopSetitemPopup>();
+			popup.HMPISP_ItemCoinSprite = ShopSprite(prefab, "HMPISP_ItemCoinSprite");
+			popup.HMPISP_ItemGemSprite = ShopSprite(prefab, "HMPISP_ItemGemSprite");
+			popup.HMPISP_ItemImageSprite = ShopSprite(prefab, "HMPISP_ItemImageSprite");
+			popup.HMPISP_SkillImageSprite = ShopSprite(prefab, "HMPISP_SkillImageSprite");
+			popup.HMPISP_ItemNameLabel = ShopLabel(prefab, "HMPISP_ItemNameLabel");
+			popup.HMPISP_ItemPriceLabel = ShopLabel(prefab, "HMPISP_ItemPriceLabel");
+			popup.HMPISP_ItemInfoLabel = ShopLabel(prefab, "HMPISP_ItemInfoLabel");
+			ShopButton(Child(prefab, "BtnGroup"), "HMPISP_SetItemPurchaseBtn", typeof(HMPISP_SetItemPurchaseBtn));
+		});
+	}
+	#endregion
+
+	#region Charge shop
+	static void RegisterShopChargePrefabs()
+	{
+		// The frame: tabs, exit and the ticket display that mirrors the lobby's.
+		Resources.RegisterPrefab("HPC_ChargePopup", prefab =>
+		{
+			GameObject tabs = Child(prefab, "TabGroup");
+			ShopButton(tabs, "HPC_CoinOffTabBtn", typeof(HPC_CoinOffTabBtn));
+			ShopButton(tabs, "HPC_GemOffTabBtn", typeof(HPC_GemOffTabBtn));
+			ShopButton(tabs, "HPC_TicketOffTabBtn", typeof(HPC_TicketOffTabBtn));
+			ShopButton(prefab, "HPC_ExitBtn", typeof(HPC_ExitBtn));
+			GameObject tickets = Child(prefab, "HPC_TicketGroup", typeof(HPC_TicketGroup));
+			HPC_TicketGroup group = tickets.GetComponent<HPC_TicketGroup>();
+			group.TimeLabel = ShopLabel(tickets, "TimeLabel");
+			group.TiketGameList = new List<GameObject>();
+			for (int i = 0; i < 5; i++)
+				group.TiketGameList.Add(Child(tickets, "Ticket" + i, typeof(UISprite)));
+		});
+
+		// The tabs: a pack button under Btn<index> (HPC_Btns reads the index from the parent's name).
+		Resources.RegisterPrefab("HPC_TabCoin", prefab => prefab.GetComponent<HPC_TabCoin>().BtnList = ShopPackButtons(prefab, "HPC_CoinBtn"));
+		Resources.RegisterPrefab("HPC_TabGem", prefab => prefab.GetComponent<HPC_TabGem>().BtnList = ShopPackButtons(prefab, "HPC_GemBtn"));
+		Resources.RegisterPrefab("HPC_TabTicket", prefab => prefab.GetComponent<HPC_TabTicket>().BtnList = ShopPackButtons(prefab, "HPC_TicketBtn"));
+
+		Resources.RegisterPrefab("HPCB_ChargeBuyPopup", prefab =>
+		{
+			HPCB_ChargeBuyPopup popup = prefab.GetComponent<HPCB_ChargeBuyPopup>();
+			popup.HPCB_AmountCoinGemTicketSprite = ShopSprite(prefab, "HPCB_AmountCoinGemTicketSprite");
+			popup.HPCB_CoinGemSprite = ShopSprite(prefab, "HPCB_CoinGemSprite");
+			popup.HPCB_ItemNameLabel = ShopLabel(prefab, "HPCB_ItemNameLabel");
+			popup.HPCB_PriceLabel = ShopLabel(prefab, "HPCB_PriceLabel");
+			popup.ConfirmBtnSc = ShopButton(prefab, "HPCB_ConfirmBtn", typeof(HPCB_ConfirmBtn)).GetComponent<HPCB_ConfirmBtn>();
+		});
+	}
+
+	static List<HPCBtns> ShopPackButtons(GameObject tab, string buttonName)
+	{
+		tab.AddComponent<Animation>();
+		List<HPCBtns> list = new List<HPCBtns>();
+		for (int i = 0; i < 3; i++)
+		{
+			GameObject pack = Child(tab, "Btn" + i);
+			ShopButton(pack, buttonName, typeof(HPC_Btns));
+			list.Add(new HPCBtns { PriceLabel = ShopLabel(pack, "PriceLabel"), CoinLabel = ShopLabel(pack, "CoinLabel"), BonusLabel = ShopLabel(pack, "BonusLabel") });
+		}
+		return list;
+	}
+	#endregion
+
+	#region Parts
+	static UILabel ShopLabel(GameObject parent, string name, params Type[] more)
+	{
+		GameObject child = Child(parent, name, typeof(UILabel));
+		foreach (Type script in more)
+			child.AddComponent(script);
+		return child.GetComponent<UILabel>();
+	}
+
+	static UISprite ShopSprite(GameObject parent, string name, params Type[] more)
+	{
+		GameObject child = Child(parent, name, typeof(UISprite));
+		foreach (Type script in more)
+			child.AddComponent(script);
+		return child.GetComponent<UISprite>();
+	}
+
+	// A button: the script and the collider that touches hit.
+	static GameObject ShopButton(GameObject parent, string name, Type script)
+	{
+		return Child(parent, name, script, typeof(BoxCollider));
+	}
+	#endregion
+}

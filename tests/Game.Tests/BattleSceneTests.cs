@@ -1,0 +1,43 @@
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// The AI battle as the program runs it: from the lobby through the loading scene into the
+	/// battle, where the player and the AI take turns until one of them is left, and on to the result.
+	/// </summary>
+	public class BattleSceneTests
+	{
+		[Fact]
+		public void AIBattleFromTheLobbyEndsInTheResultSceneWithTheBattleRecorded()
+		{
+			GameServer.Account rival = World.Server.NewAccount();
+			rival.Nick = "Rival610001";
+			rival.AddCharacter(1100);
+			rival.Character = 1100;
+			World.ToLobby("610001");
+			string user = Mng.I.MeUserInfo.UserTable.user.ToString();
+
+			// The battle menu's ranking, the rival's profile, then the challenge as HB_ChallengeBtn makes it.
+			HEtcMng.I.BattleRequest.SendBattleRanking(user);
+			Assert.True(Engine.RunUntil(() => Mng.I.MeUserInfo.UserTable.BattleRanking.ContainsKey(rival.User), 300));
+			HEtcMng.I.BattleRequest.SendBattleSelect(user, rival.User.ToString());
+			Assert.True(Engine.RunUntil(() => Mng.I.MeUserInfo.UserTable.Ai.nick == rival.Nick, 300));
+			HEtcMng.I.BattleRequest.SendBattleStart(user, rival.User.ToString());
+			Mng.I.MeUserInfo.BattleIndex = (int)rival.User;
+			Assert.True(Engine.RunUntil(() => Mng.I.MeUserInfo.UserTable.ticket == 4, 300));
+			Mng.I.MeUserInfo.GameMode = E_J_GAMEMODE.E_J_GAMEMODE_BATTLE;
+			ServerFunction.I.UseNetwork = false;
+			HEtcMng.I.LoadLevelAsync("4_Loading");
+
+			World.Until("5_Game");
+			Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "6_Result", 30000));
+			Engine.RunFrames(300);
+
+			GameServer.Account me = World.Server.FindByFbId("610001");
+			Assert.Equal(1, me.BattleWin + me.BattleLose);
+			Assert.Equal("+" + JGameDataMng.I.GetExp, GameObject.Find("JBottomRight_Offset(AddExp)(Clone)").GetComponent<UILabel>().text);
+		}
+	}
+}
