@@ -49,16 +49,15 @@ public static partial class Prefabs
 
 			GameObject group = Child(prefab, "HCS_BtnGroup", typeof(HCS_BtnGroup));
 			HCS_BtnGroup buttons = group.GetComponent<HCS_BtnGroup>();
-			buttons.PurchaseBtnGam = ShopButton(group, "HCS_PurchaseBtn", typeof(HCS_PurchaseBtn));
-			buttons.PurchaseBtnCollider = buttons.PurchaseBtnGam.GetComponent<Collider>();
-			buttons.PurchaseBtnBackSprite = ShopSprite(buttons.PurchaseBtnGam, "Background");
-			buttons.SelectBtn = ShopButton(group, "HCS_SelectBtn", typeof(HCS_SelectBtn));
-			buttons.SelectBtnCollider = buttons.SelectBtn.GetComponent<Collider>();
-			buttons.SelectBtnBackSprite = ShopSprite(buttons.SelectBtn, "Background");
-			buttons.SkinBtn = ShopButton(group, "HCS_SkinBtn", typeof(HCS_SkinBtn));
-			buttons.SkinBtnCollider = buttons.SkinBtn.GetComponent<Collider>();
-			buttons.SkinBtnBackSprite = ShopSprite(buttons.SkinBtn, "Background");
-			view.SkinBtnCs = buttons.SkinBtn.GetComponent<HCS_SkinBtn>();
+			GameObject purchase = ShopButton(group, "HCS_PurchaseBtn", typeof(HCS_PurchaseBtn));
+			buttons.PurchaseBtnCollider = purchase.GetComponent<Collider>();
+			buttons.PurchaseBtnBackSprite = ShopSprite(purchase, "Background");
+			GameObject select = ShopButton(group, "HCS_SelectBtn", typeof(HCS_SelectBtn));
+			buttons.SelectBtnCollider = select.GetComponent<Collider>();
+			buttons.SelectBtnBackSprite = ShopSprite(select, "Background");
+			GameObject skin = ShopButton(group, "HCS_SkinBtn", typeof(HCS_SkinBtn));
+			buttons.SkinBtnCollider = skin.GetComponent<Collider>();
+			buttons.SkinBtnBackSprite = ShopSprite(skin, "Background");
 		});
 
 		// A slot and a skin slot for each look of each character (the character's number plus 0..9).
@@ -71,7 +70,6 @@ public static partial class Prefabs
 					prefab.AddComponent<BoxCollider>();
 					HCS_SlotsBtn slot = prefab.AddComponent<HCS_SlotsBtn>();
 					slot.DragCam = prefab.AddComponent<UIDragCamera>();
-					slot.UICharSprite = ShopSprite(prefab, "UICharSprite");
 					slot.UILockSprite = Child(prefab, "UILockSprite", typeof(UISlicedSprite)).GetComponent<UISlicedSprite>();
 					slot.UISelectSprite = Child(prefab, "UISelectSprite", typeof(UISlicedSprite)).GetComponent<UISlicedSprite>();
 					slot.NameLabel = ShopLabel(prefab, "NameLabel");
@@ -141,7 +139,7 @@ public static partial class Prefabs
 		Resources.RegisterPrefab("HME_MyRoomEquipScene", prefab =>
 		{
 			HME_MyRoomEquipScene scene = prefab.GetComponent<HME_MyRoomEquipScene>();
-			scene.HME_SelectCharacterOffset = Child(prefab, "HME_SelectCharacterOffset", typeof(HME_SelectCharacterOffset));
+			Child(prefab, "HME_SelectCharacterOffset", typeof(HME_SelectCharacterOffset));
 			scene.AttackValueLabel = ShopLabel(prefab, "AttackValueLabel");
 			scene.AttackValueLabel.gameObject.AddComponent<HME_UpdateAttackAttribLabel>().AttackLabel = scene.AttackValueLabel;
 			scene.DefenseValueLabel = ShopLabel(prefab, "DefenseValueLabel");
@@ -150,8 +148,7 @@ public static partial class Prefabs
 			scene.DistanceValueLabel.gameObject.AddComponent<HME_UpdateRangeAttribLabel>().RangeLabel = scene.DistanceValueLabel;
 			scene.StaminaValueLabel = ShopLabel(prefab, "StaminaValueLabel");
 			scene.StaminaValueLabel.gameObject.AddComponent<HME_UpdateStaminaAttribLabel>().StaminaLabel = scene.StaminaValueLabel;
-			ShopSlots(prefab, "HMEquipSlotGroup", out scene.SlotEquipDataList, out scene.SlotEquipSpriteList,
-				out scene.SlotItemDataList, out scene.SlotItemSpriteList, out scene.SlotItemCntLabelList);
+			ShopSlots(prefab, "HMEquipSlotGroup", out scene.SlotEquipSpriteList, out scene.SlotItemSpriteList, out scene.SlotItemCntLabelList);
 		});
 
 		// The inventory list; HMSI_InvenSampleBtn takes cells under MSIStandInvenList_Offset for inventory cells.
@@ -177,20 +174,16 @@ public static partial class Prefabs
 
 	// The accessory slot (under a group named so that it counts as a slot) and skill slots 1..3
 	// (HME_ItemSelSlotBtn reads its slot from the tenth character of its name).
-	static void ShopSlots(GameObject prefab, string groupName, out List<HME_QuipIconSlotsBtn> accButtons, out List<UISprite> accSprites,
-		out List<HME_ItemSelSlotBtn> skillButtons, out List<UISprite> skillSprites, out List<UILabel> skillCounts)
+	static void ShopSlots(GameObject prefab, string groupName, out List<UISprite> accSprites, out List<UISprite> skillSprites, out List<UILabel> skillCounts)
 	{
 		GameObject acc = ShopButton(Child(prefab, groupName), "HME_QuipIconSlotsBtn", typeof(HME_QuipIconSlotsBtn));
-		accButtons = new List<HME_QuipIconSlotsBtn> { acc.GetComponent<HME_QuipIconSlotsBtn>() };
 		accSprites = new List<UISprite> { ShopSprite(acc, "AccSprite", typeof(Animation)) };
-		skillButtons = new List<HME_ItemSelSlotBtn>();
 		skillSprites = new List<UISprite>();
 		skillCounts = new List<UILabel>();
 		GameObject skills = Child(prefab, "ItemSlotGroup");
 		for (int slot = 1; slot <= 3; slot++)
 		{
 			GameObject skill = ShopButton(skills, "ItemSlot_" + slot, typeof(HME_ItemSelSlotBtn));
-			skillButtons.Add(skill.GetComponent<HME_ItemSelSlotBtn>());
 			skillSprites.Add(ShopSprite(skill, "SkillSprite", typeof(Animation)));
 			skillCounts.Add(ShopLabel(skill, "CntLabel", typeof(Animation)));
 		}
@@ -205,47 +198,48 @@ public static partial class Prefabs
 		Resources.RegisterPrefab("HMPII_MyRoomItemPopup", prefab =>
 		{
 			HMPII_MyRoomItemPopup popup = prefab.GetComponent<HMPII_MyRoomItemPopup>();
-			ShopItemPopupParts(prefab, popup);
+			popup.ItemImageSprite = ShopSprite(prefab, "ItemImageSprite");
+			popup.SkillImageSprite = ShopSprite(prefab, "SkillImageSprite");
+			popup.NameLabel = ShopLabel(prefab, "NameLabel");
+			popup.InfoLabel = ShopLabel(prefab, "InfoLabel");
 			GameObject group = Child(prefab, "BtnGroup");
 			popup.HMPII_ItemUsingBtnGam = ShopButton(group, "HMPII_ItemUsingBtn", typeof(HMPII_ItemUsingBtn));
 			popup.HMPII_ItemReleaseBtnGam = ShopButton(group, "HMPII_ItemReleaseBtn", typeof(HMPII_ItemReleaseBtn));
-			popup.HMPII_SellBtnGam = ShopButton(group, "HMPII_SellBtn", typeof(HMPII_SellBtn));
+			ShopButton(group, "HMPII_SellBtn", typeof(HMPII_SellBtn));
 		});
 
-		// An accessory (worn or in the inventory): read as both popup kinds; wear, take off, enchant and sell.
+		// An accessory (worn or in the inventory): carries the item popup's script too, which the cells and
+		// buttons read; wear, take off, enchant and sell.
 		Resources.RegisterPrefab("HMPII_MyRoomEquipPopup", prefab =>
 		{
 			HMPII_MyRoomItemPopup popup = prefab.AddComponent<HMPII_MyRoomItemPopup>();
-			ShopItemPopupParts(prefab, popup);
+			popup.EquipImageSprite = ShopSprite(prefab, "EquipImageSprite");
+			popup.NameLabel = ShopLabel(prefab, "NameLabel");
+			popup.InfoLabel = ShopLabel(prefab, "InfoLabel");
+			popup.StateLabel = ShopLabel(prefab, "StateLabel");
 			GameObject group = Child(prefab, "BtnGroup");
 			popup.HMPII_ItemUsingBtnGam = ShopButton(group, "HMPII_EquipUsingBtn", typeof(HMPII_EquipUsingBtn));
 			popup.HMPII_ItemReleaseBtnGam = ShopButton(group, "HMPII_EquipReleaseBtn", typeof(HMPII_EquipReleaseBtn));
-			popup.HMPII_SellBtnGam = ShopButton(group, "HMPII_SellBtn", typeof(HMPII_SellBtn));
-			HMPII_MyRoomEquipPopup equip = prefab.GetComponent<HMPII_MyRoomEquipPopup>();
-			equip.AccImageSprite = popup.EquipImageSprite;
-			equip.ItemImageSprite = popup.ItemImageSprite;
-			equip.SkillImageSprite = popup.SkillImageSprite;
-			equip.NameLabel = popup.NameLabel;
-			equip.InfoLabel = popup.InfoLabel;
-			equip.StateLabel = popup.StateLabel;
-			equip.HMPII_EquipUsingBtnGam = popup.HMPII_ItemUsingBtnGam;
-			equip.HMPII_EquipReleaseBtnGam = popup.HMPII_ItemReleaseBtnGam;
-			equip.HMPII_EnchantBtnGam = ShopButton(group, "HMPII_EnchantBtn", typeof(HMPII_EnchantBtn));
+			ShopButton(group, "HMPII_SellBtn", typeof(HMPII_SellBtn));
+			ShopButton(group, "HMPII_EnchantBtn", typeof(HMPII_EnchantBtn));
 		});
 
 		// An enchant stone: only sold from here.
 		Resources.RegisterPrefab("HMPII_MyRoomEnchantPopup", prefab =>
 		{
 			HMPII_MyRoomItemPopup popup = prefab.AddComponent<HMPII_MyRoomItemPopup>();
-			ShopItemPopupParts(prefab, popup);
-			popup.HMPII_SellBtnGam = ShopButton(Child(prefab, "BtnGroup"), "HMPII_SellBtn", typeof(HMPII_SellBtn));
+			popup.ItemImageSprite = ShopSprite(prefab, "ItemImageSprite");
+			popup.NameLabel = ShopLabel(prefab, "NameLabel");
+			popup.InfoLabel = ShopLabel(prefab, "InfoLabel");
+			ShopButton(Child(prefab, "BtnGroup"), "HMPII_SellBtn", typeof(HMPII_SellBtn));
 		});
 
 		// The enchant of an accessory with its stone, and the result.
 		Resources.RegisterPrefab("HMPII_ShopEnchantPopup", prefab =>
 		{
 			HMPII_MyRoomItemPopup popup = prefab.AddComponent<HMPII_MyRoomItemPopup>();
-			ShopItemPopupParts(prefab, popup);
+			popup.ItemImageSprite = ShopSprite(prefab, "ItemImageSprite");
+			popup.NameLabel = ShopLabel(prefab, "NameLabel");
 			popup.HMPII_AccSprite = ShopSprite(prefab, "HMPII_AccSprite");
 			popup.HMPII_AccInfoLabel = ShopLabel(prefab, "HMPII_AccInfoLabel");
 			popup.HMPII_EnchantInfoLabel = ShopLabel(prefab, "HMPII_EnchantInfoLabel");
@@ -255,8 +249,6 @@ public static partial class Prefabs
 		{
 			HMPER_MyRoomEnchantSuccessPopup popup = prefab.GetComponent<HMPER_MyRoomEnchantSuccessPopup>();
 			popup.RightEquipImageSprite = ShopSprite(prefab, "RightEquipImageSprite");
-			popup.RightItemImageSprite = ShopSprite(prefab, "RightItemImageSprite");
-			popup.RightSkillImageSprite = ShopSprite(prefab, "RightSkillImageSprite");
 			popup.RightNameLabel = ShopLabel(prefab, "RightNameLabel");
 			popup.RightStatLabel = ShopLabel(prefab, "RightStatLabel");
 			popup.RightStatNormalLabel = ShopLabel(prefab, "RightStatNormalLabel");
@@ -279,16 +271,6 @@ public static partial class Prefabs
 			ShopButton(group, "HMPIS_CancelBtn", typeof(HMPIS_CancelBtn));
 		});
 	}
-
-	static void ShopItemPopupParts(GameObject prefab, HMPII_MyRoomItemPopup popup)
-	{
-		popup.EquipImageSprite = ShopSprite(prefab, "EquipImageSprite");
-		popup.ItemImageSprite = ShopSprite(prefab, "ItemImageSprite");
-		popup.SkillImageSprite = ShopSprite(prefab, "SkillImageSprite");
-		popup.NameLabel = ShopLabel(prefab, "NameLabel");
-		popup.InfoLabel = ShopLabel(prefab, "InfoLabel");
-		popup.StateLabel = ShopLabel(prefab, "StateLabel");
-	}
 	#endregion
 
 	#region Shop
@@ -300,8 +282,7 @@ public static partial class Prefabs
 			HMSI_ShopInvenScrollView view = prefab.GetComponent<HMSI_ShopInvenScrollView>();
 			view.DragCamera = Child(prefab, "InvenScrollViewCamera", typeof(UIDraggableCamera)).GetComponent<UIDraggableCamera>();
 			view.Offset = Child(prefab, "MSIStandInvenList_Offset");
-			ShopSlots(prefab, "SlotGroup", out view.SlotEquipDataList, out view.SlotEquipSpriteList,
-				out view.SlotItemDataList, out view.SlotItemSpriteList, out view.SlotItemCntLabelList);
+			ShopSlots(prefab, "SlotGroup", out view.SlotEquipSpriteList, out view.SlotItemSpriteList, out view.SlotItemCntLabelList);
 		});
 
 		// The goods list with its category buttons (HMSI_CateBtn picks the category by its name).

@@ -529,7 +529,8 @@ public class PShopResponse : MonoBehaviour
 		{
 			if (Convert.ToInt64(node["ret"].InnerText) > 0)
 			{
-				PAcc_Data acc = Mng.I.MeUserInfo.UserTable.SlotAcc;
+				// the slot replaces the worn accessory, so an empty one (num -1) keeps none of its stats
+				PAcc_Data acc = Mng.I.MeUserInfo.UserTable.SlotAcc = new PAcc_Data();
 				acc.num = short.Parse(node["num"].InnerText);
 				if (acc.num != -1)
 				{

@@ -25,8 +25,8 @@
 // coin/ticket buy: pack (pack size); gem buy: pack (+ signature, originalJson or receipt, not checked);
 // item/skill (set) buy: num; set buys are ten at the client's set price (unit price x 10 x 0.9);
 // item/acc sale and acc enchant: slot, inven (inven > 0: that inventory slot, else the skill slot "slot" or the worn
-// accessory); sales give the price the client's sell popup shows (SalePrice); skill mount and acc mount: num (inventory slot); skill unmount:
-// num (skill slot); item use: inven (inventory slot of a potion).
+// accessory); sales give the price the client's sell popup shows (SalePrice); skill mount and acc mount: num
+// (inventory slot); skill unmount: num (skill slot); item use: inven (inventory slot of a potion).
 using System;
 using System.Collections.Generic;
 

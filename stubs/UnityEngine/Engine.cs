@@ -453,13 +453,23 @@ namespace UnityEngine
 					{
 						IList list = (IList)Activator.CreateInstance(ft);
 						foreach (object item in (IList)v)
-							list.Add(Remap(item, map));
+							list.Add(item != null && item.GetType().IsDefined(typeof(SerializableAttribute), false) ? CloneSerializable(item, map) : Remap(item, map));
 						f.SetValue(to, list);
 					}
 					else if (ft.IsDefined(typeof(SerializableAttribute), false))
-						f.SetValue(to, typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(v, null));
+						f.SetValue(to, CloneSerializable(v, map));
 				}
 			}
+		}
+
+		// A [Serializable] plain object is copied, as Unity's serializer does, its engine-object fields pointing into the clone.
+		static object CloneSerializable(object v, Dictionary<Object, Object> map)
+		{
+			object copy = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(v, null);
+			foreach (FieldInfo f in v.GetType().GetFields(AllInstance))
+				if (typeof(Object).IsAssignableFrom(f.FieldType))
+					f.SetValue(copy, Remap(f.GetValue(v), map));
+			return copy;
 		}
 
 		static object Remap(object v, Dictionary<Object, Object> map)

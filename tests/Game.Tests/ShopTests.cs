@@ -1,156 +1,500 @@
 using System;
+using System.Collections.Generic;
+using GameServer;
 using UnityEngine;
 using Xunit;
-using GameServer;
 
 namespace Game.Tests
 {
+	/// <summary>
+	/// The lobby's character, my room, shop and charge shop screens: each job from its click through
+	/// the game server stand-in to the reply's handler and what it shows. Goods for a test are put in
+	/// the account on the server before a second sign-in, which loads them as the game would.
+	/// </summary>
 	public class ShopTests
 	{
-		static void Dump() { System.IO.File.WriteAllLines("/tmp/shop/log.txt", Engine.LogLines); }
-		static GameObject Btn<T>(string name) where T : MonoBehaviour
+		#region Characters
+		[Fact]
+		public void SelectingAnOwnedCharacterSavesItAndReturnsToTheMenu()
 		{
-			GameObject b = GameObject.Find(name);
-			if (b == null) { b = new GameObject(name); b.AddComponent<T>(); }
-			return b;
-		}
-		static bool Wait(Func<bool> c) { return Engine.RunUntil(c, 600); }
-		static HMSI_InvenSampleBtn Cell(int slot)
-		{
-			HMyRoomEquipScene s = HMainMenuSceneMng.I.GetCurrentScene() as HMyRoomEquipScene;
-			return s.InvenInfoGamList[slot - 1].GetComponent<HMSI_InvenSampleBtn>();
+			Lobby("312001", a => a.AddCharacter(1100));
+			Open<HMS_CharSelBtn>();
+			Engine.Click(GameObject.Find("1100(Clone)"));
+			World.Click("HCS_SelectBtn");
+
+			Assert.True(Reply(() => HMainMenuSceneMng.I.GetCurrentScene() is HMainMenuScene));
+			Assert.Equal(1100, Mng.I.MeUserInfo.UserTable.character);
+			Assert.Equal(1100, Account("312001").Character);
 		}
 
 		[Fact]
-		public void Scratch2()
+		public void BuyingACharacterUnlocksItsSlotAndItsOwnLook()
 		{
-			World.ToLobby("310004");
-			Account a = World.Server.FindByFbId("310004");
-			Engine.RunFrames(5);
-			GameObject b = Btn<HMM_TopShopBtn>("HMM_TopShopBtn");
-			Engine.Frame();
-			Engine.Click(b);
-			Console.WriteLine("shop " + Wait(() => HMainMenuSceneMng.I.GetCurrentScene() is HMyRoomShopScene));
-			Engine.RunFrames(2);
-			foreach (HMSI_ShopSampleBtn g in (HMSI_ShopSampleBtn[])UnityEngine.Object.FindObjectsOfType(typeof(HMSI_ShopSampleBtn)))
-				Console.WriteLine(g.name + " " + g.SSNameLabel.text + " " + g.SSPriceLabel.text);
-			World.Click("HMSI_CateBtn".Length > 0 ? "HMSI_CateBtn" : "");
-			Engine.Click(GameObject.Find("HMSI_CatePotionBtn"));
-			Engine.RunFrames(2);
-			foreach (HMSI_ShopSampleBtn g in (HMSI_ShopSampleBtn[])UnityEngine.Object.FindObjectsOfType(typeof(HMSI_ShopSampleBtn)))
-				Console.WriteLine("potion " + g.name + " " + g.SSNameLabel.text + " " + g.SSPriceLabel.text);
-			Engine.Click(GameObject.Find("HMSI_CateSkilllBtn"));
-			Engine.RunFrames(2);
-			World.Click("HMSI_ShopSampleBtn");
-			World.Click("HMPISP_PurchaseBtn");
-			Console.WriteLine("buy " + Wait(() => Mng.I.MeUserInfo.UserTable.InvenItemDic[1].num != -1) + " " + Mng.I.MeUserInfo.UserTable.InvenItemDic[1].num + " coin " + Mng.I.MeUserInfo.UserTable.coin + " acc " + a.Coin);
-			Engine.RunFrames(2);
-			HMyRoomShopScene s = HMainMenuSceneMng.I.GetCurrentScene() as HMyRoomShopScene;
-			Console.WriteLine("cell " + s.InvenInfoGamList[0].GetComponent<HMSI_InvenSampleBtn>().SkillSlotSprite.spriteName + " " + s.InvenInfoGamList[0].GetComponent<HMSI_InvenSampleBtn>().CountLabel.text);
-			World.Click("HCommon_Exit3Btn");
-			Engine.RunFrames(2);
-			World.Click("HMSI_ShopSampleBtn");
-			World.Click("HMPISP_SetPurchaseBtn");
-			Engine.RunFrames(2);
-			Console.WriteLine("setprice " + GameObject.Find("HMPISP_MyRoomShopSetitemPopup(Clone)").GetComponent<HMPISP_MyRoomShopSetitemPopup>().HMPISP_ItemPriceLabel.text);
-			World.Click("HMPISP_SetItemPurchaseBtn");
-			Console.WriteLine("setbuy " + Wait(() => Mng.I.MeUserInfo.UserTable.InvenItemDic[1].count == 11) + " coin " + Mng.I.MeUserInfo.UserTable.coin + " acc " + a.Coin);
-			Engine.RunFrames(2);
-			Dump();
+			Lobby("312002");
+			Open<HMS_CharSelBtn>();
+			Engine.Click(GameObject.Find("1200(Clone)"));
+			World.Click("HCS_PurchaseBtn");
+			World.Click("HCSP_PurchaseBtn");
+			Assert.True(Reply(() => GameObject.Find("HCSP_CharPurchasePopup(Clone)") == null));
+
+			HCS_SlotsBtn slot = GameObject.Find("1200(Clone)").GetComponent<HCS_SlotsBtn>();
+			Assert.False(slot.UILockSprite.enabled);
+			Assert.Equal("Selen", slot.NameLabel.text);
+			Assert.Equal(0, Mng.I.MeUserInfo.UserTable.gem);
+			Assert.True(Account("312002").Characters.ContainsKey(1200));
+			// Its own look is owned with it, so the skin list offers it to wear, not to buy.
+			World.Click("HCS_SkinBtn");
+			Assert.False(GameObject.Find("HCS_SkinSlot_1200(Clone)").GetComponent<HCS_SkinSlotBtn>().ChSkinSlotGemSprite.enabled);
 		}
 
 		[Fact]
-		public void Scratch3()
+		public void TooFewGemsForACharacterSendsNothingAndGoesBackToTheOwnedOne()
 		{
-			World.ToLobby("310005");
-			Account a = World.Server.FindByFbId("310005");
-			Engine.RunFrames(5);
-			GameObject b = Btn<HMM_TopTicketBtn>("HMM_TopTicketBtn");
-			Engine.Frame();
-			Engine.Click(b);
-			Console.WriteLine("charge " + Wait(() => Mng.I.StoreData.CoinData.Count > 0));
+			Lobby("312003");
+			Open<HMS_CharSelBtn>();
+			Engine.Click(GameObject.Find("1400(Clone)"));
+			World.Click("HCS_PurchaseBtn");
+			World.Click("HCSP_PurchaseBtn");
 			Engine.RunFrames(2);
-			GameObject tab = GameObject.Find("HPC_TabCoin(Clone)");
-			Console.WriteLine("tab " + tab.GetComponent<HPC_TabCoin>().BtnList[1].PriceLabel.text + " live " + tab.transform.Find("Btn1/PriceLabel").GetComponent<UILabel>().text);
-			Engine.Click(tab.transform.Find("Btn0/HPC_CoinBtn").gameObject);
-			Engine.RunFrames(2);
-			Console.WriteLine("buy popup " + GameObject.Find("HPCB_ItemNameLabel")?.GetComponent<UILabel>().text + " " + GameObject.Find("HPCB_PriceLabel")?.GetComponent<UILabel>().text);
-			World.Click("HPCB_ConfirmBtn");
-			Console.WriteLine("coinbuy " + Wait(() => Mng.I.MeUserInfo.UserTable.gem != 30) + " gem " + Mng.I.MeUserInfo.UserTable.gem + " coin " + Mng.I.MeUserInfo.UserTable.coin + " acc " + a.Coin);
-			World.Click("HPC_TicketOffTabBtn");
-			Engine.RunFrames(2);
-			tab = GameObject.Find("HPC_TabTicket(Clone)");
-			Console.WriteLine("tickettab " + tab.GetComponent<HPC_TabTicket>().BtnList[1].PriceLabel.text);
-			World.Click("HPC_GemOffTabBtn");
-			Engine.RunFrames(2);
-			tab = GameObject.Find("HPC_TabGem(Clone)");
-			Console.WriteLine("gemtab " + tab.GetComponent<HPC_TabGem>().BtnList[1].PriceLabel.text + " " + tab.GetComponent<HPC_TabGem>().BtnList[1].CoinLabel.text);
-			Engine.Click(tab.transform.Find("Btn0/HPC_GemBtn").gameObject);
-			Engine.RunFrames(2);
-			World.Click("HPCB_ConfirmBtn");
-			Engine.RunFrames(5);
-			Console.WriteLine("gem " + Mng.I.MeUserInfo.UserTable.gem + " line " + GameObject.Find("Line1Label")?.GetComponent<UILabel>().text);
-			World.Click("HPC_ExitBtn");
-			Engine.RunFrames(2);
-			Console.WriteLine("closed " + (GameObject.Find("HPC_ChargePopup(Clone)") == null));
-			Dump();
+
+			Assert.Equal(Message(15), Line1());
+			Assert.Equal(1000, (HMainMenuSceneMng.I.GetCurrentScene() as HCharSelScene).nSelectCharNum);
+			Assert.Null(GameObject.Find("HCSP_CharPurchasePopup(Clone)"));
+			Assert.False(Account("312003").Characters.ContainsKey(1400));
 		}
 
 		[Fact]
-		public void Scratch()
+		public void BuyingASkinWearsItAndRebuildsTheSlots()
 		{
-			World.ToLobby("310003");
-			Account a = World.Server.FindByFbId("310003");
-			a.Inven[0] = new InvenItem(9000, 3);
-			a.Inven[1] = new InvenItem(2000, 2);
-			a.Inven[2] = new InvenItem(5000, 1);
-			a.Inven[3] = new InvenItem(1000, 2);
-			Engine.RunFrames(5);
-			GameObject b = Btn<HMM_TopMyRoomBtn>("HMM_TopMyRoomBtn");
-			Engine.Frame();
-			Engine.Click(b);
-			Console.WriteLine("equip " + Wait(() => HMainMenuSceneMng.I.GetCurrentScene() is HMyRoomEquipScene));
-			Engine.RunFrames(2);
-			Console.WriteLine("cell1 " + Cell(1).SkillSlotSprite.spriteName + " " + Cell(1).CountLabel.text + " cell3 " + Cell(3).AccSlotSprite.spriteName);
-			// skill mount
-			Engine.Click(Cell(1).gameObject);
-			World.Click("HMPII_ItemUsingBtn");
-			Console.WriteLine("mount " + Wait(() => Mng.I.MeUserInfo.UserTable.SlotSkillDic[1].num == 9000));
-			Engine.RunFrames(2);
-			// acc mount
+			Lobby("312004");
+			Open<HMS_CharSelBtn>();
+			World.Click("HCS_SkinBtn");
+			Engine.Click(GameObject.Find("HCS_SkinSlot_1001(Clone)"));
+			World.Click("HCS_SelSkinPurchaseBtn");
+
+			Assert.True(Reply(() => GameObject.Find("1001(Clone)") != null));
+			Assert.Equal(1001, Mng.I.MeUserInfo.UserTable.character);
+			Assert.Equal(10, Mng.I.MeUserInfo.UserTable.gem);
+			Assert.True(GameObject.Find("1001(Clone)").GetComponent<HCS_SlotsBtn>().UISelectSprite.enabled);
+			Assert.Equal(1001, Account("312004").Characters[1000].Skin);
+		}
+		#endregion
+
+		#region My room
+		[Fact]
+		public void MyRoomShowsTheAccountsSlotsAndInventory()
+		{
+			Lobby("312010", a => { a.Inven[0] = new InvenItem(9000, 3); a.Inven[2] = new InvenItem(5000, 1); a.SkillSlots[0] = new InvenItem(9101, 2); });
+			Open<HMM_TopMyRoomBtn>();
+			Assert.True(Reply(() => HMainMenuSceneMng.I.GetCurrentScene() is HMyRoomEquipScene));
+
+			Assert.Equal("Skill9000", Cell(1).SkillSlotSprite.spriteName);
+			Assert.Equal("3", Cell(1).CountLabel.text);
+			Assert.False(Cell(2).SkillSlotSprite.enabled || Cell(2).ItemSlotSprite.enabled || Cell(2).AccSlotSprite.enabled);
+			Assert.Equal("Acc5000", Cell(3).AccSlotSprite.spriteName);
+			HME_MyRoomEquipScene room = GameObject.Find("HME_MyRoomEquipScene(Clone)").GetComponent<HME_MyRoomEquipScene>();
+			Assert.Equal("Skill9101", room.SlotItemSpriteList[0].spriteName);
+			Assert.Equal("2", room.SlotItemCntLabelList[0].text);
+			Assert.False(room.SlotEquipSpriteList[0].enabled);
+			Assert.Equal("10", room.AttackValueLabel.text);
+		}
+
+		[Fact]
+		public void AnAccessoryIsWornFromTheInventoryAndTakenOffAgain()
+		{
+			Lobby("312011", a => a.Inven[2] = new InvenItem(5000, 1));
+			Open<HMM_TopMyRoomBtn>();
+			Assert.True(Reply(() => HMainMenuSceneMng.I.GetCurrentScene() is HMyRoomEquipScene));
+			HME_MyRoomEquipScene room = GameObject.Find("HME_MyRoomEquipScene(Clone)").GetComponent<HME_MyRoomEquipScene>();
+
 			Engine.Click(Cell(3).gameObject);
 			World.Click("HMPII_EquipUsingBtn");
-			Console.WriteLine("accmount " + Wait(() => Mng.I.MeUserInfo.UserTable.SlotAcc.num == 5000));
-			Engine.RunFrames(2);
-			// enchant worn acc
-			World.Click("HME_QuipIconSlotsBtn");
-			World.Click("HMPII_EnchantBtn");
-			World.Click("HMPII_EnchantOkBtn");
-			Console.WriteLine("enchant " + Wait(() => Mng.I.MeUserInfo.UserTable.SlotAcc.enchant == 1));
-			Engine.RunFrames(2);
-			Console.WriteLine("success " + GameObject.Find("RightNameLabel")?.GetComponent<UILabel>().text + " / " + GameObject.Find("RightStatLabel")?.GetComponent<UILabel>().text);
-			World.Click("HMPER_ConfirmBtn");
-			// potion use
-			Engine.Click(Cell(2).gameObject);
-			World.Click("HMPII_ItemUsingBtn");
-			Console.WriteLine("use " + Wait(() => Mng.I.MeUserInfo.UserTable.buffcount == 5));
-			Engine.RunFrames(2);
-			// sell potion
-			int coin = Mng.I.MeUserInfo.UserTable.coin;
-			Engine.Click(Cell(2).gameObject);
-			World.Click("HMPII_SellBtn");
-			Engine.RunFrames(2);
-			Console.WriteLine("price " + GameObject.Find("PriceLabel")?.GetComponent<UILabel>().text);
-			World.Click("HMPIS_ConfirmBtn");
-			Console.WriteLine("sold " + Wait(() => Mng.I.MeUserInfo.UserTable.coin != coin) + " " + coin + "->" + Mng.I.MeUserInfo.UserTable.coin);
-			Engine.RunFrames(2);
-			// unmount acc
-			World.Click("HMsgPopup(Clone)".Length > 0 ? "HCommon_Exit3Btn" : "");
+			Assert.True(Reply(() => room.SlotEquipSpriteList[0].enabled));
+			Assert.Equal("Acc5000", room.SlotEquipSpriteList[0].spriteName);
+			Assert.False(Cell(3).AccSlotSprite.enabled);
+			Assert.Equal("10 (+2)", room.AttackValueLabel.text);
+			Assert.Equal(5000, Account("312011").Acc.Num);
+
 			World.Click("HME_QuipIconSlotsBtn");
 			World.Click("HMPII_EquipReleaseBtn");
-			Console.WriteLine("unmount " + Wait(() => Mng.I.MeUserInfo.UserTable.SlotAcc.num == -1));
-			Engine.RunFrames(2);
-			Dump();
+			Assert.True(Reply(() => !room.SlotEquipSpriteList[0].enabled));
+			Assert.Equal("Acc5000", Cell(1).AccSlotSprite.spriteName);
+			Assert.Equal("10", room.AttackValueLabel.text);
+			Assert.Null(Account("312011").Acc);
 		}
+
+		[Fact]
+		public void TakingOffAnAccessoryIntoAFullInventoryIsRefused()
+		{
+			Lobby("312012", a =>
+			{
+				a.Acc = new InvenItem(5000, 1);
+				for (int i = 0; i < a.Inven.Length; i++)
+					a.Inven[i] = new InvenItem(5100, 1);
+			});
+			Open<HMM_TopMyRoomBtn>();
+			Assert.True(Reply(() => HMainMenuSceneMng.I.GetCurrentScene() is HMyRoomEquipScene));
+			World.Click("HME_QuipIconSlotsBtn");
+			World.Click("HMPII_EquipReleaseBtn");
+
+			Assert.True(Reply(() => GameObject.Find("Line1Label") != null));
+			Assert.Equal(Message(19), Line1());
+			Assert.Equal(5000, Mng.I.MeUserInfo.UserTable.SlotAcc.num);
+			Assert.Equal(5000, Account("312012").Acc.Num);
+		}
+
+		[Fact]
+		public void ASkillIsPutInASlotAndTakenOutAgain()
+		{
+			Lobby("312013", a => a.Inven[0] = new InvenItem(9000, 3));
+			Open<HMM_TopMyRoomBtn>();
+			Assert.True(Reply(() => HMainMenuSceneMng.I.GetCurrentScene() is HMyRoomEquipScene));
+			HME_MyRoomEquipScene room = GameObject.Find("HME_MyRoomEquipScene(Clone)").GetComponent<HME_MyRoomEquipScene>();
+
+			Engine.Click(Cell(1).gameObject);
+			World.Click("HMPII_ItemUsingBtn");
+			Assert.True(Reply(() => room.SlotItemSpriteList[0].enabled));
+			Assert.Equal("Skill9000", room.SlotItemSpriteList[0].spriteName);
+			Assert.Equal("3", room.SlotItemCntLabelList[0].text);
+			Assert.False(Cell(1).SkillSlotSprite.enabled);
+
+			Engine.Click(GameObject.Find("ItemSlot_1"));
+			World.Click("HMPII_ItemReleaseBtn");
+			Assert.True(Reply(() => !room.SlotItemSpriteList[0].enabled));
+			Assert.Equal("Skill9000", Cell(1).SkillSlotSprite.spriteName);
+			Assert.Null(Account("312013").SkillSlots[0]);
+		}
+
+		[Fact]
+		public void UsingAPotionAddsItsBattlesOfBoost()
+		{
+			Lobby("312014", a => a.Inven[1] = new InvenItem(2000, 2));
+			Open<HMM_TopMyRoomBtn>();
+			Assert.True(Reply(() => HMainMenuSceneMng.I.GetCurrentScene() is HMyRoomEquipScene));
+			Engine.Click(Cell(2).gameObject);
+			World.Click("HMPII_ItemUsingBtn");
+
+			Assert.True(Reply(() => Mng.I.MeUserInfo.UserTable.buffcount == 5));
+			Assert.Equal("1", Cell(2).CountLabel.text);
+			Assert.Equal(5, Account("312014").BuffCount);
+		}
+
+		[Fact]
+		public void EnchantingAnAccessoryUsesAStoneAndShowsTheResult()
+		{
+			Lobby("312015", a => { a.Inven[0] = new InvenItem(5000, 1); a.Inven[1] = new InvenItem(1000, 2); });
+			Open<HMM_TopMyRoomBtn>();
+			Assert.True(Reply(() => HMainMenuSceneMng.I.GetCurrentScene() is HMyRoomEquipScene));
+			Engine.Click(Cell(1).gameObject);
+			World.Click("HMPII_EnchantBtn");
+			World.Click("HMPII_EnchantOkBtn");
+
+			Assert.True(Reply(() => GameObject.Find("HMPER_MyRoomEnchantSuccessPopup(Clone)") != null));
+			HMPER_MyRoomEnchantSuccessPopup result = GameObject.Find("HMPER_MyRoomEnchantSuccessPopup(Clone)").GetComponent<HMPER_MyRoomEnchantSuccessPopup>();
+			Assert.Equal("+1 Power Ring", result.RightNameLabel.text);
+			Assert.EndsWith("1/5", result.RightStatNormalLabel.text);
+			Assert.Equal("1", Cell(2).CountLabel.text);
+			Assert.Equal(1, Account("312015").Inven[0].Enchant);
+		}
+
+		[Fact]
+		public void EnchantingWithoutAStoneIsRefused()
+		{
+			Lobby("312016", a => a.Inven[0] = new InvenItem(5000, 1));
+			Open<HMM_TopMyRoomBtn>();
+			Assert.True(Reply(() => HMainMenuSceneMng.I.GetCurrentScene() is HMyRoomEquipScene));
+			Engine.Click(Cell(1).gameObject);
+			World.Click("HMPII_EnchantBtn");
+			World.Click("HMPII_EnchantOkBtn");
+
+			Assert.True(Reply(() => GameObject.Find("Line1Label") != null));
+			Assert.Equal(Message(45), Line1());
+			Assert.Null(GameObject.Find("HMPII_ShopEnchantPopup(Clone)"));
+			Assert.Equal(0, Account("312016").Inven[0].Enchant);
+		}
+
+		[Fact]
+		public void SellingAStackPaysThePriceItsPopupShows()
+		{
+			Lobby("312017", a => a.Inven[1] = new InvenItem(2000, 2));
+			Open<HMM_TopMyRoomBtn>();
+			Assert.True(Reply(() => HMainMenuSceneMng.I.GetCurrentScene() is HMyRoomEquipScene));
+			int before = Account("312017").Coin;
+			Engine.Click(Cell(2).gameObject);
+			World.Click("HMPII_SellBtn");
+			UILabel price = GameObject.Find("HMPIS_MyRoomSellPopup(Clone)").GetComponent<HMPIS_MyRoomSellPopup>().PriceLabel;
+			Assert.Equal("180", price.text);
+			World.Click("HMPIS_ConfirmBtn");
+
+			Assert.True(Reply(() => GameObject.Find("HMPIS_MyRoomSellPopup(Clone)") == null));
+			Assert.Equal(Message(44), Line1());
+			Assert.Equal(before + 180, Account("312017").Coin);
+			Assert.Equal(Account("312017").Coin, Mng.I.MeUserInfo.UserTable.coin);
+			Assert.Equal(-1, Mng.I.MeUserInfo.UserTable.InvenItemDic[2].num);
+		}
+
+		[Fact]
+		public void TheWornAccessoryIsSoldFromItsSlot()
+		{
+			Lobby("312018", a => a.Acc = new InvenItem(5000, 1));
+			Open<HMM_TopMyRoomBtn>();
+			Assert.True(Reply(() => HMainMenuSceneMng.I.GetCurrentScene() is HMyRoomEquipScene));
+			HME_MyRoomEquipScene room = GameObject.Find("HME_MyRoomEquipScene(Clone)").GetComponent<HME_MyRoomEquipScene>();
+			int before = Account("312018").Coin;
+			World.Click("HME_QuipIconSlotsBtn");
+			World.Click("HMPII_SellBtn");
+			World.Click("HMPIS_ConfirmBtn");
+
+			Assert.True(Reply(() => !room.SlotEquipSpriteList[0].enabled));
+			Assert.Null(Account("312018").Acc);
+			Assert.Equal(before + 300, Account("312018").Coin);
+		}
+		#endregion
+
+		#region Shop
+		[Fact]
+		public void TheShopListsTheGoodsAndItsCategoriesFilterThem()
+		{
+			Lobby("312020");
+			Open<HMM_TopShopBtn>();
+			Assert.True(Reply(() => HMainMenuSceneMng.I.GetCurrentScene() is HMyRoomShopScene));
+
+			List<HMSI_ShopSampleBtn> goods = Goods();
+			Assert.Equal(11, goods.Count);
+			Assert.Equal("Power Up", goods[0].SSNameLabel.text);
+			Assert.Equal("100", goods[0].SSPriceLabel.text);
+			Assert.True(goods[0].SSSelSprite.enabled);
+			Engine.Click(GameObject.Find("HMSI_CatePotionBtn"));
+			Engine.Frame();
+			goods = Goods();
+			Assert.Single(goods);
+			Assert.Equal("Power Potion", goods[0].SSNameLabel.text);
+		}
+
+		[Fact]
+		public void BuyingASkillPutsItInTheInventory()
+		{
+			Lobby("312021");
+			Open<HMM_TopShopBtn>();
+			Assert.True(Reply(() => HMainMenuSceneMng.I.GetCurrentScene() is HMyRoomShopScene));
+			Engine.Click(Goods()[0].gameObject);
+			World.Click("HMPISP_PurchaseBtn");
+
+			Assert.True(Reply(() => GameObject.Find("HMPISP_MyRoomShopitemPopup(Clone)") == null));
+			Assert.Equal(Message(43), Line1());
+			HMSI_InvenSampleBtn cell = (HMainMenuSceneMng.I.GetCurrentScene() as HMyRoomShopScene).InvenInfoGamList[0].GetComponent<HMSI_InvenSampleBtn>();
+			Assert.Equal("Skill9000", cell.SkillSlotSprite.spriteName);
+			Assert.Equal("1", cell.CountLabel.text);
+			Assert.Equal(Account("312021").Coin, Mng.I.MeUserInfo.UserTable.coin);
+		}
+
+		[Fact]
+		public void BuyingWithTooFewCoinsIsRefused()
+		{
+			Lobby("312022", a => a.Coin = 50);
+			Open<HMM_TopShopBtn>();
+			Assert.True(Reply(() => HMainMenuSceneMng.I.GetCurrentScene() is HMyRoomShopScene));
+			Engine.Click(Goods()[0].gameObject);
+			World.Click("HMPISP_PurchaseBtn");
+
+			Assert.True(Reply(() => GameObject.Find("Line1Label") != null));
+			Assert.Equal(Message(42), Line1());
+			Assert.Equal(-1, Mng.I.MeUserInfo.UserTable.InvenItemDic[1].num);
+			Assert.Null(Account("312022").Inven[0]);
+		}
+
+		[Fact]
+		public void BuyingASetGivesTenForThePriceOfNine()
+		{
+			Lobby("312023");
+			Open<HMM_TopShopBtn>();
+			Assert.True(Reply(() => HMainMenuSceneMng.I.GetCurrentScene() is HMyRoomShopScene));
+			int before = Account("312023").Coin;
+			Engine.Click(Goods()[0].gameObject);
+			World.Click("HMPISP_SetPurchaseBtn");
+			Assert.Equal("900", GameObject.Find("HMPISP_MyRoomShopSetitemPopup(Clone)").GetComponent<HMPISP_MyRoomShopSetitemPopup>().HMPISP_ItemPriceLabel.text);
+			World.Click("HMPISP_SetItemPurchaseBtn");
+
+			Assert.True(Reply(() => GameObject.Find("HMPISP_MyRoomShopSetitemPopup(Clone)") == null));
+			Assert.Equal("10", (HMainMenuSceneMng.I.GetCurrentScene() as HMyRoomShopScene).InvenInfoGamList[0].GetComponent<HMSI_InvenSampleBtn>().CountLabel.text);
+			Assert.Equal(before - 900, Account("312023").Coin);
+		}
+		#endregion
+
+		#region Charge shop
+		[Fact]
+		public void TheChargeShopShowsThePacksOfEachTab()
+		{
+			Lobby("312030");
+			TicketGroup();
+			Open<HMM_TopTicketBtn>();
+			Transform pack = GameObject.Find("HPC_TabCoin(Clone)").transform.Find("Btn1");
+			Assert.True(Reply(() => !string.IsNullOrEmpty(pack.Find("PriceLabel").GetComponent<UILabel>().text)));
+			Assert.Equal("5,000", pack.Find("PriceLabel").GetComponent<UILabel>().text);
+			Assert.Equal("45", pack.Find("CoinLabel").GetComponent<UILabel>().text);
+			Assert.Equal("Bonus 10%", pack.Find("BonusLabel").GetComponent<UILabel>().text);
+
+			World.Click("HPC_TicketOffTabBtn");
+			Engine.Frame();
+			Assert.Null(GameObject.Find("HPC_TabCoin(Clone)"));
+			Assert.Equal("10", GameObject.Find("HPC_TabTicket(Clone)").transform.Find("Btn1/PriceLabel").GetComponent<UILabel>().text);
+			World.Click("HPC_ExitBtn");
+			Engine.Frame();
+			Assert.Null(GameObject.Find("HPC_ChargePopup(Clone)"));
+		}
+
+		[Fact]
+		public void CoinsAndTicketsAreBoughtWithGems()
+		{
+			Lobby("312031", a => { a.Gem = 100; a.Ticket = 0; });
+			HMM_TicketGroup tickets = TicketGroup();
+			Open<HMM_TopTicketBtn>();
+			Assert.True(Reply(() => Mng.I.StoreData.CoinData.Count > 0));
+			int coins = Account("312031").Coin;
+			Engine.Click(GameObject.Find("HPC_TabCoin(Clone)").transform.Find("Btn0/HPC_CoinBtn").gameObject);
+			World.Click("HPCB_ConfirmBtn");
+			Assert.True(Reply(() => GameObject.Find("HPCB_ChargeBuyPopup(Clone)") == null));
+			Assert.Equal(90, Mng.I.MeUserInfo.UserTable.gem);
+			Assert.Equal(coins + 1000, Mng.I.MeUserInfo.UserTable.coin);
+
+			World.Click("HCommon_Exit3Btn");
+			World.Click("HPC_TicketOffTabBtn");
+			Engine.Click(GameObject.Find("HPC_TabTicket(Clone)").transform.Find("Btn0/HPC_TicketBtn").gameObject);
+			World.Click("HPCB_ConfirmBtn");
+			Assert.True(Reply(() => Mng.I.MeUserInfo.UserTable.ticket == 5));
+			Assert.Equal(85, Account("312031").Gem);
+			Assert.Equal("Max", tickets.TimeLabel.text);
+			Assert.False(HEtcMng.I.TicketMng.bStartTime);
+		}
+
+		[Fact]
+		public void GemsForMoneyAreNotGrantedWithoutAPayment()
+		{
+			Lobby("312032");
+			TicketGroup();
+			Open<HMM_TopTicketBtn>();
+			Assert.True(Reply(() => Mng.I.StoreData.GemData.Count > 0));
+			World.Click("HPC_GemOffTabBtn");
+			Engine.Click(GameObject.Find("HPC_TabGem(Clone)").transform.Find("Btn0/HPC_GemBtn").gameObject);
+			World.Click("HPCB_ConfirmBtn");
+			Engine.RunFrames(30);
+
+			Assert.Equal(Message(66), Line1());
+			Assert.Equal(30, Mng.I.MeUserInfo.UserTable.gem);
+			Assert.Equal(30, Account("312032").Gem);
+		}
+
+		[Fact]
+		public void AnEmptiedTicketTimerFetchesTheRechargedTicket()
+		{
+			DateTime start = DateTime.Now;
+			World.Server.Clock = () => start.AddSeconds(Time.time);
+			try
+			{
+				Lobby("312033", a => { a.Ticket = 4; a.TicketFrom = start.AddSeconds(Time.time - 597); });
+				HMM_TicketGroup tickets = TicketGroup();
+				Assert.True(Reply(() => HEtcMng.I.TicketMng.bStartTime));
+
+				Assert.True(Reply(() => Mng.I.MeUserInfo.UserTable.ticket == 5));
+				Engine.Frame();
+				Assert.Equal("Max", tickets.TimeLabel.text);
+				Assert.True(tickets.TiketGameList[4].active);
+				Assert.False(HEtcMng.I.TicketMng.bStartTime);
+			}
+			finally
+			{
+				World.Server.Clock = () => DateTime.Now;
+			}
+		}
+		#endregion
+
+		#region Helpers
+		// Signs in to the lobby; with setup, changes the new account on the server and signs in again so
+		// that the game loads it.
+		static void Lobby(string fbid, Action<Account> setup = null)
+		{
+			World.ToLobby(fbid);
+			Settle();
+			if (setup != null)
+			{
+				setup(Account(fbid));
+				World.ToLobby(fbid);
+				Settle();
+			}
+		}
+
+		// Lets the lobby's first requests (info refresh, catalogs) come back.
+		static void Settle()
+		{
+			Engine.RunFrames(2);
+			Engine.RunUntil(() => WWW.PendingCount == 0);
+			Engine.Frame();
+		}
+
+		static Account Account(string fbid)
+		{
+			return World.Server.FindByFbId(fbid);
+		}
+
+		// Clicks a lobby menu button; where the menu's prefab doesn't hold it yet, the button is made
+		// in the top right group as the menu has it.
+		static void Open<T>() where T : MonoBehaviour
+		{
+			if (UnityEngine.Object.FindObjectOfType(typeof(T)) == null)
+			{
+				GameObject button = new GameObject(typeof(T).Name);
+				button.AddComponent<T>();
+				GameObject group = GameObject.Find("HMM_TopRightGroup");
+				if (group != null)
+					button.transform.parent = group.transform;
+			}
+			World.Click(typeof(T).Name);
+		}
+
+		// The lobby's ticket display, made as the menu has it where the menu's prefab doesn't hold it yet.
+		static HMM_TicketGroup TicketGroup()
+		{
+			HMM_TicketGroup group = (HMM_TicketGroup)UnityEngine.Object.FindObjectOfType(typeof(HMM_TicketGroup));
+			if (group != null)
+				return group;
+			GameObject go = new GameObject("HMM_TicketGroup");
+			group = go.AddComponent<HMM_TicketGroup>();
+			group.TimeLabel = new GameObject("TimeLabel").AddComponent<UILabel>();
+			group.TiketGameList = new List<GameObject>();
+			for (int i = 0; i < 5; i++)
+				group.TiketGameList.Add(new GameObject("Ticket" + i));
+			Engine.Frame();
+			return group;
+		}
+
+		static bool Reply(Func<bool> done)
+		{
+			bool ok = Engine.RunUntil(done, 600);
+			Engine.Frame();
+			return ok;
+		}
+
+		static HMSI_InvenSampleBtn Cell(int slot)
+		{
+			return (HMainMenuSceneMng.I.GetCurrentScene() as HMyRoomEquipScene).InvenInfoGamList[slot - 1].GetComponent<HMSI_InvenSampleBtn>();
+		}
+
+		static List<HMSI_ShopSampleBtn> Goods()
+		{
+			List<HMSI_ShopSampleBtn> goods = new List<HMSI_ShopSampleBtn>((HMSI_ShopSampleBtn[])UnityEngine.Object.FindObjectsOfType(typeof(HMSI_ShopSampleBtn)));
+			goods.Sort((x, y) => x.nIndexNum.CompareTo(y.nIndexNum));
+			return goods;
+		}
+
+		static string Message(int line)
+		{
+			return HConfigMng.I.MessageTextList[line];
+		}
+
+		static string Line1()
+		{
+			return GameObject.Find("Line1Label").GetComponent<UILabel>().text;
+		}
+		#endregion
 	}
 }
