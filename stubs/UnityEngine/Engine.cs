@@ -1,5 +1,5 @@
 // This engine stand-in's own driver (no counterpart in the Unity engine): it runs frames, the object life cycle,
-// coroutines, invokes, messages and scene loads for the host program and the tests.
+// coroutines, invokes, messages and scene loads for the host program and the tests, and sets the mouse pointer that Input reads.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -39,7 +39,7 @@ namespace UnityEngine
 
 		// ---- the host's and tests' API ----
 
-		// Destroys every object (kept ones too), clears PlayerPrefs, time, pending work and the log; scene registrations stay.
+		// Destroys every object (kept ones too), clears PlayerPrefs, time, pending work, the pointer and the log; scene registrations stay.
 		public static void Reset()
 		{
 			foreach (GameObject go in new List<GameObject>(s_Objects))
@@ -60,6 +60,8 @@ namespace UnityEngine
 			Application.s_LoadedLevelName = "";
 			Application.s_LoadedLevel = -1;
 			QuitRequested = false;
+			Input.s_MousePosition = new Vector3(0f, 0f, 0f);
+			Input.s_MousePressed = Input.s_MouseWasPressed = false;
 			lock (LogLines)
 				LogLines.Clear();
 		}
@@ -88,6 +90,7 @@ namespace UnityEngine
 			CallAll("LateUpdate");
 			RunEndOfFrame();
 			s_InFrame = false;
+			Input.s_MouseWasPressed = Input.s_MousePressed;
 			Time.s_Time += Time.deltaTime;
 			Time.s_FrameCount++;
 		}
@@ -110,6 +113,14 @@ namespace UnityEngine
 					Thread.Sleep(1);
 			}
 			return done();
+		}
+
+		// Moves the mouse pointer to a screen position (pixels from the bottom left) and holds or releases its left button;
+		// the frames that follow read it from Input, a press or release counting in the first frame after it.
+		public static void SetPointer(Vector3 screenPosition, bool pressed)
+		{
+			Input.s_MousePosition = screenPosition;
+			Input.s_MousePressed = pressed;
 		}
 
 		// What NGUI's UICamera does on a tap.

@@ -1,13 +1,18 @@
-// Stand-in for the Unity engine's Input: there is no device, so nothing is ever pressed or touched.
+// Stand-in for the Unity engine's Input: there is no device; the mouse is a pointer that only Engine.SetPointer (a test's or the host's call) moves and presses, and nothing is ever touched.
 namespace UnityEngine
 {
 	public static class Input
 	{
 		public static bool multiTouchEnabled = true;
 
+		// The pointer as last set, and whether it was pressed in the frame before this one.
+		internal static Vector3 s_MousePosition;
+		internal static bool s_MousePressed;
+		internal static bool s_MouseWasPressed;
+
 		public static int touchCount { get { return 0; } }
 
-		public static Vector3 mousePosition { get { return new Vector3(0f, 0f, 0f); } }
+		public static Vector3 mousePosition { get { return s_MousePosition; } }
 
 		public static Touch GetTouch(int index)
 		{
@@ -15,7 +20,7 @@ namespace UnityEngine
 		}
 
 		public static bool GetKeyUp(KeyCode key) { return false; }
-		public static bool GetMouseButtonDown(int button) { return false; }
-		public static bool GetMouseButtonUp(int button) { return false; }
+		public static bool GetMouseButtonDown(int button) { return button == 0 && s_MousePressed && !s_MouseWasPressed; }
+		public static bool GetMouseButtonUp(int button) { return button == 0 && !s_MousePressed && s_MouseWasPressed; }
 	}
 }

@@ -1,12 +1,13 @@
-// Stand-in for the Unity engine's physics: Ray, RaycastHit, LayerMask, Collision and Physics. There is no physics here: rays hit nothing.
+// Stand-in for the Unity engine's physics: Ray, RaycastHit, LayerMask, Collision and Physics. There is no simulation here; a ray hits the
+// nearest enabled SphereCollider or BoxCollider of a live active object, measured with the object's own position, rotation and scale.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
 	public struct Ray
 	{
-		Vector3 m_Origin;
-		Vector3 m_Direction;
+		internal Vector3 m_Origin;
+		internal Vector3 m_Direction;
 
 		public Ray(Vector3 origin, Vector3 direction)
 		{
@@ -19,9 +20,11 @@ namespace UnityEngine
 
 	public struct RaycastHit
 	{
-		public Vector3 point { get; }
+		public Vector3 point { get; internal set; }
 		public Vector2 textureCoord { get; }
-		public Collider collider { get; }
+		public Collider collider { get; internal set; }
+		public float distance { get; internal set; }
+		public Transform transform { get; internal set; }
 	}
 
 	public struct LayerMask
@@ -60,20 +63,84 @@ namespace UnityEngine
 	{
 		public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
 
+		// Every layer but "Ignore Raycast".
+		const int DefaultRaycastLayers = ~(1 << 2);
+
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo)
 		{
-			hitInfo = default(RaycastHit);
-			return false;
+			return Raycast(ray, out hitInfo, Mathf.Infinity, DefaultRaycastLayers);
 		}
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)
 		{
-			hitInfo = default(RaycastHit);
-			return false;
+			return Raycast(ray, out hitInfo, distance, DefaultRaycastLayers);
 		}
+		// As Unity's, a collider that the ray starts inside is not hit.
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask)
 		{
 			hitInfo = default(RaycastHit);
-			return false;
+			bool found = false;
+			foreach (Object o in Engine.LiveObjectsOfType(typeof(Collider)))
+			{
+				Collider c = (Collider)o;
+				if (!c.enabled || !c.gameObject.m_Active || ((1 << c.gameObject.layer) & layerMask) == 0)
+					continue;
+				float t;
+				if (!Hit(c, ray, out t) || t > distance || (found && t >= hitInfo.distance))
+					continue;
+				found = true;
+				hitInfo.collider = c;
+				hitInfo.transform = c.transform;
+				hitInfo.distance = t;
+				hitInfo.point = ray.GetPoint(t);
+			}
+			return found;
+		}
+
+		// The distance along the ray to where it enters the collider.
+		static bool Hit(Collider c, Ray ray, out float t)
+		{
+			t = 0f;
+			Transform tr = c.transform;
+			Vector3 s = tr.localScale;
+			SphereCollider sphere = c as SphereCollider;
+			if (sphere != null)
+			{
+				float r = sphere.radius * System.Math.Max(Mathf.Abs(s.x), System.Math.Max(Mathf.Abs(s.y), Mathf.Abs(s.z)));
+				Vector3 m = ray.m_Origin - tr.position;
+				float b = Vector3.Dot(m, ray.m_Direction);
+				float outside = Vector3.Dot(m, m) - r * r;
+				float disc = b * b - outside;
+				if (outside <= 0f || b > 0f || disc < 0f)
+					return false;
+				t = -b - Mathf.Sqrt(disc);
+				return true;
+			}
+			BoxCollider box = c as BoxCollider;
+			if (box == null)
+				return false;
+			// A box of size 1 about its centre, in the object's scaled and rotated space.
+			Quaternion inverse = Quaternion.Inverse(tr.rotation);
+			Vector3 o = inverse * (ray.m_Origin - tr.position);
+			Vector3 d = inverse * ray.m_Direction;
+			float near = float.NegativeInfinity, far = float.PositiveInfinity;
+			if (!Slab(o.x - box.center.x * s.x, d.x, Mathf.Abs(s.x) * 0.5f, ref near, ref far)
+				|| !Slab(o.y - box.center.y * s.y, d.y, Mathf.Abs(s.y) * 0.5f, ref near, ref far)
+				|| !Slab(o.z - box.center.z * s.z, d.z, Mathf.Abs(s.z) * 0.5f, ref near, ref far)
+				|| near < 0f)
+				return false;
+			t = near;
+			return true;
+		}
+
+		// Narrows [near, far] to where the ray is between the two faces of one axis, at -half and half.
+		static bool Slab(float origin, float direction, float half, ref float near, ref float far)
+		{
+			if (direction == 0f)
+				return origin >= -half && origin <= half;
+			float t1 = (-half - origin) / direction, t2 = (half - origin) / direction;
+			near = System.Math.Max(near, System.Math.Min(t1, t2));
+			far = System.Math.Min(far, System.Math.Max(t1, t2));
+			return near <= far;
 		}
 
 		public static void IgnoreCollision(Collider collider1, Collider collider2) { }

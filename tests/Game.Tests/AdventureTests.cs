@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -53,6 +54,34 @@ namespace Game.Tests
 			Assert.Equal(DObjectCtrlMng.I.m_nScore, World.Server.FindByFbId("adv-result").AdventureScore);
 		}
 
+		[Fact]
+		public void DragChainOfThreeBlocksOfOneKindPopsThemAndScores()
+		{
+			StartRound("adv-drag");
+			DBlockMotionMng[] chain = Chain();
+			int before = DObjectCtrlMng.I.m_nScore;
+
+			Drag(chain);
+			Assert.True(Popped(chain));
+			// Count squared times NormalPerScore; the round's first clear has a combo of 0.
+			Assert.Equal(before + 3 * 3 * DObjectCtrlMng.I.NormalPerScore, DObjectCtrlMng.I.m_nScore);
+		}
+
+		[Fact]
+		public void InFeverADragChainPopsItsNeighboursTooAndScoresDouble()
+		{
+			StartRound("adv-drag-fever", "1");
+			Assert.True(Engine.RunUntil(() => DAdvSceneMng.I.m_bIsFeverMode, 30));
+			DBlockMotionMng[] chain = Chain();
+			DBlockMotionMng[] around = { Block(2, 3), Block(3, 2), Block(2, 2), Block(2, 4), Block(5, 3), Block(4, 2), Block(4, 4), Block(3, 5), Block(4, 5) };
+			int before = DObjectCtrlMng.I.m_nScore;
+
+			Drag(chain);
+			Assert.True(Popped(around));
+			// The chain and its nine neighbours, doubled.
+			Assert.Equal(before + 2 * 12 * 12 * DObjectCtrlMng.I.NormalPerScore, DObjectCtrlMng.I.m_nScore);
+		}
+
 		/// <summary>
 		/// From the lobby's adventure button to a round of the puzzle, once its countdown is over,
 		/// started with the booster boxes named ("1".."5") ticked once the ready screen shows the
@@ -70,6 +99,49 @@ namespace Game.Tests
 			World.Click("GameStartBtn");
 			World.Until("8_DAdvScene");
 			Assert.True(Engine.RunUntil(() => DObjectCtrlMng.I.eGameState == E_D_GAMESTATE.E_D_GAMESTATE_GAMEING, 300));
+		}
+
+		// Three neighbouring blocks (row, column) 3,3 / 4,3 / 3,4 made one kind.
+		static DBlockMotionMng[] Chain()
+		{
+			DBlockMotionMng[] chain = { Block(3, 3), Block(4, 3), Block(3, 4) };
+			foreach (DBlockMotionMng b in chain)
+				b.SetObject(0);
+			return chain;
+		}
+
+		// Presses the mouse on the first block, moves it over the others a frame each, and releases it.
+		static void Drag(DBlockMotionMng[] chain)
+		{
+			for (int i = 0; i < chain.Length; i++)
+				PointAt(chain[i]);
+			Engine.SetPointer(new Vector3(Screen.width / 2, Screen.height / 2, 0f), false);
+			Engine.Frame();
+		}
+
+		// The stand-in's main camera is a perspective one and the drag's ray reaches only 12 units
+		// (DObjectCtrlMng passes the layer number as the distance), so the pointer stays at the
+		// screen's centre and the camera goes just before the block's collider.
+		static void PointAt(DBlockMotionMng block)
+		{
+			Vector3 p = block.transform.position;
+			float before = block.BlockCollider.radius * block.transform.localScale.x + 5f;
+			Camera.mainCamera.transform.position = new Vector3(p.x, p.y, p.z - before);
+			Engine.SetPointer(new Vector3(Screen.width / 2, Screen.height / 2, 0f), true);
+			Engine.Frame();
+		}
+
+		// A popped block goes back to the top of its column (row 1 or above) before it falls again.
+		static bool Popped(DBlockMotionMng[] blocks)
+		{
+			List<DBlockMotionMng> seen = new List<DBlockMotionMng>();
+			return Engine.RunUntil(() =>
+			{
+				foreach (DBlockMotionMng b in blocks)
+					if (b.m_nYIndex <= 1 && !seen.Contains(b))
+						seen.Add(b);
+				return seen.Count == blocks.Length;
+			}, 30);
 		}
 
 		static DBlockMotionMng Block(int y, int x)
