@@ -1,6 +1,6 @@
 // Does Unity's part for the lobby's menu prefabs (3_Lobby, and the top bar in 9_Room and 10_GameRoom):
 // their children and scripts, found by the names and fields that the main menu, mail, mission,
-// attendance, notice, option, battle-ready and loading scripts read.
+// attendance, notice, option and battle-ready scripts read.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -106,6 +106,204 @@ public static partial class Prefabs
 			Child(prefab, "ImgOffset", typeof(MeshRenderer), typeof(BoxCollider), typeof(JUrlView));
 			Child(prefab, "JUrlExitBtn", typeof(JUrlExitBtn), typeof(BoxCollider));
 		});
+
+		// The mailbox's frame: the notice and gift tabs with their "new" dots, and the close button.
+		Resources.RegisterPrefab("HP_MailboxPopup", prefab =>
+		{
+			GameObject notice = Child(prefab, "PPTab_0_NoticeTabOffBtn", typeof(PPTab_0_NoticeTabOffBtn), typeof(BoxCollider));
+			GameObject noticeNew = Child(notice, "NewSprite", typeof(UISprite), typeof(HUpdateNoticeNewSprite));
+			noticeNew.GetComponent<HUpdateNoticeNewSprite>().NewSpirte = noticeNew.GetComponent<UISprite>();
+			GameObject outbox = Child(prefab, "PPTab_1_OutboxTabOnBtn", typeof(PPTab_1_OutboxTabOnBtn), typeof(BoxCollider));
+			GameObject outboxNew = Child(outbox, "NewSprite", typeof(UISprite), typeof(HUpdateOutBoxNewSprite));
+			outboxNew.GetComponent<HUpdateOutBoxNewSprite>().NewSpirte = outboxNew.GetComponent<UISprite>();
+			Child(prefab, "HP_ExitBtn", typeof(HP_ExitBtn), typeof(BoxCollider));
+		});
+
+		// The notice list, and one notice: the sender's character, the text, the date, and the
+		// button that opens the sender's profile.
+		Resources.RegisterPrefab("HP_TabNoticePopupScrollView", prefab =>
+		{
+			HP_TabNoticePopupScrollView view = prefab.GetComponent<HP_TabNoticePopupScrollView>();
+			view.Ani = prefab.AddComponent<Animation>();
+			view.PPTabNoticeList_Offset = Child(prefab, "PPTabNoticeList_Offset", typeof(UITable));
+			view.UserTable = view.PPTabNoticeList_Offset.GetComponent<UITable>();
+			view.DraggableCam = Child(prefab, "ScrollViewCamera", typeof(Camera), typeof(UIDraggableCamera)).GetComponent<UIDraggableCamera>();
+		});
+		Resources.RegisterPrefab("HP_TabNoticeBtnPreab", prefab =>
+		{
+			HP_TabNoticeBtnPreab row = prefab.GetComponent<HP_TabNoticeBtnPreab>();
+			row.PNP_CharSprite = MenuSprite(prefab, "PNP_CharSprite");
+			row.PNP_MessageLabel = MenuLabel(prefab, "PNP_MessageLabel");
+			row.PNP_TimeLabel = MenuLabel(prefab, "PNP_TimeLabel");
+			Child(prefab, "PNP_CharInfoBtn", typeof(PNP_CharInfoBtn), typeof(BoxCollider));
+		});
+
+		// The gift list, and one gift: its text, date, up to seven goods and the receive button.
+		Resources.RegisterPrefab("HP_TabOutboxPopupScrollView", prefab =>
+		{
+			HP_TabOutboxPopupScrollView view = prefab.GetComponent<HP_TabOutboxPopupScrollView>();
+			view.PPTatOutboxList_Offset = Child(prefab, "PPTatOutboxList_Offset", typeof(UITable));
+			view.UserTable = view.PPTatOutboxList_Offset.GetComponent<UITable>();
+			view.DraggableCam = Child(prefab, "ScrollViewCamera", typeof(Camera), typeof(UIDraggableCamera)).GetComponent<UIDraggableCamera>();
+			view.HP_LoadingGam = Child(prefab, "HP_Loading", typeof(HCharacterLoadingSpirteCtrl));
+		});
+		Resources.RegisterPrefab("HP_TabOutBoxBtnPreab", prefab =>
+		{
+			prefab.AddComponent<UIDragCamera>();
+			HP_TabOutBoxBtnPreab row = prefab.GetComponent<HP_TabOutBoxBtnPreab>();
+			row.POP_DataLabel = MenuLabel(prefab, "POP_DataLabel");
+			row.POP_MessageLabel = MenuLabel(prefab, "POP_MessageLabel");
+			row.OffsetList = new List<GameObject>();
+			for (int i = 0; i < 7; i++)
+				row.OffsetList.Add(Child(prefab, "Offset" + i));
+			row.ReceiveBtnCs = Child(prefab, "Pop_ReceiveBtn", typeof(Pop_ReceiveBtn), typeof(BoxCollider)).GetComponent<Pop_ReceiveBtn>();
+		});
+
+		// A gift's or attendance day's goods: icon, count and background.
+		foreach (string group in new[] { "POP_TicketGroupPrefab", "POP_SkillGroupPrefab", "POP_ItemGroupPrefab", "POP_AccGroupPrefab", "POP_CoinGroupPrefab", "POP_GemGroupPrefab" })
+		{
+			Resources.RegisterPrefab(group, prefab =>
+			{
+				POP_GroupPreafb goods = prefab.AddComponent<POP_GroupPreafb>();
+				goods.BackSprite = MenuSprite(prefab, "BackSprite");
+				goods.ObjectSprite = MenuSprite(prefab, "ObjectSprite");
+				goods.CountLabel = MenuLabel(prefab, "CountLabel");
+			});
+		}
+
+		// The missions popup: today's and this week's lists in their panels (each row looks three
+		// levels up for the scroll camera), the daily, weekly and journal tabs, and close.
+		Resources.RegisterPrefab("J_MissionPopup", prefab =>
+		{
+			JCreateMission missions = prefab.AddComponent<JCreateMission>();
+			Child(prefab, "ScrollCamera", typeof(Camera), typeof(UIDraggableCamera));
+			missions.TodayTable = Child(Child(prefab, "TodayPanel"), "TodayMissionOffset", typeof(UITable)).GetComponent<UITable>();
+			missions.WeekTable = Child(Child(prefab, "WeekPanel"), "WeekMissionOffset", typeof(UITable)).GetComponent<UITable>();
+			Child(prefab, "HMPD_DailyOffTabBtn", typeof(HMPD_DailyOffTabBtn), typeof(BoxCollider));
+			Child(prefab, "HMPW_WeeklyOffTabBtn", typeof(HMPW_WeeklyOffTabBtn), typeof(BoxCollider));
+			Child(prefab, "HMPJ_JournalOffTabBtn", typeof(HMPJ_JournalOffTabBtn), typeof(BoxCollider));
+			Child(prefab, "HMP_ExitBtn", typeof(HMP_ExitBtn), typeof(BoxCollider));
+		});
+		Resources.RegisterPrefab("J_MissionInfo", prefab =>
+		{
+			prefab.AddComponent<UIDragCamera>();
+			JMissionInfo mission = prefab.AddComponent<JMissionInfo>();
+			mission.Logo = MenuSprite(prefab, "Logo");
+			mission.Clear = MenuSprite(prefab, "Clear");
+			mission.Clear.enabled = false;
+			mission.ItemNumber = MenuLabel(prefab, "ItemNumber");
+			mission.MissionTitle = MenuLabel(prefab, "MissionTitle");
+			mission.ProgressBar = MenuSprite(prefab, "ProgressBar");
+		});
+		Resources.RegisterPrefab("HMPD_TabDailyMissionScrollView", prefab =>
+		{
+			prefab.GetComponent<HMPD_TabDailyMissionScrollView>().PopupAniCtrl = prefab.AddComponent<Animation>();
+		});
+
+		// The attendance board and its stamp layer: seven day slots each, and the confirm button.
+		Resources.RegisterPrefab("HA_AttendancePopup", prefab =>
+		{
+			AttendanceDays(prefab);
+			Child(Child(prefab, "BtnGroup"), "AP_ConfirmBtn", typeof(AP_ConfirmBtn), typeof(BoxCollider));
+		});
+		Resources.RegisterPrefab("HA_AttendanceStampPopup", prefab =>
+		{
+			prefab.AddComponent<HA_AttendancePopup>();
+			AttendanceDays(prefab);
+		});
+
+		// Battle Ready 1's ranking list, and one opponent's row with the button to their profile.
+		Resources.RegisterPrefab("HB_BattleRankingPanelScrollViewPrefab", prefab =>
+		{
+			HB_BattleRankingPanelScrollViewPrefab view = prefab.GetComponent<HB_BattleRankingPanelScrollViewPrefab>();
+			view.UserCollider = prefab.AddComponent<BoxCollider>();
+			view.Panel = Child(prefab, "Panel", typeof(UIPanel)).GetComponent<UIPanel>();
+			view.GridOffsetGam = Child(view.Panel.gameObject, "Grid", typeof(UIGrid));
+		});
+		Resources.RegisterPrefab("HB_BattleRankListPrefab", prefab =>
+		{
+			HB_BattleRankListPrefab row = prefab.GetComponent<HB_BattleRankListPrefab>();
+			row.CharSprite = MenuSprite(prefab, "CharSprite");
+			row.NickNameLabel = MenuLabel(prefab, "NickNameLabel");
+			row.PointLabel = MenuLabel(prefab, "PointLabel");
+			row.HB_RankIconNumSprite = MenuSprite(prefab, "HB_RankIconNumSprite");
+			row.HB_RankIconSprite = MenuSprite(prefab, "HB_RankIconSprite");
+			row.HB_RankSphereSprite = MenuSprite(prefab, "HB_RankSphereSprite");
+			row.CHLvLabel = MenuLabel(prefab, "CHLvLabel");
+			row.CHNameLabel = MenuLabel(prefab, "CHNameLabel");
+			Child(prefab, "HB_CharInfoPopupBtn", typeof(UISprite), typeof(BoxCollider), typeof(HB_CharInfoPopupBtn)).GetComponent<HB_CharInfoPopupBtn>().BRankingListSc = row;
+		});
+
+		// Last week's result: the player's place and the best players'.
+		Resources.RegisterPrefab("JWeekRankResultPrefab", prefab =>
+		{
+			JWeekRankPrefab result = prefab.AddComponent<JWeekRankPrefab>();
+			result.MeInfo = WeekRankRow(prefab, "Me");
+			result.RankPlayerInfo = new WeekRankPrefabInfo[3];
+			for (int i = 0; i < 3; i++)
+				result.RankPlayerInfo[i] = WeekRankRow(prefab, "Rank" + (i + 1));
+		});
+
+		// The options popup: sound and push switches, the Facebook id, log out, delete the account,
+		// contact, close.
+		Resources.RegisterPrefab("J_OptionInfo", prefab =>
+		{
+			JOptionMng option = prefab.AddComponent<JOptionMng>();
+			option.BgOnBtn = MenuSprite(prefab, "BgOnBtn");
+			option.BgOffBtn = MenuSprite(prefab, "BgOffBtn");
+			option.EffectOnBtn = MenuSprite(prefab, "EffectOnBtn");
+			option.EffectOffBtn = MenuSprite(prefab, "EffectOffBtn");
+			option.MsgOnBtn = MenuSprite(prefab, "MsgOnBtn");
+			option.MsgOffBtn = MenuSprite(prefab, "MsgOffBtn");
+			GameObject id = Child(prefab, "J_OptionInfoFBIdLabel", typeof(UILabel), typeof(J_OptionInfoFBIdLabel));
+			id.GetComponent<J_OptionInfoFBIdLabel>().FBIdLabel = id.GetComponent<UILabel>();
+			Child(prefab, "JFaceBookLogOutBtn", typeof(JFaceBookLogOutBtn), typeof(BoxCollider));
+			Child(prefab, "JSignOutBtn", typeof(JSignOutBtn), typeof(BoxCollider));
+			Child(prefab, "S_OptionContactBtn", typeof(S_OptionContactBtn), typeof(BoxCollider));
+			Child(prefab, "J_OptionExitBtn", typeof(J_OptionExitBtn), typeof(BoxCollider));
+		});
+
+		// Deleting the account: the word typed in, and the button that checks it.
+		Resources.RegisterPrefab("S_AccountDeletePopup", prefab =>
+		{
+			UIInput input = Child(prefab, "Input", typeof(UIInput)).GetComponent<UIInput>();
+			input.label = MenuLabel(input.gameObject, "Label");
+			Child(prefab, "S_accountDelegeOkBtn", typeof(S_accountDelegeOkBtn), typeof(BoxCollider)).GetComponent<S_accountDelegeOkBtn>().textInput = input;
+		});
+	}
+
+	/// <summary>The seven day slots: the goods' place, the count and day labels, the stamp and its animation.</summary>
+	static void AttendanceDays(GameObject prefab)
+	{
+		HA_AttendancePopup popup = prefab.GetComponent<HA_AttendancePopup>();
+		popup.OffsetList = new List<ApInfo>();
+		for (int i = 1; i <= 7; i++)
+		{
+			GameObject day = Child(prefab, "Day" + i);
+			ApInfo info = new ApInfo();
+			info.Offset = Child(day, "Offset");
+			info.CountLabel = MenuLabel(day, "CountLabel");
+			info.DayLabel = MenuLabel(day, "DayLabel");
+			info.StampSprite = MenuSprite(day, "StampSprite");
+			info.StampSprite.enabled = false;
+			info.AniCtrl = info.StampSprite.gameObject.AddComponent<Animation>();
+			info.AniCtrl.enabled = false;
+			popup.OffsetList.Add(info);
+		}
+	}
+
+	static WeekRankPrefabInfo WeekRankRow(GameObject prefab, string name)
+	{
+		GameObject row = Child(prefab, name);
+		WeekRankPrefabInfo info = new WeekRankPrefabInfo();
+		info.charImg = MenuSprite(row, "charImg");
+		info.Nick = MenuLabel(row, "Nick");
+		info.Ranking = MenuLabel(row, "Ranking");
+		info.Socre = MenuLabel(row, "Socre");
+		info.RankNum = MenuSprite(row, "RankNum");
+		info.RankImg = MenuSprite(row, "RankImg");
+		info.RankSphere = MenuSprite(row, "RankSphere");
+		return info;
 	}
 
 	static UILabel MenuLabel(GameObject parent, string name)

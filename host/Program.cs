@@ -32,7 +32,7 @@ public static class Program
 					break;
 				case "frames":
 					int frames = int.Parse(value);
-					Engine.RunUntil(() => --frames < 0);
+					Engine.RunUntil(() => --frames < 0, frames + 1);
 					break;
 				case "click":
 					if (!Scenes.Click(value))

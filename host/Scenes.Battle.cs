@@ -1,15 +1,152 @@
-// Does Unity's part for the battle scenes (5_Game, 6_Result): their managers and scene objects.
+// Does Unity's part for the battle scenes (4_Loading, 5_Game, 6_Result): their managers and the
+// scene objects that the battle scripts find by name or by type.
+// Animation events: these scenes move on by AnimationCtrlEvent methods that their animation clips
+// call (JSceneAnimation plays JLoading_Battle and JResultTotalBattleAni; the battle's "Start"
+// banner ends by starting the first phase). The engine stand-in plays no clip and sends no event,
+// so the object that carries the clip calls those event methods itself here, in the clip's order
+// (ClipEvents); nothing else in the program calls them.
+using System.Collections;
 using UnityEngine;
 
 public static partial class Scenes
 {
-	static void GameScene()
+	/// <summary>
+	/// The map's size in pixels (one pixel a world unit) and the rows of its ground: a band with
+	/// open air above and a void below, which is also what the collision reads above the map's top
+	/// edge (the image repeats), up to where missiles leave the map. The left half stands LeftRise
+	/// higher: on level ground the AI's aim would shoot left harder than right.
+	/// </summary>
+	public const int MapWidth = 1024, MapHeight = 1140, GroundFrom = 500, GroundTo = 660, LeftRise = 40;
+
+	/// <summary>The VS loading: the manager, and the object that plays the loading clip.</summary>
+	static void LoadingScene()
 	{
-		Manager<HGameSceneMng>(typeof(HGameScene)).cSceneList = States;
+		Manager<HLoadingSceneMng>(typeof(HLoadingScene)).cSceneList = States;
+		Parents("1_Top", "3_CenterLeft_BG", "4_Center", "4_Center_BG", "5_CenterRight_BG", "6_BottomLeft", "8_BottomRight");
+		AnimationCtrlEvent clip = SceneAnimation("JLoading");
+		// JLoading_Battle: the frame, the two characters, then the battle.
+		if (Mng.I.MeUserInfo.GameMode == E_J_GAMEMODE.E_J_GAMEMODE_BATTLE)
+			clip.StartCoroutine(ClipEvents(clip, 0.2f, "LoadingBattleBasic", null, 0.5f, "LoadingBattle", null, 2f, "LoadingEndChageScene", "5_Game"));
 	}
 
+	/// <summary>
+	/// The battle: the map (SpawnMap loads it), the spawn areas, the Director with the battle's
+	/// managers, the cameras and the sound players.
+	/// </summary>
+	static void GameScene()
+	{
+		HGameSceneMng manager = Manager<HGameSceneMng>(typeof(HGameScene));
+		manager.cSceneList = States;
+
+		// The map comes first: the Director's collision finds its image when it starts.
+		new GameObject("Panel(3D)");
+		GameObject spawnMap = new GameObject("SpawnMap");
+		spawnMap.AddComponent<CCreateMap>();
+		foreach (int size in new[] { 32, 58, 70, 82, 105 })
+			new GameObject("CollisionImage" + size).AddComponent<MeshRenderer>().material.mainTexture = new Texture2D(size, size);
+
+		// Four areas above the ground, two at each end, so that the AI always stands two areas
+		// from the player, across the map. They are set before SpawnUnitPos wakes, as the
+		// inspector's are.
+		GameObject spawnPos = new GameObject("SpawnUnitPos");
+		spawnPos.active = false;
+		SpawnUnitPos spawn = spawnPos.AddComponent<SpawnUnitPos>();
+		spawn.SpawnPos = new SpawnPos[4];
+		float[] from = { 80f, 110f, 880f, 910f };
+		for (int i = 0; i < spawn.SpawnPos.Length; i++)
+			spawn.SpawnPos[i] = new SpawnPos { StartX = from[i], EndX = from[i] + 30f, StartY = MapHeight - GroundTo - (i < 2 ? LeftRise : 0) - 40 };
+		spawnPos.active = true;
+
+		GameObject director = new GameObject("Director");
+		foreach (System.Type type in new[] { typeof(FindMyObject), typeof(CUnitMapCollision), typeof(CMapCollisionData), typeof(CMapBoomPos),
+			typeof(MapLineColor), typeof(CAIPlayerManager), typeof(JGameTimer), typeof(JWindMng), typeof(TurnManager), typeof(CJAIMng),
+			typeof(ItemManager), typeof(MatchMakingManager) })
+			director.AddComponent(type);
+		// The wind's force a step, in proportion to the engine's gravity.
+		director.GetComponent<JWindMng>().StepWind = 0.16f;
+		CJAIMng ai = director.GetComponent<CJAIMng>();
+		for (int i = 0; i < ai.AI.Length; i++)
+			ai.AI[i] = new CAIMode { AIMode = (E_J_AI)i, ErrorRange_Power = 6 - 2 * i, ErrorRange_Angle = 3 - i };
+		ItemManager items = director.GetComponent<ItemManager>();
+		for (int i = 0; i < items.cItemActive.Length; i++)
+			items.cItemActive[i] = new Item { ItemName = (ItemEnum)i };
+
+		GameObject main = GameObject.Find("Main Camera");
+		Camera cam = main.GetComponent<Camera>();
+		new GameObject("BackgroundCamera").AddComponent<Camera>();
+		CCameraManager camMng = main.AddComponent<CCameraManager>();
+		camMng.TargetScript = main.AddComponent<CCameraTarget>();
+		camMng.MapCamera = camMng.MapBackCamera = camMng.MapFrontCamera = cam;
+
+		GameObject sound = new GameObject("GameSoundManager");
+		for (int i = 0; i < 8; i++)
+			new GameObject("Sound" + i).transform.parent = sound.transform;
+		sound.AddComponent<GameSoundManager>();
+		new GameObject("SoundBGM");
+
+		// The "Start" banner that GameStart shows ends its clip by starting the first phase.
+		manager.StartCoroutine(BannerEvents("Center_Offset_GameScene(Start)(Clone)", 1.5f, "StartPhase"));
+	}
+
+	/// <summary>The result: the manager, and the object that plays the result clip.</summary>
 	static void ResultScene()
 	{
 		Manager<HResultSceneMng>(typeof(HResultScene)).cSceneList = States;
+		AnimationCtrlEvent clip = SceneAnimation("JResultTotal");
+		// JResultTotalBattleAni: the panel, the rank points counting into the total, the coins,
+		// the character's exp, and the button back.
+		if (Mng.I.MeUserInfo.GameMode == E_J_GAMEMODE.E_J_GAMEMODE_BATTLE)
+			clip.StartCoroutine(ClipEvents(clip, 0.2f, "ResultSceneStyle", 0, 0.3f, "ResultSceneResultInfo", 30, 0.3f, "ResultSceneResultInfo", 31,
+				0.3f, "ResultSceneResultInfo", 32, 0.3f, "ResultSceneCoinInfo", null, 0.3f, "ResultSceneCoinLabel", null, 0.3f, "ResultSceneCharInfo", null,
+				0.3f, "ResultSceneAddExp", null, 0.3f, "ResultSceneConfirmBtn", null));
+	}
+
+	static void Parents(params string[] names)
+	{
+		Transform ui = GameObject.Find("2D Camera").transform;
+		foreach (string name in names)
+			new GameObject(name).transform.parent = ui;
+	}
+
+	/// <summary>The scene's animated object: JSceneAnimation picks the clip by game mode.</summary>
+	static AnimationCtrlEvent SceneAnimation(string name)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = GameObject.Find("2D Camera").transform;
+		go.AddComponent<Animation>();
+		go.AddComponent<JSceneAnimation>();
+		return go.AddComponent<AnimationCtrlEvent>();
+	}
+
+	/// <summary>
+	/// A clip's events: triples of the wait before it (seconds), the method and its argument (null
+	/// for none), sent to the clip's object as the clip would send them.
+	/// </summary>
+	static IEnumerator ClipEvents(Component clip, params object[] events)
+	{
+		for (int i = 0; i < events.Length; i += 3)
+		{
+			yield return new WaitForSeconds((float)events[i]);
+			if (events[i + 2] == null)
+				clip.SendMessage((string)events[i + 1]);
+			else
+				clip.SendMessage((string)events[i + 1], events[i + 2]);
+		}
+	}
+
+	/// <summary>Each time a banner of that name appears, its clip's event comes after its length.</summary>
+	static IEnumerator BannerEvents(string banner, float length, string method)
+	{
+		while (true)
+		{
+			GameObject shown = null;
+			while ((shown = GameObject.Find(banner)) == null)
+				yield return null;
+			yield return new WaitForSeconds(length);
+			if (shown != null)
+				shown.SendMessage(method);
+			while (shown != null && GameObject.Find(banner) == shown)
+				yield return null;
+		}
 	}
 }

@@ -21,7 +21,7 @@ public static partial class Scenes
 		Register("3_Lobby", () => Lobby(typeof(HMainMenuScene), typeof(HCharSelScene), typeof(HMyRoomEquipScene),
 			typeof(HBattleReady1Scene), typeof(HBattleReady2Scene), typeof(HMyRoomShopScene), typeof(HAdventureScene), typeof(HAdvReadyScene),
 			typeof(HUserBattleLobby1Scene), typeof(HUserBattleLobby2Scene), typeof(HUserBattleLobbyScene)), 3, "JNoticeStart", "3_CenterAnchor", "JNoticeEnd", "PopupScrollViewOffset_I");
-		Register("4_Loading", () => Manager<HLoadingSceneMng>(typeof(HLoadingScene)).cSceneList = States, 4,
+		Register("4_Loading", LoadingScene, 4,
 			"Bottom_BattleOffset_LoadingLabel", "Offset_CenterLeft_BattleChar", "Offset_CenterRight_BattleChar", "Offset_UserChar");
 		Register("5_Game", GameScene, 5,
 			"0_LeftTopIn[GameScene]", "1_TopCenterIn[GameScene]", "2_RightTopIn[GameScene]", "4_CenterIn[GameScene]",

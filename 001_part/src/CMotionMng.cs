@@ -215,12 +215,14 @@ public class CMotionMng : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Holds the aim (AimPause) for fTime seconds, while a special shot's cut-in plays.
+	/// Holds the aim (AimPause) for fTime seconds, while a special shot's cut-in plays, then
+	/// releases the aim key, which fires the shot.
 	/// </summary>
 	public IEnumerator Wait(float fTime)
 	{
 		yield return new WaitForSeconds(fTime);
 		AimPause = false;
+		pnKeyStates[(int)E_CHAR_KEY_STATE.E_CH_KEY_AIM] = 0;
 	}
 
 	void OnTriggerEnter(Collider other)

@@ -24,9 +24,10 @@ namespace Game.Tests
 			Assert.True(Engine.RunUntil(() => Mng.I.MeUserInfo.UserTable.BattleRanking.ContainsKey(rival.User), 300));
 			HEtcMng.I.BattleRequest.SendBattleSelect(user, rival.User.ToString());
 			Assert.True(Engine.RunUntil(() => Mng.I.MeUserInfo.UserTable.Ai.nick == rival.Nick, 300));
+			short tickets = Mng.I.MeUserInfo.UserTable.ticket;
 			HEtcMng.I.BattleRequest.SendBattleStart(user, rival.User.ToString());
-			Mng.I.MeUserInfo.BattleIndex = (int)rival.User;
-			Assert.True(Engine.RunUntil(() => Mng.I.MeUserInfo.UserTable.ticket == 4, 300));
+			Mng.I.MeUserInfo.BattleIndex = rival.User;
+			Assert.True(Engine.RunUntil(() => Mng.I.MeUserInfo.UserTable.ticket == tickets - 1, 300));
 			Mng.I.MeUserInfo.GameMode = E_J_GAMEMODE.E_J_GAMEMODE_BATTLE;
 			ServerFunction.I.UseNetwork = false;
 			HEtcMng.I.LoadLevelAsync("4_Loading");
@@ -35,9 +36,11 @@ namespace Game.Tests
 			Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "6_Result", 30000));
 			Engine.RunFrames(300);
 
+			// One of them died, and the result reached the server and the result screen.
 			GameServer.Account me = World.Server.FindByFbId("610001");
 			Assert.Equal(1, me.BattleWin + me.BattleLose);
-			Assert.Equal("+" + JGameDataMng.I.GetExp, GameObject.Find("JBottomRight_Offset(AddExp)(Clone)").GetComponent<UILabel>().text);
+			Assert.Equal("+" + me.Current.Exp, GameObject.Find("JBottomRight_Offset(AddExp)(Clone)").GetComponent<UILabel>().text);
+			Assert.Equal(me.Score.ToString(), GameObject.Find("TotalRankLabel").GetComponent<UILabel>().text);
 		}
 	}
 }

@@ -17,9 +17,9 @@ namespace Game.Tests
 			GameServer.Account account = World.Server.FindByFbId("result-won");
 			Assert.Equal(1, account.BattleWin);
 			Assert.Equal(200, account.Current.Exp);
-			Assert.Equal("+200", Label<DBottomRight_AddExp>().text);
-			Assert.Equal("0", Label<DCoinLabel>().text);
-			Assert.Equal("10", Label<JRankPoint>().text);
+			Assert.Equal("+200", Label("JBottomRight_Offset(AddExp)(Clone)"));
+			Assert.Equal("0", Label("JBottomRight_Offset(CoinLabel)(Clone)"));
+			Assert.Equal("10", Label("TotalRankLabel"));
 		}
 
 		[Fact]
@@ -30,52 +30,34 @@ namespace Game.Tests
 			GameServer.Account account = World.Server.FindByFbId("result-lost");
 			Assert.Equal(0, account.BattleWin);
 			Assert.Equal(1, account.BattleLose);
-			Assert.Equal("3", Label<JRankPoint>().text);
+			Assert.Equal("3", Label("TotalRankLabel"));
 		}
 
 		/// <summary>
 		/// From the lobby into an AI battle, as it stands at its end: my character (blue) has dealt
 		/// 200 damage, the AI's (red) 100. The team named wins, and the game over runs as the turn
-		/// manager calls it; the test goes on in the result scene.
+		/// manager calls it; the test goes on in the result scene once its clip has run.
 		/// </summary>
 		static void EndBattle(string fbid, E_TEAMCOLOR winner)
 		{
 			World.ToLobby(fbid);
+			Mng.I.MeUserInfo.UserTable.Ai.character = 1100;
 			Mng.I.MeUserInfo.GameMode = E_J_GAMEMODE.E_J_GAMEMODE_BATTLE;
 			Application.LoadLevel("5_Game");
-			Engine.Frame();
-			GameObject director = new GameObject("Director");
-			director.AddComponent<FindMyObject>();
-			director.AddComponent<TurnManager>().enabled = false;
-			FindMyObject.I.SetObejct(Character("Me", E_TEAMCOLOR.E_BLUE, 200));
-			Character("AI", E_TEAMCOLOR.E_RED, 100);
+			Assert.True(Engine.RunUntil(() => TurnManager.I != null && TurnManager.I.GetNowTurn() != null, 300));
+			FindMyObject.I.MotionMng.TotalDamage = 200;
+			CAIPlayerManager.I.GetAIPlayer(0).GetComponentInChildren<CMotionMng>().TotalDamage = 100;
 
 			ServerFunction.I.WinTeam((int)winner);
 			ServerFunction.I.GameOver();
 
 			World.Until("6_Result");
+			Engine.RunFrames(300);
 		}
 
-		static GameObject Character(string name, E_TEAMCOLOR team, int damage)
+		static string Label(string name)
 		{
-			GameObject root = new GameObject(name);
-			root.AddComponent<UserInfo>().eTeamColor = team;
-			GameObject motion = new GameObject("MotionState");
-			motion.transform.parent = root.transform;
-			CMotionMng cMng = motion.AddComponent<CMotionMng>();
-			cMng.enabled = false;
-			cMng.TotalDamage = damage;
-			return root;
-		}
-
-		/// <summary>A label of the result screen as its prefab holds it, after its first frame.</summary>
-		static UILabel Label<T>() where T : MonoBehaviour
-		{
-			GameObject go = new GameObject(typeof(T).Name);
-			UILabel label = go.AddComponent<UILabel>();
-			go.AddComponent<T>();
-			Engine.Frame();
-			return label;
+			return GameObject.Find(name).GetComponent<UILabel>().text;
 		}
 	}
 }

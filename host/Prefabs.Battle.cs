@@ -1,0 +1,164 @@
+// Does Unity's part for the battle's prefabs (4_Loading, 5_Game, 6_Result): the characters, maps,
+// missiles and screens that the battle scripts load, with the children, scripts and inspector
+// values that the scripts read.
+using System;
+using UnityEngine;
+
+public static partial class Prefabs
+{
+	static partial void RegisterBattlePrefabs()
+	{
+		// The loading's map panel: in an AI battle it draws the battle's map.
+		Resources.RegisterPrefab("JCommon_Top_Offset(MapInfo)", prefab =>
+		{
+			JSetMap map = prefab.AddComponent<JSetMap>();
+			map.MapLabel = Child(prefab, "MapLabel", typeof(UILabel), typeof(HSetLabel)).GetComponent<HSetLabel>();
+			map.MapLabel.eTextKind = E_H_MULTILANGUAGE_KIND.E_MAP;
+			map.MapSprite = Child(prefab, "MapSprite", typeof(UISprite)).GetComponent<UISprite>();
+		});
+
+		// The maps (CCreateMap): the image whose opaque pixels are ground, and the background.
+		for (int n = 0; n < 6; n++)
+		{
+			Resources.RegisterPrefab("GameMap_" + n, prefab =>
+			{
+				GameObject img = Resources.AddPrefabChild(prefab, "MapImg");
+				img.AddComponent<MeshRenderer>().material.mainTexture = Ground();
+				img.AddComponent<CPlaneModify>();
+			});
+			Resources.RegisterPrefab("GameMapBg_" + n, prefab =>
+			{
+				prefab.AddComponent<MapBgColorTint>();
+				Child(prefab, "Bg", typeof(UISprite));
+			});
+		}
+
+		// The characters: the player's Char_<n> and the AI's CharAI_<n>, for every character and skin.
+		foreach (int character in Enum.GetValues(typeof(ECharNum)))
+		{
+			for (int skin = 0; skin < 10; skin++)
+			{
+				Resources.RegisterPrefab("Char_" + (character + skin), prefab => Character(prefab, false));
+				Resources.RegisterPrefab("CharAI_" + (character + skin), prefab => Character(prefab, true));
+			}
+		}
+		Resources.RegisterPrefab("DamageUI", prefab => prefab.AddComponent<UILabel>());
+		// The explosion ends with its clip (DAutoDestroy), which passes the turn (NextTurn).
+		Resources.RegisterPrefab("Explosion1", prefab =>
+		{
+			prefab.AddComponent<Animation>();
+			prefab.AddComponent<DAutoDestroy>();
+			prefab.AddComponent<NextTurn>();
+		});
+		foreach (string missile in new[] { "Missile1", "Missile2", "Missile_Power", "Missile_Scale", "Missile_Ice", "Missile_Posion" })
+			Resources.RegisterPrefab(missile, Missile);
+
+		// The battle screen's panels that the turn and hit rules use: the turn time, the move
+		// gauge, the special button.
+		Resources.RegisterPrefab("TopCenterIn_Offset_GameScene(Time_Turn_Zoom)", prefab => Child(prefab, "TimeNumber", typeof(UILabel), typeof(PrintTime)));
+		Resources.RegisterPrefab("LeftBottom_Offset_GameScene(MoveLR)", prefab => Child(prefab, "MoveGauge", typeof(UIFilledSprite), typeof(StateGauge)));
+		Resources.RegisterPrefab("CenterBottom_Offset_GameScene(Item)", prefab => Child(prefab, "Special2Btn", typeof(Special2Btn), typeof(BoxCollider)));
+		// The banners whose clips send events.
+		Resources.RegisterPrefab("Center_Offset_GameScene(Start)", prefab => { prefab.AddComponent<Animation>(); prefab.AddComponent<AnimationCtrlEvent>(); });
+		Resources.RegisterPrefab("Center_Offset_GameScene(Char)", prefab => Child(prefab, "Char", typeof(UISprite)));
+
+		// The result screen's panels and labels.
+		Resources.RegisterPrefab("JCenterLeft_Offset(ResultInfo_Style4)", prefab =>
+		{
+			Child(prefab, "01_Offset_Coin");
+			Child(prefab, "02_Offset_Point");
+			Child(prefab, "03_Offset_TotalPoint");
+		});
+		Resources.RegisterPrefab("JCenterLeft_Offset(RankPoint)", prefab => Child(prefab, "GetPointLabel", typeof(UILabel), typeof(JRankPoint)));
+		Resources.RegisterPrefab("JCenterLeft_Offset(TotalRank)", prefab => Child(prefab, "TotalRankLabel", typeof(UILabel), typeof(JTotalRankPoint)));
+		Resources.RegisterPrefab("JBottomRight_Offset(CoinInfo)", prefab => Child(prefab, "Offset_CoinLabel"));
+		Resources.RegisterPrefab("JBottomRight_Offset(CoinLabel)", prefab => { prefab.AddComponent<UILabel>(); prefab.AddComponent<DCoinLabel>(); });
+		Resources.RegisterPrefab("JBottomRight_Offset(CharInfo)", prefab =>
+		{
+			Child(prefab, "ExpLabel", typeof(UILabel));
+			Child(prefab, "LevelLabel", typeof(UILabel));
+			Child(prefab, "Offset_AddLabel");
+			prefab.AddComponent<DBottomRight_CharInfo>();
+		});
+		Resources.RegisterPrefab("JBottomRight_Offset(AddExp)", prefab => { prefab.AddComponent<UILabel>(); prefab.AddComponent<DBottomRight_AddExp>(); });
+		Resources.RegisterPrefab("JBottomRight_Offset(Button)", prefab =>
+		{
+			JResultConfirmBtn confirm = Child(prefab, "ConfirmBtn", typeof(JResultConfirmBtn), typeof(BoxCollider)).GetComponent<JResultConfirmBtn>();
+			confirm.SceneName = "3_Lobby";
+			confirm.LobbyMode = E_H_3_LOBBYSCENE.E_HMAINMENUSCENE;
+		});
+	}
+
+	/// <summary>
+	/// A character: its info, its item rules, the sprite, the aim and hit colliders, the name bar
+	/// with the damage numbers, the item effects, and the motions with the battle values; the AI's
+	/// motions are driven by its AI.
+	/// </summary>
+	static void Character(GameObject prefab, bool ai)
+	{
+		prefab.AddComponent<UserInfo>();
+		prefab.AddComponent(ai ? typeof(ItemAIManager) : typeof(ItemCharManager));
+		CSpriteControl sprite = Child(prefab, "Img", typeof(MeshRenderer), typeof(CSpriteControl)).GetComponent<CSpriteControl>();
+		foreach (string loop in new[] { "stand", "walk", "aim", "sp_aim" })
+			sprite.SpriteList.Add(new CSetSprite { Motion = loop, Time = 0.5f });
+		foreach (string once in new[] { "shot", "sp_shot", "hit", "jumpup", "jumpdown", "die" })
+			sprite.SpriteList.Add(new CSetSprite { Motion = once, Time = 0.5f, Loop = 0 });
+		Child(prefab, "AimCollision", typeof(BoxCollider));
+		GameObject ui = Child(prefab, "CharUI", typeof(DamageCreateUI));
+		Child(ui, "IDLabelBack");
+		ui.GetComponent<DamageCreateUI>().DamageUIText = Resources.Load("5_Game/1_Prefabs/UI/DamageUI") as GameObject;
+		GameObject effect = Child(prefab, "ItemEffect", typeof(CItemStartEffect));
+		CItemStartEffect itemEffect = effect.GetComponent<CItemStartEffect>();
+		itemEffect.StateEvent = Child(effect, "StateEvent", typeof(UISlicedSprite));
+		itemEffect.ItemEffectFront = Child(effect, "ItemEffectFront");
+		itemEffect.ItemEffectBack = Child(effect, "ItemEffectBack");
+		itemEffect.UseItemKind = new Item { ItemName = ItemEnum.NULL };
+
+		GameObject motion = Child(prefab, "MotionState", typeof(BoxCollider), typeof(CMotionMng), typeof(CMotionAim), typeof(CMotionJump),
+			typeof(CMotionFall), typeof(CMotionShot), typeof(CMotionDie), typeof(CMotionDamage));
+		motion.tag = "Character";
+		// The hit box stands on the character's feet, one radius below its centre.
+		motion.GetComponent<BoxCollider>().center = new Vector3(0f, 20f, 0f);
+		if (ai)
+		{
+			CAIControlManager control = motion.AddComponent<CAIControlManager>();
+			for (int i = 0; i < control.AIItem.Length; i++)
+				control.AIItem[i] = new CAIItem();
+		}
+		motion.GetComponent<CMotionMng>().cCharRoot = new CCharRoot
+		{
+			nMaxLife = 100, nLife = 100, fRadius = 20f, fSpeed = 30f, fJump = 60f, fDistancePower = 15.8f, fPowerBasic = 0f,
+			GaugeBar = new StateGaugeBar(),
+			Missile = new MissileRoot
+			{
+				Missile1Game = Resources.Load("5_Game/1_Prefabs/Missile/Missile1") as GameObject,
+				Missile2Game = Resources.Load("5_Game/1_Prefabs/Missile/Missile2") as GameObject,
+			},
+		};
+	}
+
+	/// <summary>A missile: flight, event and boom states, its damage, its explosion, its image.</summary>
+	static void Missile(GameObject prefab)
+	{
+		prefab.AddComponent<Rigidbody>();
+		prefab.AddComponent<SphereCollider>();
+		CMissileMng mng = prefab.AddComponent<CMissileMng>();
+		mng.pcStates[0] = prefab.AddComponent<CMissileWing>();
+		mng.pcStates[1] = prefab.AddComponent<CMissileEvent>();
+		mng.pcStates[2] = prefab.AddComponent<CMissileBoom>();
+		mng.fDamage = 100;
+		mng.BoomShape = E_HOLE.E_HOLE_105;
+		mng.ExplosionGame = Resources.Load("5_Game/1_Prefabs/Explosion/Explosion1") as GameObject;
+		Child(prefab, "Img", typeof(NcBillboard));
+	}
+
+	/// <summary>The map image: a band of ground (opaque), open air above it and below.</summary>
+	static Texture2D Ground()
+	{
+		Texture2D tex = new Texture2D(Scenes.MapWidth, Scenes.MapHeight);
+		for (int x = 0; x < Scenes.MapWidth; x++)
+			for (int y = Scenes.GroundFrom; y < Scenes.GroundTo + (x < Scenes.MapWidth / 2 ? Scenes.LeftRise : 0); y++)
+				tex.SetPixel(x, y, Color.white);
+		return tex;
+	}
+}

@@ -1,0 +1,171 @@
+// Does Unity's part for the lobby's social prefabs (3_Lobby): the community list, a player's profile
+// popup and the friends' ranking, with the children and fields that their scripts read.
+using UnityEngine;
+
+public static partial class Prefabs
+{
+	static partial void RegisterSocialPrefabs()
+	{
+		// The community popup: the friends and Facebook tabs with the mark on the open one, search and close.
+		Resources.RegisterPrefab("HFP_CommunityPopup", prefab =>
+		{
+			Child(prefab, "HFP_CateFriendBtn", typeof(HFP_CateFriendBtn), typeof(BoxCollider));
+			Child(prefab, "HFP_CateFaceBtn", typeof(HFP_CateFaceBtn), typeof(BoxCollider));
+			Child(prefab, "HFP_SelSprite", typeof(UISprite));
+			Child(prefab, "HFP_SearchBtn", typeof(HFP_SearchBtn), typeof(BoxCollider));
+			Child(prefab, "HFP_Common_ExitBtn", typeof(HFP_Common_ExitBtn), typeof(BoxCollider));
+		});
+		Resources.RegisterPrefab("HFP_CommunityPopupFriendScrollView", prefab =>
+		{
+			Child(prefab, "HFP_FriendSCrollViewCamera", typeof(Camera), typeof(UIDraggableCamera));
+			Child(prefab, "HFP_FriendList_Offset", typeof(UITable));
+		});
+		Resources.RegisterPrefab("HFP_CommunityPopupFaceFriendScrollView", prefab =>
+		{
+			Child(prefab, "HFP_FaceFriendSCrollViewCamera", typeof(Camera), typeof(UIDraggableCamera));
+			Child(prefab, "HFP_FaceFriendList_Offset", typeof(UITable));
+		});
+		Resources.RegisterPrefab("HFP_CommunitySearchPopup", prefab =>
+		{
+			Child(prefab, "HFP_SearchPopupBtn", typeof(HFP_SearchPopupBtn), typeof(BoxCollider));
+		});
+
+		// A game friend's row, and a Facebook friend's row with the marks of a sent invitation.
+		Resources.RegisterPrefab("HFP_FriendBtn", prefab =>
+		{
+			prefab.AddComponent<BoxCollider>();
+			HFP_FriendBtn row = prefab.GetComponent<HFP_FriendBtn>();
+			row.DragCam = prefab.AddComponent<UIDragCamera>();
+			row.CharSprite = SocialSprite(prefab, "CharSprite");
+			row.RankSprite = SocialSprite(prefab, "RankSprite");
+			row.RankNumSprite = SocialSprite(prefab, "RankNumSprite");
+			row.SphereSprite = SocialSprite(prefab, "SphereSprite");
+			row.NameLabel = SocialLabel(prefab, "NameLabel");
+			row.NickLabel = SocialLabel(prefab, "NickLabel");
+		});
+		Resources.RegisterPrefab("HFP_FaceFriendBtn", prefab =>
+		{
+			prefab.AddComponent<BoxCollider>();
+			HFP_FaceFriendBtn row = prefab.GetComponent<HFP_FaceFriendBtn>();
+			row.DragCam = prefab.AddComponent<UIDragCamera>();
+			row.NameLabel = SocialLabel(prefab, "NameLabel");
+			row.PhotoBackSprite = SocialSprite(prefab, "PhotoBackSprite");
+			row.Texture = Child(prefab, "Texture", typeof(UITexture)).GetComponent<UITexture>();
+			row.HFP_InviteCheckBackSprite = SocialSprite(prefab, "HFP_InviteCheckBackSprite");
+			row.HFP_InviteCheckSprite = SocialSprite(prefab, "HFP_InviteCheckSprite");
+			row.HFP_InviteCheckBackSprite.enabled = false;
+			row.HFP_InviteCheckSprite.enabled = false;
+		});
+
+		// The invitation: the friend's name and photo, and the button that opens Facebook's dialog.
+		Resources.RegisterPrefab("HFP_CommunityInvitePopup", prefab =>
+		{
+			HFP_CommunityInvitePopup popup = prefab.GetComponent<HFP_CommunityInvitePopup>();
+			popup.NameLabel = SocialLabel(prefab, "NameLabel");
+			popup.Texture = Child(prefab, "Texture", typeof(UITexture)).GetComponent<UITexture>();
+			Child(Child(prefab, "BtnGroup"), "HFP_ConfirmBtn", typeof(HFP_ConfirmBtn), typeof(BoxCollider));
+		});
+
+		// A player's profile: a friend's with challenge and ticket buttons, a battle opponent's with
+		// its challenge button, a notice sender's with none.
+		Resources.RegisterPrefab("FPI_CharinfoPopup", prefab =>
+		{
+			GameObject btns = CharinfoPopup(prefab);
+			FPI_CharinfoPopup popup = prefab.GetComponent<FPI_CharinfoPopup>();
+			FPI_ChallengeBtn challenge = Child(btns, "FPI_ChallengeBtn", typeof(BoxCollider), typeof(FPI_ChallengeBtn)).GetComponent<FPI_ChallengeBtn>();
+			challenge.BtnCollider = popup.FPI_ChallengeBtnColl = challenge.GetComponent<BoxCollider>();
+			challenge.BackgroundSprite = popup.FPI_ChallengeBtnSprite = SocialSprite(challenge.gameObject, "Background");
+			challenge.NoticeLabel = popup.FPI_ChallNoticeLabel = SocialLabel(challenge.gameObject, "NoticeLabel");
+			challenge.TimerLabel = popup.FPI_ChallTimerLabel = SocialLabel(challenge.gameObject, "TimerLabel");
+			FPI_TiocketBtn ticket = Child(btns, "FPI_TiocketBtn", typeof(BoxCollider), typeof(FPI_TiocketBtn)).GetComponent<FPI_TiocketBtn>();
+			ticket.BtnCollider = popup.FPI_TiocketBtnColl = ticket.GetComponent<BoxCollider>();
+			ticket.BackgroundSprite1 = popup.FPI_TiocketBtnSpirte1 = SocialSprite(ticket.gameObject, "Background1");
+			ticket.BackgroundSprite2 = popup.FPI_TiocketBtnSpirte2 = SocialSprite(ticket.gameObject, "Background2");
+			ticket.TicketTimerLabel = popup.FPI_TicketTimerLabel = SocialLabel(ticket.gameObject, "TicketTimerLabel");
+		});
+		Resources.RegisterPrefab("HB_CharinfoPopup", prefab =>
+		{
+			prefab.AddComponent<FPI_CharinfoPopup>();
+			Child(CharinfoPopup(prefab), "HB_ChallengeBtn", typeof(BoxCollider), typeof(HB_ChallengeBtn));
+		});
+		Resources.RegisterPrefab("HP_CharinfoPopup", prefab =>
+		{
+			prefab.AddComponent<FPI_CharinfoPopup>();
+			CharinfoPopup(prefab);
+		});
+
+		// The friends' ranking: the player's rank with its experience bar, and the list of rows.
+		Resources.RegisterPrefab("HRP_RankInfoPopup", prefab =>
+		{
+			HRP_RankInfoPopup popup = prefab.GetComponent<HRP_RankInfoPopup>();
+			popup.RankMyRankLabel = SocialLabel(prefab, "RankMyRankLabel");
+			popup.HRP_RankSprite = SocialSprite(prefab, "HRP_RankSprite");
+			popup.HRP_RankNumSprite = SocialSprite(prefab, "HRP_RankNumSprite");
+			popup.HRP_RankSphereSpirte = SocialSprite(prefab, "HRP_RankSphereSpirte");
+			popup.RankExpLabel = SocialLabel(prefab, "RankExpLabel");
+			prefab.AddComponent<HSpirteFillAnimation>().SpriteFill = SocialSprite(prefab, "SpriteFill");
+			Child(prefab, "HRP_ExitBtn", typeof(HRP_ExitBtn), typeof(BoxCollider));
+		});
+		Resources.RegisterPrefab("HRP_RankingScrollView", prefab =>
+		{
+			HRP_RankingScrollView view = prefab.GetComponent<HRP_RankingScrollView>();
+			view.RankMyRankingLabel = SocialLabel(prefab, "RankMyRankingLabel");
+			view.RankOrdinalLabel = SocialLabel(prefab, "RankOrdinalLabel");
+			view.RankResetTimeLabel = SocialLabel(prefab, "RankResetTimeLabel");
+			Child(prefab, "HRP_ScrollViewCamera", typeof(Camera), typeof(UIDraggableCamera));
+			Child(prefab, "HRP_FriendList_Offset", typeof(UITable));
+		});
+		Resources.RegisterPrefab("HRP_RankingBtn", prefab =>
+		{
+			prefab.AddComponent<BoxCollider>();
+			HRP_RankingBtn row = prefab.GetComponent<HRP_RankingBtn>();
+			row.DragCam = prefab.AddComponent<UIDragCamera>();
+			row.RankingRankLabel = SocialLabel(prefab, "RankingRankLabel");
+			row.RankingRankOrdinalLabel = SocialLabel(prefab, "RankingRankOrdinalLabel");
+			row.RankNameLabel = SocialLabel(prefab, "RankNameLabel");
+			row.RankPhotoSprite = Child(prefab, "RankPhotoSprite", typeof(UITexture)).GetComponent<UITexture>();
+			row.RankingRankSelectSprite = Child(prefab, "RankingRankSelectSprite", typeof(UISlicedSprite)).GetComponent<UISlicedSprite>();
+			row.HRP_RankImgSpirte = SocialSprite(prefab, "HRP_RankImgSpirte");
+			row.HRP_RankNumSpirte = SocialSprite(prefab, "HRP_RankNumSpirte");
+			row.HRP_RankSphereSpirte = SocialSprite(prefab, "HRP_RankSphereSpirte");
+		});
+	}
+
+	/// <summary>
+	/// The profile's labels and sprites on FPI_CharinfoPopup; returns the group that holds its
+	/// buttons, two levels below the popup as the buttons expect.
+	/// </summary>
+	static GameObject CharinfoPopup(GameObject prefab)
+	{
+		FPI_CharinfoPopup popup = prefab.GetComponent<FPI_CharinfoPopup>();
+		popup.FPI_0_AttackLabel = SocialLabel(prefab, "FPI_0_AttackLabel");
+		popup.FPI_1_DefenceLabel = SocialLabel(prefab, "FPI_1_DefenceLabel");
+		popup.FPI_2_RangeLabel = SocialLabel(prefab, "FPI_2_RangeLabel");
+		popup.FPI_3_StaminaLabel = SocialLabel(prefab, "FPI_3_StaminaLabel");
+		popup.FPI_AccImgSprite = SocialSprite(prefab, "FPI_AccImgSprite");
+		popup.FPI_AccNameLabel = SocialLabel(prefab, "FPI_AccNameLabel");
+		popup.FPI_ChCharSprite = SocialSprite(prefab, "FPI_ChCharSprite");
+		popup.FPI_ChLevelLabel = SocialLabel(prefab, "FPI_ChLevelLabel");
+		popup.FPI_ChNameLabel = SocialLabel(prefab, "FPI_ChNameLabel");
+		popup.FPI_BattleRankingLabel = SocialLabel(prefab, "FPI_BattleRankingLabel");
+		popup.FPI_BattleRankingOrdinalLabel = SocialLabel(prefab, "FPI_BattleRankingOrdinalLabel");
+		popup.FPI_NickNameLabel = SocialLabel(prefab, "FPI_NickNameLabel");
+		popup.FPI_RealNameLabel = SocialLabel(prefab, "FPI_RealNameLabel");
+		popup.FPI_PhotoSprite = Child(prefab, "FPI_PhotoSprite", typeof(UITexture)).GetComponent<UITexture>();
+		popup.FPI_RankIconSprite = SocialSprite(prefab, "FPI_RankIconSprite");
+		popup.FPI_RankLevelSprite = SocialSprite(prefab, "FPI_RankLevelSprite");
+		popup.FPI_RankSphereSprite = SocialSprite(prefab, "FPI_RankSphereSprite");
+		popup.FPI_RPointLabel = SocialLabel(prefab, "FPI_RPointLabel");
+		return Child(prefab, "BtnGroup");
+	}
+
+	static UILabel SocialLabel(GameObject parent, string name)
+	{
+		return Child(parent, name, typeof(UILabel)).GetComponent<UILabel>();
+	}
+
+	static UISprite SocialSprite(GameObject parent, string name)
+	{
+		return Child(parent, name, typeof(UISprite)).GetComponent<UISprite>();
+	}
+}
