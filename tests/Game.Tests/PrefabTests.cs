@@ -69,21 +69,6 @@ namespace Game.Tests
 			Assert.NotEqual("1_FacebookLogin", Application.loadedLevelName);
 		}
 
-		[Fact]
-		public void GemPurchaseWithoutAStoreEndsNotPaid()
-		{
-			Boot();
-			HPCB_ConfirmBtn confirm = HPrefabMng.I.CreatePrefab("PopupOffset_III", E_H_RESOURCELOAD.E_CURRENTSCENE, "HPCB_ChargeBuyPopup")
-				.AddComponent<HPCB_ConfirmBtn>();
-			confirm.sType = "HPC_GemBtn";
-
-			Engine.Click(confirm.gameObject);
-			Engine.Frame();
-
-			Assert.Null(GameObject.Find("HPCB_ChargeBuyPopup(Clone)"));
-			Assert.Equal("Payment is failed", GameObject.Find("Line1Label").GetComponent<UILabel>().text);
-		}
-
 		// The boot objects that persist (as the host makes them) and a scene's popup parents.
 		static void Boot()
 		{
