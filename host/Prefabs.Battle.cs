@@ -17,6 +17,24 @@ public static partial class Prefabs
 			map.MapSprite = Child(prefab, "MapSprite", typeof(UISprite)).GetComponent<UISprite>();
 		});
 
+		// The user battle's loading: a card for each player of the room (JInfoLD fills it from the
+		// player's properties), on the left for even seats and on the right for odd ones.
+		foreach (string side in new[] { "L", "R" })
+		{
+			Resources.RegisterPrefab("JUserBattle_Center_Offset(UserChar" + side + ")", prefab =>
+			{
+				JInfoLD info = prefab.AddComponent<JInfoLD>();
+				info.InfoChar = Child(prefab, "InfoChar", typeof(JInfoCharLD)).GetComponent<JInfoCharLD>();
+				info.InfoChar.charSprite = Child(info.InfoChar.gameObject, "CharSprite", typeof(UISprite)).GetComponent<UISprite>();
+				info.NickLabel = Child(prefab, "NickLabel", typeof(UILabel)).GetComponent<UILabel>();
+				info.LevelLabel = Child(prefab, "LevelLabel", typeof(UILabel)).GetComponent<UILabel>();
+				info.AttackLabel = Child(prefab, "AttackLabel", typeof(UILabel)).GetComponent<UILabel>();
+				info.DefenceLabel = Child(prefab, "DefenceLabel", typeof(UILabel)).GetComponent<UILabel>();
+				info.RangeLabel = Child(prefab, "RangeLabel", typeof(UILabel)).GetComponent<UILabel>();
+				info.StaminaLabel = Child(prefab, "StaminaLabel", typeof(UILabel)).GetComponent<UILabel>();
+			});
+		}
+
 		// The maps (CCreateMap): the image whose opaque pixels are ground, and the background.
 		for (int n = 0; n < 6; n++)
 		{
@@ -69,6 +87,35 @@ public static partial class Prefabs
 			Child(prefab, "02_Offset_Point");
 			Child(prefab, "03_Offset_TotalPoint");
 		});
+		// The user battle's result: the rows of the grade, kills and damage, and the MVP.
+		Resources.RegisterPrefab("JCenterLeft_Offset(ResultInfo_Style1)", prefab =>
+		{
+			foreach (string row in new[] { "00_Offset_GameRank", "00_Offset_GameRankNum", "01_Offset_Kill", "01_Offset_KillNum", "02_Offset_Damage", "02_Offset_DamageNum" })
+				Child(prefab, row);
+		});
+		Resources.RegisterPrefab("JCenterLeft_Offset(GameRankNum)", prefab =>
+			prefab.AddComponent<JGameRanking>().sprite = Child(prefab, "GradeSprite", typeof(UISprite)).GetComponent<UISprite>());
+		Resources.RegisterPrefab("JCenterLeft_Offset(KillNum)", prefab =>
+			prefab.AddComponent<JUBKillNum>().KillNum = Child(prefab, "KillNum", typeof(UISprite)).GetComponent<UISprite>());
+		Resources.RegisterPrefab("JCenterLeft_Offset(DamageNum)", prefab =>
+		{
+			JUBTotalDamage damage = prefab.AddComponent<JUBTotalDamage>();
+			damage.Damage1000 = Child(prefab, "Damage1000", typeof(UISprite)).GetComponent<UISprite>();
+			damage.Damage100 = Child(prefab, "Damage100", typeof(UISprite)).GetComponent<UISprite>();
+			damage.Damage10 = Child(prefab, "Damage10", typeof(UISprite)).GetComponent<UISprite>();
+			damage.Damage1 = Child(prefab, "Damage1", typeof(UISprite)).GetComponent<UISprite>();
+		});
+		Resources.RegisterPrefab("JBottomLeft_Offset(MVP)", prefab =>
+		{
+			JMvpInfo mvp = Child(prefab, "MvpInfo", typeof(JMvpInfo)).GetComponent<JMvpInfo>();
+			mvp.CharName = Child(mvp.gameObject, "CharNameLabel", typeof(UILabel), typeof(HSetLabel)).GetComponent<HSetLabel>();
+			mvp.CharName.eTextKind = E_H_MULTILANGUAGE_KIND.E_CHARACTER;
+			mvp.NickLabel = Child(mvp.gameObject, "NickLabel", typeof(UILabel)).GetComponent<UILabel>();
+			mvp.LevelLabel = Child(mvp.gameObject, "LevelLabel", typeof(UILabel)).GetComponent<UILabel>();
+			mvp.RankSprite = Child(mvp.gameObject, "RankSprite", typeof(UISprite)).GetComponent<UISprite>();
+			JMvpChar mvpChar = Child(prefab, "MvpChar", typeof(JMvpChar)).GetComponent<JMvpChar>();
+			mvpChar.charSprite = Child(mvpChar.gameObject, "CharSprite", typeof(UISprite)).GetComponent<UISprite>();
+		});
 		Resources.RegisterPrefab("JCenterLeft_Offset(RankPoint)", prefab => Child(prefab, "GetPointLabel", typeof(UILabel), typeof(JRankPoint)));
 		Resources.RegisterPrefab("JCenterLeft_Offset(TotalRank)", prefab => Child(prefab, "TotalRankLabel", typeof(UILabel), typeof(JTotalRankPoint)));
 		Resources.RegisterPrefab("JBottomRight_Offset(CoinInfo)", prefab => Child(prefab, "Offset_CoinLabel"));
@@ -90,13 +137,20 @@ public static partial class Prefabs
 	}
 
 	/// <summary>
-	/// A character: its info, its item rules, the sprite, the aim and hit colliders, the name bar
-	/// with the damage numbers, the item effects, and the motions with the battle values; the AI's
-	/// motions are driven by its AI.
+	/// A character: its info (the player's also its network view), its item rules, the sprite, the
+	/// aim and hit colliders, the name bar with the damage numbers, the item effects, and the motions
+	/// with the battle values; the AI's motions are driven by its AI.
 	/// </summary>
 	static void Character(GameObject prefab, bool ai)
 	{
 		prefab.AddComponent<UserInfo>();
+		// The player's character is also spawned online (PhotonNetwork.Instantiate): its view ties
+		// it to its player, whose properties its info reads.
+		if (!ai)
+		{
+			prefab.AddComponent<PhotonView>();
+			prefab.AddComponent<JSetPhotonView>();
+		}
 		prefab.AddComponent(ai ? typeof(ItemAIManager) : typeof(ItemCharManager));
 		CSpriteControl sprite = Child(prefab, "Img", typeof(MeshRenderer), typeof(CSpriteControl)).GetComponent<CSpriteControl>();
 		foreach (string loop in new[] { "stand", "walk", "aim", "sp_aim" })

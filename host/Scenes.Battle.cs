@@ -1,10 +1,11 @@
 // Does Unity's part for the battle scenes (4_Loading, 5_Game, 6_Result): their managers and the
 // scene objects that the battle scripts find by name or by type.
 // Animation events: these scenes move on by AnimationCtrlEvent methods that their animation clips
-// call (JSceneAnimation plays JLoading_Battle and JResultTotalBattleAni; the battle's "Start"
-// banner ends by starting the first phase). The engine stand-in plays no clip and sends no event,
-// so the object that carries the clip calls those event methods itself here, in the clip's order
-// (ClipEvents); nothing else in the program calls them.
+// call (JSceneAnimation plays JLoading_Battle or JLoading_UserBattle and JResultTotalBattleAni or
+// JResultTotalUserBattleAni by game mode; the battle's "Start" banner ends by starting the first
+// phase). The engine stand-in plays no clip and sends no event, so the object that carries the clip
+// calls those event methods itself here, in the clip's order (ClipEvents); nothing else in the
+// program calls them.
 using System.Collections;
 using UnityEngine;
 
@@ -27,6 +28,13 @@ public static partial class Scenes
 		// JLoading_Battle: the frame, the two characters, then the battle.
 		if (Mng.I.MeUserInfo.GameMode == E_J_GAMEMODE.E_J_GAMEMODE_BATTLE)
 			clip.StartCoroutine(ClipEvents(clip, 0.2f, "LoadingBattleBasic", null, 0.5f, "LoadingBattle", null, 2f, "LoadingEndChageScene", "5_Game"));
+		// JLoading_UserBattle: the frame, a card for each player of the room on its seat, then the
+		// battle. Every client plays it, so each goes on to the battle by itself.
+		else if (Mng.I.MeUserInfo.GameMode == E_J_GAMEMODE.E_J_GAMEMODE_USERBATTLE)
+		{
+			Parents("Offset_UserChar0", "Offset_UserChar1", "Offset_UserChar2", "Offset_UserChar3", "Offset_UserChar4", "Offset_UserChar5");
+			clip.StartCoroutine(ClipEvents(clip, 0.2f, "LoadingUserBattleBasic", null, 0.5f, "LoadingUserBattle", null, 2f, "LoadingEndChageScene", "5_Game"));
+		}
 	}
 
 	/// <summary>
@@ -99,6 +107,17 @@ public static partial class Scenes
 			clip.StartCoroutine(ClipEvents(clip, 0.2f, "ResultSceneStyle", 0, 0.3f, "ResultSceneResultInfo", 30, 0.3f, "ResultSceneResultInfo", 31,
 				0.3f, "ResultSceneResultInfo", 32, 0.3f, "ResultSceneCoinInfo", null, 0.3f, "ResultSceneCoinLabel", null, 0.3f, "ResultSceneCharInfo", null,
 				0.3f, "ResultSceneAddExp", null, 0.3f, "ResultSceneConfirmBtn", null));
+		// JResultTotalUserBattleAni: the panel with the MVP, the title, the grade, kills and damage
+		// rows, the coins, the character's exp, and the button.
+		else if (Mng.I.MeUserInfo.GameMode == E_J_GAMEMODE.E_J_GAMEMODE_USERBATTLE)
+		{
+			Parents("01_TopLeft_Offset(Loser)", "02_TopLeft_Offset(Winner)", "03_TopLeft_Offset(Result)");
+			clip.StartCoroutine(ClipEvents(clip, 0.2f, "ResultSceneStyle", 1, 0.3f, "ResultSceneTitle", null,
+				0.3f, "ResultSceneResultInfo", 8, 0.3f, "ResultSceneResultInfo", 9, 0.3f, "ResultSceneResultInfo", 10,
+				0.3f, "ResultSceneResultInfo", 11, 0.3f, "ResultSceneResultInfo", 12, 0.3f, "ResultSceneResultInfo", 13,
+				0.3f, "ResultSceneCoinInfo", null, 0.3f, "ResultSceneCoinLabel", null, 0.3f, "ResultSceneCharInfo", null,
+				0.3f, "ResultSceneAddExp", null, 0.3f, "ResultSceneConfirmBtn", null));
+		}
 	}
 
 	static void Parents(params string[] names)

@@ -112,7 +112,7 @@ public static partial class Scenes
 	/// </summary>
 	static void GameRoom(params Type[] states)
 	{
-		new GameObject("3_JPhotonViewMng").AddComponent<JMngDestroy>().LiveSceneLevel = new[] { 4, 5, 6 };
+		new GameObject("3_JPhotonViewMng").AddComponent<JMngDestroy>().LiveSceneLevel = new[] { 4, 5, 6, 10 };
 		new GameObject("JCreatePhotonView").AddComponent<JCreatePhotonView>();
 		Manager<HMainMenuSceneMng>(states).cSceneList = States;
 	}

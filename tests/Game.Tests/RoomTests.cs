@@ -69,8 +69,6 @@ namespace Game.Tests
 		{
 			ToRoomLobby("room-start");
 			CreateRoom();
-			// The room scene's own networked object, which carries the room's RPCs.
-			new GameObject("JCreatePhotonView").AddComponent<JCreatePhotonView>();
 			PhotonPlayer other = PhotonNetwork.OtherPlayerJoins("Other", new Hashtable { { "eStartReadyBtnState", (int)E_STARTREADY.E_NOREADY } });
 			Engine.Frame();
 
@@ -82,6 +80,30 @@ namespace Game.Tests
 			World.Click("JRoomStartBtn");
 			World.Until("4_Loading");
 			Assert.False(PhotonNetwork.room.open);
+		}
+
+		[Fact]
+		public void TheMastersMatchGoesFromTheRoomThroughTheBattleToTheResultAndIsRecorded()
+		{
+			World.ToLobby("310901");
+			World.Click("HMM_CustomBtn");
+			World.Until("9_Room");
+			CreateRoom();
+			// The seat the master takes (JPlayerBtn).
+			Mng.I.MeUserInfo.SetMiniRoomPos(0);
+			// Alone in the room: the start waits only for the others' ready. Another client's character
+			// would come from that client's PhotonNetwork.Instantiate, which no client here makes, so
+			// the master's is the battle's only one: its team is left standing at the first turn, and
+			// the master, the MVP, has won.
+			World.Click("JRoomStartBtn");
+			World.Until("4_Loading");
+			World.Until("5_Game");
+			World.Until("6_Result");
+			Engine.RunFrames(300);
+
+			GameServer.Account me = World.Server.FindByFbId("310901");
+			Assert.Equal((1, 0), (me.UserBattleWin, me.UserBattleLose));
+			Assert.Equal(me.Nick, ((JMvpInfo)Object.FindObjectOfType(typeof(JMvpInfo))).NickLabel.text);
 		}
 
 		/// <summary>From the lobby, the main menu's user-battle button up to the room lobby.</summary>
