@@ -17,7 +17,7 @@ public static partial class Prefabs
 			tickets.TiketGameList = new List<GameObject>();
 			for (int i = 1; i <= 5; i++)
 				tickets.TiketGameList.Add(Child(tickets.gameObject, "Ticket" + i, typeof(UISprite)));
-			tickets.TimeLabel = MenuLabel(tickets.gameObject, "TimeLabel");
+			tickets.TimeLabel = Label(tickets.gameObject, "TimeLabel");
 			Child(center, "HMM_TopTicketBtn", typeof(HMM_TopTicketBtn), typeof(BoxCollider));
 			// The coin and gem labels hold a number from the start: an update parses the old value.
 			GameObject coin = Child(center, "HM_TopCoinLabel", typeof(UILabel), typeof(HM_TopCoinLabel_Update));
@@ -33,8 +33,8 @@ public static partial class Prefabs
 			GameObject name = Child(left, "HMM_TopNameLabel", typeof(UILabel), typeof(HMM_TopNameLabel));
 			name.GetComponent<HMM_TopNameLabel>().NameLabel = name.GetComponent<UILabel>();
 			HMM_TopRankLabel rank = Child(left, "HMM_TopRankLabel", typeof(HMM_TopRankLabel)).GetComponent<HMM_TopRankLabel>();
-			rank.RankLabel = MenuLabel(rank.gameObject, "RankLabel");
-			rank.RankordinalLabel = MenuLabel(rank.gameObject, "RankordinalLabel");
+			rank.RankLabel = Label(rank.gameObject, "RankLabel");
+			rank.RankordinalLabel = Label(rank.gameObject, "RankordinalLabel");
 			GameObject point = Child(left, "HMM_TopRankPointLabel", typeof(UILabel), typeof(HMM_TopRankPointLabel));
 			point.GetComponent<HMM_TopRankPointLabel>().PointLabel = point.GetComponent<UILabel>();
 			GameObject rankNum = Child(left, "HMM_TopRankNumSprite", typeof(UISprite), typeof(HMM_TopRankNumSprite));
@@ -71,8 +71,8 @@ public static partial class Prefabs
 			GameObject chLevel = Child(prefab, "HMM_ChLvLabel", typeof(UILabel), typeof(HMM_ChLvLabel_Update));
 			chLevel.GetComponent<HMM_ChLvLabel_Update>().Label = chLevel.GetComponent<UILabel>();
 			HMM_ChExpLabel_Update exp = Child(prefab, "HMM_ChExpLabel", typeof(HMM_ChExpLabel_Update)).GetComponent<HMM_ChExpLabel_Update>();
-			exp.ExpLabel = MenuLabel(exp.gameObject, "ExpLabel");
-			exp.SpriteFill = MenuSprite(exp.gameObject, "SpriteFill");
+			exp.ExpLabel = Label(exp.gameObject, "ExpLabel");
+			exp.SpriteFill = Sprite(exp.gameObject, "SpriteFill");
 			GameObject level = Child(prefab, "JMM_CharLevelLabel", typeof(UILabel), typeof(JMM_CharLevelLabel));
 			level.GetComponent<JMM_CharLevelLabel>().RankLabel = level.GetComponent<UILabel>();
 			GameObject reset = Child(prefab, "HUpdateServerResetDate", typeof(UILabel), typeof(HUpdateServerResetDate));
@@ -86,7 +86,7 @@ public static partial class Prefabs
 		Resources.RegisterPrefab("JMBotNoticeLabel", prefab =>
 		{
 			JNoticeLabel notice = prefab.AddComponent<JNoticeLabel>();
-			notice.NoticeLabel = MenuLabel(prefab, "Label");
+			notice.NoticeLabel = Label(prefab, "Label");
 			notice.Tail = Child(prefab, "Tail").transform;
 		});
 
@@ -132,9 +132,9 @@ public static partial class Prefabs
 		Resources.RegisterPrefab("HP_TabNoticeBtnPreab", prefab =>
 		{
 			HP_TabNoticeBtnPreab row = prefab.GetComponent<HP_TabNoticeBtnPreab>();
-			row.PNP_CharSprite = MenuSprite(prefab, "PNP_CharSprite");
-			row.PNP_MessageLabel = MenuLabel(prefab, "PNP_MessageLabel");
-			row.PNP_TimeLabel = MenuLabel(prefab, "PNP_TimeLabel");
+			row.PNP_CharSprite = Sprite(prefab, "PNP_CharSprite");
+			row.PNP_MessageLabel = Label(prefab, "PNP_MessageLabel");
+			row.PNP_TimeLabel = Label(prefab, "PNP_TimeLabel");
 			Child(prefab, "PNP_CharInfoBtn", typeof(PNP_CharInfoBtn), typeof(BoxCollider));
 		});
 
@@ -151,8 +151,8 @@ public static partial class Prefabs
 		{
 			prefab.AddComponent<UIDragCamera>();
 			HP_TabOutBoxBtnPreab row = prefab.GetComponent<HP_TabOutBoxBtnPreab>();
-			row.POP_DataLabel = MenuLabel(prefab, "POP_DataLabel");
-			row.POP_MessageLabel = MenuLabel(prefab, "POP_MessageLabel");
+			row.POP_DataLabel = Label(prefab, "POP_DataLabel");
+			row.POP_MessageLabel = Label(prefab, "POP_MessageLabel");
 			row.OffsetList = new List<GameObject>();
 			for (int i = 0; i < 7; i++)
 				row.OffsetList.Add(Child(prefab, "Offset" + i));
@@ -165,9 +165,9 @@ public static partial class Prefabs
 			Resources.RegisterPrefab(group, prefab =>
 			{
 				POP_GroupPreafb goods = prefab.AddComponent<POP_GroupPreafb>();
-				goods.BackSprite = MenuSprite(prefab, "BackSprite");
-				goods.ObjectSprite = MenuSprite(prefab, "ObjectSprite");
-				goods.CountLabel = MenuLabel(prefab, "CountLabel");
+				goods.BackSprite = Sprite(prefab, "BackSprite");
+				goods.ObjectSprite = Sprite(prefab, "ObjectSprite");
+				goods.CountLabel = Label(prefab, "CountLabel");
 			});
 		}
 
@@ -188,12 +188,12 @@ public static partial class Prefabs
 		{
 			prefab.AddComponent<UIDragCamera>();
 			JMissionInfo mission = prefab.AddComponent<JMissionInfo>();
-			mission.Logo = MenuSprite(prefab, "Logo");
-			mission.Clear = MenuSprite(prefab, "Clear");
+			mission.Logo = Sprite(prefab, "Logo");
+			mission.Clear = Sprite(prefab, "Clear");
 			mission.Clear.enabled = false;
-			mission.ItemNumber = MenuLabel(prefab, "ItemNumber");
-			mission.MissionTitle = MenuLabel(prefab, "MissionTitle");
-			mission.ProgressBar = MenuSprite(prefab, "ProgressBar");
+			mission.ItemNumber = Label(prefab, "ItemNumber");
+			mission.MissionTitle = Label(prefab, "MissionTitle");
+			mission.ProgressBar = Sprite(prefab, "ProgressBar");
 		});
 		Resources.RegisterPrefab("HMPD_TabDailyMissionScrollView", prefab =>
 		{
@@ -223,14 +223,14 @@ public static partial class Prefabs
 		Resources.RegisterPrefab("HB_BattleRankListPrefab", prefab =>
 		{
 			HB_BattleRankListPrefab row = prefab.GetComponent<HB_BattleRankListPrefab>();
-			row.CharSprite = MenuSprite(prefab, "CharSprite");
-			row.NickNameLabel = MenuLabel(prefab, "NickNameLabel");
-			row.PointLabel = MenuLabel(prefab, "PointLabel");
-			row.HB_RankIconNumSprite = MenuSprite(prefab, "HB_RankIconNumSprite");
-			row.HB_RankIconSprite = MenuSprite(prefab, "HB_RankIconSprite");
-			row.HB_RankSphereSprite = MenuSprite(prefab, "HB_RankSphereSprite");
-			row.CHLvLabel = MenuLabel(prefab, "CHLvLabel");
-			row.CHNameLabel = MenuLabel(prefab, "CHNameLabel");
+			row.CharSprite = Sprite(prefab, "CharSprite");
+			row.NickNameLabel = Label(prefab, "NickNameLabel");
+			row.PointLabel = Label(prefab, "PointLabel");
+			row.HB_RankIconNumSprite = Sprite(prefab, "HB_RankIconNumSprite");
+			row.HB_RankIconSprite = Sprite(prefab, "HB_RankIconSprite");
+			row.HB_RankSphereSprite = Sprite(prefab, "HB_RankSphereSprite");
+			row.CHLvLabel = Label(prefab, "CHLvLabel");
+			row.CHNameLabel = Label(prefab, "CHNameLabel");
 			Child(prefab, "HB_CharInfoPopupBtn", typeof(UISprite), typeof(BoxCollider), typeof(HB_CharInfoPopupBtn)).GetComponent<HB_CharInfoPopupBtn>().BRankingListSc = row;
 		});
 
@@ -249,12 +249,12 @@ public static partial class Prefabs
 		Resources.RegisterPrefab("J_OptionInfo", prefab =>
 		{
 			JOptionMng option = prefab.AddComponent<JOptionMng>();
-			option.BgOnBtn = MenuSprite(prefab, "BgOnBtn");
-			option.BgOffBtn = MenuSprite(prefab, "BgOffBtn");
-			option.EffectOnBtn = MenuSprite(prefab, "EffectOnBtn");
-			option.EffectOffBtn = MenuSprite(prefab, "EffectOffBtn");
-			option.MsgOnBtn = MenuSprite(prefab, "MsgOnBtn");
-			option.MsgOffBtn = MenuSprite(prefab, "MsgOffBtn");
+			option.BgOnBtn = Sprite(prefab, "BgOnBtn");
+			option.BgOffBtn = Sprite(prefab, "BgOffBtn");
+			option.EffectOnBtn = Sprite(prefab, "EffectOnBtn");
+			option.EffectOffBtn = Sprite(prefab, "EffectOffBtn");
+			option.MsgOnBtn = Sprite(prefab, "MsgOnBtn");
+			option.MsgOffBtn = Sprite(prefab, "MsgOffBtn");
 			GameObject id = Child(prefab, "J_OptionInfoFBIdLabel", typeof(UILabel), typeof(J_OptionInfoFBIdLabel));
 			id.GetComponent<J_OptionInfoFBIdLabel>().FBIdLabel = id.GetComponent<UILabel>();
 			Child(prefab, "JFaceBookLogOutBtn", typeof(JFaceBookLogOutBtn), typeof(BoxCollider));
@@ -267,7 +267,7 @@ public static partial class Prefabs
 		Resources.RegisterPrefab("S_AccountDeletePopup", prefab =>
 		{
 			UIInput input = Child(prefab, "Input", typeof(UIInput)).GetComponent<UIInput>();
-			input.label = MenuLabel(input.gameObject, "Label");
+			input.label = Label(input.gameObject, "Label");
 			Child(prefab, "S_accountDelegeOkBtn", typeof(S_accountDelegeOkBtn), typeof(BoxCollider)).GetComponent<S_accountDelegeOkBtn>().textInput = input;
 		});
 	}
@@ -282,9 +282,9 @@ public static partial class Prefabs
 			GameObject day = Child(prefab, "Day" + i);
 			ApInfo info = new ApInfo();
 			info.Offset = Child(day, "Offset");
-			info.CountLabel = MenuLabel(day, "CountLabel");
-			info.DayLabel = MenuLabel(day, "DayLabel");
-			info.StampSprite = MenuSprite(day, "StampSprite");
+			info.CountLabel = Label(day, "CountLabel");
+			info.DayLabel = Label(day, "DayLabel");
+			info.StampSprite = Sprite(day, "StampSprite");
 			info.StampSprite.enabled = false;
 			info.AniCtrl = info.StampSprite.gameObject.AddComponent<Animation>();
 			info.AniCtrl.enabled = false;
@@ -296,23 +296,13 @@ public static partial class Prefabs
 	{
 		GameObject row = Child(prefab, name);
 		WeekRankPrefabInfo info = new WeekRankPrefabInfo();
-		info.charImg = MenuSprite(row, "charImg");
-		info.Nick = MenuLabel(row, "Nick");
-		info.Ranking = MenuLabel(row, "Ranking");
-		info.Socre = MenuLabel(row, "Socre");
-		info.RankNum = MenuSprite(row, "RankNum");
-		info.RankImg = MenuSprite(row, "RankImg");
-		info.RankSphere = MenuSprite(row, "RankSphere");
+		info.charImg = Sprite(row, "charImg");
+		info.Nick = Label(row, "Nick");
+		info.Ranking = Label(row, "Ranking");
+		info.Socre = Label(row, "Socre");
+		info.RankNum = Sprite(row, "RankNum");
+		info.RankImg = Sprite(row, "RankImg");
+		info.RankSphere = Sprite(row, "RankSphere");
 		return info;
-	}
-
-	static UILabel MenuLabel(GameObject parent, string name)
-	{
-		return Child(parent, name, typeof(UILabel)).GetComponent<UILabel>();
-	}
-
-	static UISprite MenuSprite(GameObject parent, string name)
-	{
-		return Child(parent, name, typeof(UISprite)).GetComponent<UISprite>();
 	}
 }

@@ -23,16 +23,16 @@ public static partial class Prefabs
 		Resources.RegisterPrefab("HCS_CharSelScene", prefab =>
 		{
 			HCS_CharSelScene panel = prefab.GetComponent<HCS_CharSelScene>();
-			panel.CSLevelLabel = ShopLabel(prefab, "CSLevelLabel");
-			panel.CSNameLabel = ShopLabel(prefab, "CSNameLabel");
-			panel.CSStoryLabel = ShopLabel(prefab, "CSStoryLabel");
-			panel.ChSkillNameLabel = ShopLabel(prefab, "ChSkillNameLabel");
-			panel.ChSkillInfoLabel = ShopLabel(prefab, "ChSkillInfoLabel");
-			panel.ChSkillSprite = ShopSprite(prefab, "ChSkillSprite");
-			panel.ChStatusAttackValueLabel = ShopLabel(prefab, "ChStatusAttackValueLabel");
-			panel.ChStatusDefenceValueLabel = ShopLabel(prefab, "ChStatusDefenceValueLabel");
-			panel.ChStatusRangeValueLabel = ShopLabel(prefab, "ChStatusRangeValueLabel");
-			panel.ChStatusStaminaValueLabel = ShopLabel(prefab, "ChStatusStaminaValueLabel");
+			panel.CSLevelLabel = Label(prefab, "CSLevelLabel");
+			panel.CSNameLabel = Label(prefab, "CSNameLabel");
+			panel.CSStoryLabel = Label(prefab, "CSStoryLabel");
+			panel.ChSkillNameLabel = Label(prefab, "ChSkillNameLabel");
+			panel.ChSkillInfoLabel = Label(prefab, "ChSkillInfoLabel");
+			panel.ChSkillSprite = Sprite(prefab, "ChSkillSprite");
+			panel.ChStatusAttackValueLabel = Label(prefab, "ChStatusAttackValueLabel");
+			panel.ChStatusDefenceValueLabel = Label(prefab, "ChStatusDefenceValueLabel");
+			panel.ChStatusRangeValueLabel = Label(prefab, "ChStatusRangeValueLabel");
+			panel.ChStatusStaminaValueLabel = Label(prefab, "ChStatusStaminaValueLabel");
 			Child(prefab, "CSIllustSpriteOffset");
 		});
 
@@ -51,13 +51,13 @@ public static partial class Prefabs
 			HCS_BtnGroup buttons = group.GetComponent<HCS_BtnGroup>();
 			GameObject purchase = ShopButton(group, "HCS_PurchaseBtn", typeof(HCS_PurchaseBtn));
 			buttons.PurchaseBtnCollider = purchase.GetComponent<Collider>();
-			buttons.PurchaseBtnBackSprite = ShopSprite(purchase, "Background");
+			buttons.PurchaseBtnBackSprite = Sprite(purchase, "Background");
 			GameObject select = ShopButton(group, "HCS_SelectBtn", typeof(HCS_SelectBtn));
 			buttons.SelectBtnCollider = select.GetComponent<Collider>();
-			buttons.SelectBtnBackSprite = ShopSprite(select, "Background");
+			buttons.SelectBtnBackSprite = Sprite(select, "Background");
 			GameObject skin = ShopButton(group, "HCS_SkinBtn", typeof(HCS_SkinBtn));
 			buttons.SkinBtnCollider = skin.GetComponent<Collider>();
-			buttons.SkinBtnBackSprite = ShopSprite(skin, "Background");
+			buttons.SkinBtnBackSprite = Sprite(skin, "Background");
 		});
 
 		// A slot and a skin slot for each look of each character (the character's number plus 0..9).
@@ -72,22 +72,22 @@ public static partial class Prefabs
 					slot.DragCam = prefab.AddComponent<UIDragCamera>();
 					slot.UILockSprite = Child(prefab, "UILockSprite", typeof(UISlicedSprite)).GetComponent<UISlicedSprite>();
 					slot.UISelectSprite = Child(prefab, "UISelectSprite", typeof(UISlicedSprite)).GetComponent<UISlicedSprite>();
-					slot.NameLabel = ShopLabel(prefab, "NameLabel");
-					slot.UIPriceLabel = ShopLabel(prefab, "UIPriceLabel");
-					slot.ChSloGemSprite = ShopSprite(prefab, "ChSloGemSprite");
+					slot.NameLabel = Label(prefab, "NameLabel");
+					slot.UIPriceLabel = Label(prefab, "UIPriceLabel");
+					slot.ChSloGemSprite = Sprite(prefab, "ChSloGemSprite");
 				});
 				Resources.RegisterPrefab("HCS_SkinSlot_" + look, prefab =>
 				{
 					prefab.AddComponent<BoxCollider>();
 					HCS_SkinSlotBtn slot = prefab.AddComponent<HCS_SkinSlotBtn>();
 					slot.DragCam = prefab.AddComponent<UIDragCamera>();
-					slot.ChSkinSlotNameLabel = ShopLabel(prefab, "ChSkinSlotNameLabel");
-					slot.ChSkinSlotInfoLabel = ShopLabel(prefab, "ChSkinSlotInfoLabel");
-					slot.ChSkinSlotStatLabel = ShopLabel(prefab, "ChSkinSlotStatLabel");
-					slot.ChSkinSlotStatLabel2 = ShopLabel(prefab, "ChSkinSlotStatLabel2");
-					slot.ChSkinSlotPirceLabel = ShopLabel(prefab, "ChSkinSlotPirceLabel");
-					slot.ChSkinSlotGemSprite = ShopSprite(prefab, "ChSkinSlotGemSprite");
-					slot.chSkinSlotSelectSprite = ShopSprite(prefab, "chSkinSlotSelectSprite");
+					slot.ChSkinSlotNameLabel = Label(prefab, "ChSkinSlotNameLabel");
+					slot.ChSkinSlotInfoLabel = Label(prefab, "ChSkinSlotInfoLabel");
+					slot.ChSkinSlotStatLabel = Label(prefab, "ChSkinSlotStatLabel");
+					slot.ChSkinSlotStatLabel2 = Label(prefab, "ChSkinSlotStatLabel2");
+					slot.ChSkinSlotPirceLabel = Label(prefab, "ChSkinSlotPirceLabel");
+					slot.ChSkinSlotGemSprite = Sprite(prefab, "ChSkinSlotGemSprite");
+					slot.chSkinSlotSelectSprite = Sprite(prefab, "chSkinSlotSelectSprite");
 					slot.ChSkinSlotUseLabelGam = Child(prefab, "ChSkinSlotUseLabel", typeof(UILabel));
 				});
 			}
@@ -97,11 +97,11 @@ public static partial class Prefabs
 		Resources.RegisterPrefab("HCSP_CharPurchasePopup", prefab =>
 		{
 			HCSP_CharPurchasePopup popup = prefab.GetComponent<HCSP_CharPurchasePopup>();
-			popup.CharNameLabel = ShopLabel(prefab, "CharNameLabel");
-			popup.AttackLabel = ShopLabel(prefab, "AttackLabel");
-			popup.DefeLabel = ShopLabel(prefab, "DefeLabel");
-			popup.RangeLabel = ShopLabel(prefab, "RangeLabel");
-			popup.StaminaLabel = ShopLabel(prefab, "StaminaLabel");
+			popup.CharNameLabel = Label(prefab, "CharNameLabel");
+			popup.AttackLabel = Label(prefab, "AttackLabel");
+			popup.DefeLabel = Label(prefab, "DefeLabel");
+			popup.RangeLabel = Label(prefab, "RangeLabel");
+			popup.StaminaLabel = Label(prefab, "StaminaLabel");
 			popup.SpriteOffset = Child(prefab, "SpriteOffset");
 			GameObject group = Child(prefab, "BtnGroup");
 			ShopButton(group, "HCSP_PurchaseBtn", typeof(HCSP_PurchaseBtn));
@@ -118,11 +118,11 @@ public static partial class Prefabs
 		Resources.RegisterPrefab("HCS_CharSelSkinBuyPopup", prefab =>
 		{
 			HCS_CharSelSkinBuyPopup popup = prefab.GetComponent<HCS_CharSelSkinBuyPopup>();
-			popup.HCS_CharNameLabel = ShopLabel(prefab, "HCS_CharNameLabel");
-			popup.HCS_InfoLabel = ShopLabel(prefab, "HCS_InfoLabel");
-			popup.HCS_PriceLabel = ShopLabel(prefab, "HCS_PriceLabel");
-			popup.HCS_StateLabel = ShopLabel(prefab, "HCS_StateLabel");
-			popup.HCS_StateLabel2 = ShopLabel(prefab, "HCS_StateLabel2");
+			popup.HCS_CharNameLabel = Label(prefab, "HCS_CharNameLabel");
+			popup.HCS_InfoLabel = Label(prefab, "HCS_InfoLabel");
+			popup.HCS_PriceLabel = Label(prefab, "HCS_PriceLabel");
+			popup.HCS_StateLabel = Label(prefab, "HCS_StateLabel");
+			popup.HCS_StateLabel2 = Label(prefab, "HCS_StateLabel2");
 			popup.HCS_CharAnimationSpriteOffset = Child(prefab, "HCS_CharAnimationSpriteOffset");
 			GameObject group = Child(prefab, "BtnGroup");
 			popup.SkinPurchaseBtnCs = ShopButton(group, "HCS_SelSkinPurchaseBtn", typeof(HCS_SelSkinPurchaseBtn)).GetComponent<HCS_SelSkinPurchaseBtn>();
@@ -140,13 +140,13 @@ public static partial class Prefabs
 		{
 			HME_MyRoomEquipScene scene = prefab.GetComponent<HME_MyRoomEquipScene>();
 			Child(prefab, "HME_SelectCharacterOffset", typeof(HME_SelectCharacterOffset));
-			scene.AttackValueLabel = ShopLabel(prefab, "AttackValueLabel");
+			scene.AttackValueLabel = Label(prefab, "AttackValueLabel");
 			scene.AttackValueLabel.gameObject.AddComponent<HME_UpdateAttackAttribLabel>().AttackLabel = scene.AttackValueLabel;
-			scene.DefenseValueLabel = ShopLabel(prefab, "DefenseValueLabel");
+			scene.DefenseValueLabel = Label(prefab, "DefenseValueLabel");
 			scene.DefenseValueLabel.gameObject.AddComponent<HME_UpdateDefenseAttribLabel>().DefenseLabel = scene.DefenseValueLabel;
-			scene.DistanceValueLabel = ShopLabel(prefab, "DistanceValueLabel");
+			scene.DistanceValueLabel = Label(prefab, "DistanceValueLabel");
 			scene.DistanceValueLabel.gameObject.AddComponent<HME_UpdateRangeAttribLabel>().RangeLabel = scene.DistanceValueLabel;
-			scene.StaminaValueLabel = ShopLabel(prefab, "StaminaValueLabel");
+			scene.StaminaValueLabel = Label(prefab, "StaminaValueLabel");
 			scene.StaminaValueLabel.gameObject.AddComponent<HME_UpdateStaminaAttribLabel>().StaminaLabel = scene.StaminaValueLabel;
 			ShopSlots(prefab, "HMEquipSlotGroup", out scene.SlotEquipSpriteList, out scene.SlotItemSpriteList, out scene.SlotItemCntLabelList);
 		});
@@ -165,10 +165,10 @@ public static partial class Prefabs
 			prefab.AddComponent<BoxCollider>();
 			prefab.AddComponent<UIDragCamera>();
 			HMSI_InvenSampleBtn cell = prefab.GetComponent<HMSI_InvenSampleBtn>();
-			cell.AccSlotSprite = ShopSprite(prefab, "AccSlotSprite", typeof(Animation));
-			cell.ItemSlotSprite = ShopSprite(prefab, "ItemSlotSprite", typeof(Animation));
-			cell.SkillSlotSprite = ShopSprite(prefab, "SkillSlotSprite", typeof(Animation));
-			cell.CountLabel = ShopLabel(prefab, "CountLabel", typeof(Animation));
+			cell.AccSlotSprite = Sprite(prefab, "AccSlotSprite", typeof(Animation));
+			cell.ItemSlotSprite = Sprite(prefab, "ItemSlotSprite", typeof(Animation));
+			cell.SkillSlotSprite = Sprite(prefab, "SkillSlotSprite", typeof(Animation));
+			cell.CountLabel = Label(prefab, "CountLabel", typeof(Animation));
 		});
 	}
 
@@ -177,15 +177,15 @@ public static partial class Prefabs
 	static void ShopSlots(GameObject prefab, string groupName, out List<UISprite> accSprites, out List<UISprite> skillSprites, out List<UILabel> skillCounts)
 	{
 		GameObject acc = ShopButton(Child(prefab, groupName), "HME_QuipIconSlotsBtn", typeof(HME_QuipIconSlotsBtn));
-		accSprites = new List<UISprite> { ShopSprite(acc, "AccSprite", typeof(Animation)) };
+		accSprites = new List<UISprite> { Sprite(acc, "AccSprite", typeof(Animation)) };
 		skillSprites = new List<UISprite>();
 		skillCounts = new List<UILabel>();
 		GameObject skills = Child(prefab, "ItemSlotGroup");
 		for (int slot = 1; slot <= 3; slot++)
 		{
 			GameObject skill = ShopButton(skills, "ItemSlot_" + slot, typeof(HME_ItemSelSlotBtn));
-			skillSprites.Add(ShopSprite(skill, "SkillSprite", typeof(Animation)));
-			skillCounts.Add(ShopLabel(skill, "CntLabel", typeof(Animation)));
+			skillSprites.Add(Sprite(skill, "SkillSprite", typeof(Animation)));
+			skillCounts.Add(Label(skill, "CntLabel", typeof(Animation)));
 		}
 	}
 	#endregion
@@ -198,10 +198,10 @@ public static partial class Prefabs
 		Resources.RegisterPrefab("HMPII_MyRoomItemPopup", prefab =>
 		{
 			HMPII_MyRoomItemPopup popup = prefab.GetComponent<HMPII_MyRoomItemPopup>();
-			popup.ItemImageSprite = ShopSprite(prefab, "ItemImageSprite");
-			popup.SkillImageSprite = ShopSprite(prefab, "SkillImageSprite");
-			popup.NameLabel = ShopLabel(prefab, "NameLabel");
-			popup.InfoLabel = ShopLabel(prefab, "InfoLabel");
+			popup.ItemImageSprite = Sprite(prefab, "ItemImageSprite");
+			popup.SkillImageSprite = Sprite(prefab, "SkillImageSprite");
+			popup.NameLabel = Label(prefab, "NameLabel");
+			popup.InfoLabel = Label(prefab, "InfoLabel");
 			GameObject group = Child(prefab, "BtnGroup");
 			popup.HMPII_ItemUsingBtnGam = ShopButton(group, "HMPII_ItemUsingBtn", typeof(HMPII_ItemUsingBtn));
 			popup.HMPII_ItemReleaseBtnGam = ShopButton(group, "HMPII_ItemReleaseBtn", typeof(HMPII_ItemReleaseBtn));
@@ -213,10 +213,10 @@ public static partial class Prefabs
 		Resources.RegisterPrefab("HMPII_MyRoomEquipPopup", prefab =>
 		{
 			HMPII_MyRoomItemPopup popup = prefab.AddComponent<HMPII_MyRoomItemPopup>();
-			popup.EquipImageSprite = ShopSprite(prefab, "EquipImageSprite");
-			popup.NameLabel = ShopLabel(prefab, "NameLabel");
-			popup.InfoLabel = ShopLabel(prefab, "InfoLabel");
-			popup.StateLabel = ShopLabel(prefab, "StateLabel");
+			popup.EquipImageSprite = Sprite(prefab, "EquipImageSprite");
+			popup.NameLabel = Label(prefab, "NameLabel");
+			popup.InfoLabel = Label(prefab, "InfoLabel");
+			popup.StateLabel = Label(prefab, "StateLabel");
 			GameObject group = Child(prefab, "BtnGroup");
 			popup.HMPII_ItemUsingBtnGam = ShopButton(group, "HMPII_EquipUsingBtn", typeof(HMPII_EquipUsingBtn));
 			popup.HMPII_ItemReleaseBtnGam = ShopButton(group, "HMPII_EquipReleaseBtn", typeof(HMPII_EquipReleaseBtn));
@@ -228,9 +228,9 @@ public static partial class Prefabs
 		Resources.RegisterPrefab("HMPII_MyRoomEnchantPopup", prefab =>
 		{
 			HMPII_MyRoomItemPopup popup = prefab.AddComponent<HMPII_MyRoomItemPopup>();
-			popup.ItemImageSprite = ShopSprite(prefab, "ItemImageSprite");
-			popup.NameLabel = ShopLabel(prefab, "NameLabel");
-			popup.InfoLabel = ShopLabel(prefab, "InfoLabel");
+			popup.ItemImageSprite = Sprite(prefab, "ItemImageSprite");
+			popup.NameLabel = Label(prefab, "NameLabel");
+			popup.InfoLabel = Label(prefab, "InfoLabel");
 			ShopButton(Child(prefab, "BtnGroup"), "HMPII_SellBtn", typeof(HMPII_SellBtn));
 		});
 
@@ -238,20 +238,20 @@ public static partial class Prefabs
 		Resources.RegisterPrefab("HMPII_ShopEnchantPopup", prefab =>
 		{
 			HMPII_MyRoomItemPopup popup = prefab.AddComponent<HMPII_MyRoomItemPopup>();
-			popup.ItemImageSprite = ShopSprite(prefab, "ItemImageSprite");
-			popup.NameLabel = ShopLabel(prefab, "NameLabel");
-			popup.HMPII_AccSprite = ShopSprite(prefab, "HMPII_AccSprite");
-			popup.HMPII_AccInfoLabel = ShopLabel(prefab, "HMPII_AccInfoLabel");
-			popup.HMPII_EnchantInfoLabel = ShopLabel(prefab, "HMPII_EnchantInfoLabel");
+			popup.ItemImageSprite = Sprite(prefab, "ItemImageSprite");
+			popup.NameLabel = Label(prefab, "NameLabel");
+			popup.HMPII_AccSprite = Sprite(prefab, "HMPII_AccSprite");
+			popup.HMPII_AccInfoLabel = Label(prefab, "HMPII_AccInfoLabel");
+			popup.HMPII_EnchantInfoLabel = Label(prefab, "HMPII_EnchantInfoLabel");
 			ShopButton(Child(prefab, "BtnGroup"), "HMPII_EnchantOkBtn", typeof(HMPII_EnchantOkBtn));
 		});
 		Resources.RegisterPrefab("HMPER_MyRoomEnchantSuccessPopup", prefab =>
 		{
 			HMPER_MyRoomEnchantSuccessPopup popup = prefab.GetComponent<HMPER_MyRoomEnchantSuccessPopup>();
-			popup.RightEquipImageSprite = ShopSprite(prefab, "RightEquipImageSprite");
-			popup.RightNameLabel = ShopLabel(prefab, "RightNameLabel");
-			popup.RightStatLabel = ShopLabel(prefab, "RightStatLabel");
-			popup.RightStatNormalLabel = ShopLabel(prefab, "RightStatNormalLabel");
+			popup.RightEquipImageSprite = Sprite(prefab, "RightEquipImageSprite");
+			popup.RightNameLabel = Label(prefab, "RightNameLabel");
+			popup.RightStatLabel = Label(prefab, "RightStatLabel");
+			popup.RightStatNormalLabel = Label(prefab, "RightStatNormalLabel");
 			ShopButton(Child(prefab, "BtnGroup"), "HMPER_ConfirmBtn", typeof(HMPER_ConfirmBtn));
 		});
 
@@ -259,13 +259,13 @@ public static partial class Prefabs
 		Resources.RegisterPrefab("HMPIS_MyRoomSellPopup", prefab =>
 		{
 			HMPIS_MyRoomSellPopup popup = prefab.GetComponent<HMPIS_MyRoomSellPopup>();
-			popup.AccImageSprite = ShopSprite(prefab, "AccImageSprite");
-			popup.ItemImageSprite = ShopSprite(prefab, "ItemImageSprite");
-			popup.SkillImageSprite = ShopSprite(prefab, "SkillImageSprite");
-			popup.NameLabel = ShopLabel(prefab, "NameLabel");
-			popup.GemSprite = ShopSprite(prefab, "GemSprite");
-			popup.CoinSprite = ShopSprite(prefab, "CoinSprite");
-			popup.PriceLabel = ShopLabel(prefab, "PriceLabel");
+			popup.AccImageSprite = Sprite(prefab, "AccImageSprite");
+			popup.ItemImageSprite = Sprite(prefab, "ItemImageSprite");
+			popup.SkillImageSprite = Sprite(prefab, "SkillImageSprite");
+			popup.NameLabel = Label(prefab, "NameLabel");
+			popup.GemSprite = Sprite(prefab, "GemSprite");
+			popup.CoinSprite = Sprite(prefab, "CoinSprite");
+			popup.PriceLabel = Label(prefab, "PriceLabel");
 			GameObject group = Child(Child(prefab, "PopupGroup"), "BtnGroup");
 			ShopButton(group, "HMPIS_ConfirmBtn", typeof(HMPIS_ConfirmBtn));
 			ShopButton(group, "HMPIS_CancelBtn", typeof(HMPIS_CancelBtn));
@@ -304,26 +304,26 @@ public static partial class Prefabs
 			prefab.AddComponent<BoxCollider>();
 			prefab.AddComponent<UIDragCamera>();
 			HMSI_ShopSampleBtn goods = prefab.GetComponent<HMSI_ShopSampleBtn>();
-			goods.SSCoinSprite = ShopSprite(prefab, "SSCoinSprite");
-			goods.SSGemSprite = ShopSprite(prefab, "SSGemSprite");
-			goods.SSItemSlotSprite = ShopSprite(prefab, "SSItemSlotSprite");
-			goods.SSSkillSlotSprite = ShopSprite(prefab, "SSSkillSlotSprite");
-			goods.SSSelSprite = ShopSprite(prefab, "SSSelSprite");
-			goods.SSNameLabel = ShopLabel(prefab, "SSNameLabel");
-			goods.SSPriceLabel = ShopLabel(prefab, "SSPriceLabel");
+			goods.SSCoinSprite = Sprite(prefab, "SSCoinSprite");
+			goods.SSGemSprite = Sprite(prefab, "SSGemSprite");
+			goods.SSItemSlotSprite = Sprite(prefab, "SSItemSlotSprite");
+			goods.SSSkillSlotSprite = Sprite(prefab, "SSSkillSlotSprite");
+			goods.SSSelSprite = Sprite(prefab, "SSSelSprite");
+			goods.SSNameLabel = Label(prefab, "SSNameLabel");
+			goods.SSPriceLabel = Label(prefab, "SSPriceLabel");
 		});
 
 		// Buying one, or a set of ten; the buttons read the popup two levels above them.
 		Resources.RegisterPrefab("HMPISP_MyRoomShopitemPopup", prefab =>
 		{
 			HMPISP_MyRoomShopitemPopup popup = prefab.GetComponent<HMPISP_MyRoomShopitemPopup>();
-			popup.HMPISP_ItemCoinSprite = ShopSprite(prefab, "HMPISP_ItemCoinSprite");
-			popup.HMPISP_ItemGemSprite = ShopSprite(prefab, "HMPISP_ItemGemSprite");
-			popup.HMPISP_ItemImageSprite = ShopSprite(prefab, "HMPISP_ItemImageSprite");
-			popup.HMPISP_SkillImageSprite = ShopSprite(prefab, "HMPISP_SkillImageSprite");
-			popup.HMPISP_ItemNameLabel = ShopLabel(prefab, "HMPISP_ItemNameLabel");
-			popup.HMPISP_ItemPriceLabel = ShopLabel(prefab, "HMPISP_ItemPriceLabel");
-			popup.HMPISP_ItemInfoLabel = ShopLabel(prefab, "HMPISP_ItemInfoLabel");
+			popup.HMPISP_ItemCoinSprite = Sprite(prefab, "HMPISP_ItemCoinSprite");
+			popup.HMPISP_ItemGemSprite = Sprite(prefab, "HMPISP_ItemGemSprite");
+			popup.HMPISP_ItemImageSprite = Sprite(prefab, "HMPISP_ItemImageSprite");
+			popup.HMPISP_SkillImageSprite = Sprite(prefab, "HMPISP_SkillImageSprite");
+			popup.HMPISP_ItemNameLabel = Label(prefab, "HMPISP_ItemNameLabel");
+			popup.HMPISP_ItemPriceLabel = Label(prefab, "HMPISP_ItemPriceLabel");
+			popup.HMPISP_ItemInfoLabel = Label(prefab, "HMPISP_ItemInfoLabel");
 			GameObject group = Child(prefab, "BtnGroup");
 			ShopButton(group, "HMPISP_PurchaseBtn", typeof(HMPISP_PurchaseBtn));
 			ShopButton(group, "HMPISP_SetPurchaseBtn", typeof(HMPISP_SetPurchaseBtn));
@@ -331,13 +331,13 @@ public static partial class Prefabs
 		Resources.RegisterPrefab("HMPISP_MyRoomShopSetitemPopup", prefab =>
 		{
 			HMPISP_MyRoomShopSetitemPopup popup = prefab.GetComponent<HMPISP_MyRoomShopSetitemPopup>();
-			popup.HMPISP_ItemCoinSprite = ShopSprite(prefab, "HMPISP_ItemCoinSprite");
-			popup.HMPISP_ItemGemSprite = ShopSprite(prefab, "HMPISP_ItemGemSprite");
-			popup.HMPISP_ItemImageSprite = ShopSprite(prefab, "HMPISP_ItemImageSprite");
-			popup.HMPISP_SkillImageSprite = ShopSprite(prefab, "HMPISP_SkillImageSprite");
-			popup.HMPISP_ItemNameLabel = ShopLabel(prefab, "HMPISP_ItemNameLabel");
-			popup.HMPISP_ItemPriceLabel = ShopLabel(prefab, "HMPISP_ItemPriceLabel");
-			popup.HMPISP_ItemInfoLabel = ShopLabel(prefab, "HMPISP_ItemInfoLabel");
+			popup.HMPISP_ItemCoinSprite = Sprite(prefab, "HMPISP_ItemCoinSprite");
+			popup.HMPISP_ItemGemSprite = Sprite(prefab, "HMPISP_ItemGemSprite");
+			popup.HMPISP_ItemImageSprite = Sprite(prefab, "HMPISP_ItemImageSprite");
+			popup.HMPISP_SkillImageSprite = Sprite(prefab, "HMPISP_SkillImageSprite");
+			popup.HMPISP_ItemNameLabel = Label(prefab, "HMPISP_ItemNameLabel");
+			popup.HMPISP_ItemPriceLabel = Label(prefab, "HMPISP_ItemPriceLabel");
+			popup.HMPISP_ItemInfoLabel = Label(prefab, "HMPISP_ItemInfoLabel");
 			ShopButton(Child(prefab, "BtnGroup"), "HMPISP_SetItemPurchaseBtn", typeof(HMPISP_SetItemPurchaseBtn));
 		});
 	}
@@ -356,7 +356,7 @@ public static partial class Prefabs
 			ShopButton(prefab, "HPC_ExitBtn", typeof(HPC_ExitBtn));
 			GameObject tickets = Child(prefab, "HPC_TicketGroup", typeof(HPC_TicketGroup));
 			HPC_TicketGroup group = tickets.GetComponent<HPC_TicketGroup>();
-			group.TimeLabel = ShopLabel(tickets, "TimeLabel");
+			group.TimeLabel = Label(tickets, "TimeLabel");
 			group.TiketGameList = new List<GameObject>();
 			for (int i = 0; i < 5; i++)
 				group.TiketGameList.Add(Child(tickets, "Ticket" + i, typeof(UISprite)));
@@ -370,10 +370,10 @@ public static partial class Prefabs
 		Resources.RegisterPrefab("HPCB_ChargeBuyPopup", prefab =>
 		{
 			HPCB_ChargeBuyPopup popup = prefab.GetComponent<HPCB_ChargeBuyPopup>();
-			popup.HPCB_AmountCoinGemTicketSprite = ShopSprite(prefab, "HPCB_AmountCoinGemTicketSprite");
-			popup.HPCB_CoinGemSprite = ShopSprite(prefab, "HPCB_CoinGemSprite");
-			popup.HPCB_ItemNameLabel = ShopLabel(prefab, "HPCB_ItemNameLabel");
-			popup.HPCB_PriceLabel = ShopLabel(prefab, "HPCB_PriceLabel");
+			popup.HPCB_AmountCoinGemTicketSprite = Sprite(prefab, "HPCB_AmountCoinGemTicketSprite");
+			popup.HPCB_CoinGemSprite = Sprite(prefab, "HPCB_CoinGemSprite");
+			popup.HPCB_ItemNameLabel = Label(prefab, "HPCB_ItemNameLabel");
+			popup.HPCB_PriceLabel = Label(prefab, "HPCB_PriceLabel");
 			popup.ConfirmBtnSc = ShopButton(prefab, "HPCB_ConfirmBtn", typeof(HPCB_ConfirmBtn)).GetComponent<HPCB_ConfirmBtn>();
 		});
 	}
@@ -386,29 +386,13 @@ public static partial class Prefabs
 		{
 			GameObject pack = Child(tab, "Btn" + i);
 			ShopButton(pack, buttonName, typeof(HPC_Btns));
-			list.Add(new HPCBtns { PriceLabel = ShopLabel(pack, "PriceLabel"), CoinLabel = ShopLabel(pack, "CoinLabel"), BonusLabel = ShopLabel(pack, "BonusLabel") });
+			list.Add(new HPCBtns { PriceLabel = Label(pack, "PriceLabel"), CoinLabel = Label(pack, "CoinLabel"), BonusLabel = Label(pack, "BonusLabel") });
 		}
 		return list;
 	}
 	#endregion
 
 	#region Parts
-	static UILabel ShopLabel(GameObject parent, string name, params Type[] more)
-	{
-		GameObject child = Child(parent, name, typeof(UILabel));
-		foreach (Type script in more)
-			child.AddComponent(script);
-		return child.GetComponent<UILabel>();
-	}
-
-	static UISprite ShopSprite(GameObject parent, string name, params Type[] more)
-	{
-		GameObject child = Child(parent, name, typeof(UISprite));
-		foreach (Type script in more)
-			child.AddComponent(script);
-		return child.GetComponent<UISprite>();
-	}
-
 	// A button: the script and the collider that touches hit.
 	static GameObject ShopButton(GameObject parent, string name, Type script)
 	{

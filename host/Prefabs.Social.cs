@@ -36,23 +36,23 @@ public static partial class Prefabs
 			prefab.AddComponent<BoxCollider>();
 			HFP_FriendBtn row = prefab.GetComponent<HFP_FriendBtn>();
 			row.DragCam = prefab.AddComponent<UIDragCamera>();
-			row.CharSprite = SocialSprite(prefab, "CharSprite");
-			row.RankSprite = SocialSprite(prefab, "RankSprite");
-			row.RankNumSprite = SocialSprite(prefab, "RankNumSprite");
-			row.SphereSprite = SocialSprite(prefab, "SphereSprite");
-			row.NameLabel = SocialLabel(prefab, "NameLabel");
-			row.NickLabel = SocialLabel(prefab, "NickLabel");
+			row.CharSprite = Sprite(prefab, "CharSprite");
+			row.RankSprite = Sprite(prefab, "RankSprite");
+			row.RankNumSprite = Sprite(prefab, "RankNumSprite");
+			row.SphereSprite = Sprite(prefab, "SphereSprite");
+			row.NameLabel = Label(prefab, "NameLabel");
+			row.NickLabel = Label(prefab, "NickLabel");
 		});
 		Resources.RegisterPrefab("HFP_FaceFriendBtn", prefab =>
 		{
 			prefab.AddComponent<BoxCollider>();
 			HFP_FaceFriendBtn row = prefab.GetComponent<HFP_FaceFriendBtn>();
 			row.DragCam = prefab.AddComponent<UIDragCamera>();
-			row.NameLabel = SocialLabel(prefab, "NameLabel");
-			row.PhotoBackSprite = SocialSprite(prefab, "PhotoBackSprite");
+			row.NameLabel = Label(prefab, "NameLabel");
+			row.PhotoBackSprite = Sprite(prefab, "PhotoBackSprite");
 			row.Texture = Child(prefab, "Texture", typeof(UITexture)).GetComponent<UITexture>();
-			row.HFP_InviteCheckBackSprite = SocialSprite(prefab, "HFP_InviteCheckBackSprite");
-			row.HFP_InviteCheckSprite = SocialSprite(prefab, "HFP_InviteCheckSprite");
+			row.HFP_InviteCheckBackSprite = Sprite(prefab, "HFP_InviteCheckBackSprite");
+			row.HFP_InviteCheckSprite = Sprite(prefab, "HFP_InviteCheckSprite");
 			row.HFP_InviteCheckBackSprite.enabled = false;
 			row.HFP_InviteCheckSprite.enabled = false;
 		});
@@ -61,7 +61,7 @@ public static partial class Prefabs
 		Resources.RegisterPrefab("HFP_CommunityInvitePopup", prefab =>
 		{
 			HFP_CommunityInvitePopup popup = prefab.GetComponent<HFP_CommunityInvitePopup>();
-			popup.NameLabel = SocialLabel(prefab, "NameLabel");
+			popup.NameLabel = Label(prefab, "NameLabel");
 			popup.Texture = Child(prefab, "Texture", typeof(UITexture)).GetComponent<UITexture>();
 			Child(Child(prefab, "BtnGroup"), "HFP_ConfirmBtn", typeof(HFP_ConfirmBtn), typeof(BoxCollider));
 		});
@@ -74,14 +74,14 @@ public static partial class Prefabs
 			FPI_CharinfoPopup popup = prefab.GetComponent<FPI_CharinfoPopup>();
 			FPI_ChallengeBtn challenge = Child(btns, "FPI_ChallengeBtn", typeof(BoxCollider), typeof(FPI_ChallengeBtn)).GetComponent<FPI_ChallengeBtn>();
 			challenge.BtnCollider = popup.FPI_ChallengeBtnColl = challenge.GetComponent<BoxCollider>();
-			challenge.BackgroundSprite = popup.FPI_ChallengeBtnSprite = SocialSprite(challenge.gameObject, "Background");
-			challenge.NoticeLabel = popup.FPI_ChallNoticeLabel = SocialLabel(challenge.gameObject, "NoticeLabel");
-			challenge.TimerLabel = popup.FPI_ChallTimerLabel = SocialLabel(challenge.gameObject, "TimerLabel");
+			challenge.BackgroundSprite = popup.FPI_ChallengeBtnSprite = Sprite(challenge.gameObject, "Background");
+			challenge.NoticeLabel = popup.FPI_ChallNoticeLabel = Label(challenge.gameObject, "NoticeLabel");
+			challenge.TimerLabel = popup.FPI_ChallTimerLabel = Label(challenge.gameObject, "TimerLabel");
 			FPI_TiocketBtn ticket = Child(btns, "FPI_TiocketBtn", typeof(BoxCollider), typeof(FPI_TiocketBtn)).GetComponent<FPI_TiocketBtn>();
 			ticket.BtnCollider = popup.FPI_TiocketBtnColl = ticket.GetComponent<BoxCollider>();
-			ticket.BackgroundSprite1 = popup.FPI_TiocketBtnSpirte1 = SocialSprite(ticket.gameObject, "Background1");
-			ticket.BackgroundSprite2 = popup.FPI_TiocketBtnSpirte2 = SocialSprite(ticket.gameObject, "Background2");
-			ticket.TicketTimerLabel = popup.FPI_TicketTimerLabel = SocialLabel(ticket.gameObject, "TicketTimerLabel");
+			ticket.BackgroundSprite1 = popup.FPI_TiocketBtnSpirte1 = Sprite(ticket.gameObject, "Background1");
+			ticket.BackgroundSprite2 = popup.FPI_TiocketBtnSpirte2 = Sprite(ticket.gameObject, "Background2");
+			ticket.TicketTimerLabel = popup.FPI_TicketTimerLabel = Label(ticket.gameObject, "TicketTimerLabel");
 		});
 		Resources.RegisterPrefab("HB_CharinfoPopup", prefab =>
 		{
@@ -98,20 +98,20 @@ public static partial class Prefabs
 		Resources.RegisterPrefab("HRP_RankInfoPopup", prefab =>
 		{
 			HRP_RankInfoPopup popup = prefab.GetComponent<HRP_RankInfoPopup>();
-			popup.RankMyRankLabel = SocialLabel(prefab, "RankMyRankLabel");
-			popup.HRP_RankSprite = SocialSprite(prefab, "HRP_RankSprite");
-			popup.HRP_RankNumSprite = SocialSprite(prefab, "HRP_RankNumSprite");
-			popup.HRP_RankSphereSpirte = SocialSprite(prefab, "HRP_RankSphereSpirte");
-			popup.RankExpLabel = SocialLabel(prefab, "RankExpLabel");
-			prefab.AddComponent<HSpirteFillAnimation>().SpriteFill = SocialSprite(prefab, "SpriteFill");
+			popup.RankMyRankLabel = Label(prefab, "RankMyRankLabel");
+			popup.HRP_RankSprite = Sprite(prefab, "HRP_RankSprite");
+			popup.HRP_RankNumSprite = Sprite(prefab, "HRP_RankNumSprite");
+			popup.HRP_RankSphereSpirte = Sprite(prefab, "HRP_RankSphereSpirte");
+			popup.RankExpLabel = Label(prefab, "RankExpLabel");
+			prefab.AddComponent<HSpirteFillAnimation>().SpriteFill = Sprite(prefab, "SpriteFill");
 			Child(prefab, "HRP_ExitBtn", typeof(HRP_ExitBtn), typeof(BoxCollider));
 		});
 		Resources.RegisterPrefab("HRP_RankingScrollView", prefab =>
 		{
 			HRP_RankingScrollView view = prefab.GetComponent<HRP_RankingScrollView>();
-			view.RankMyRankingLabel = SocialLabel(prefab, "RankMyRankingLabel");
-			view.RankOrdinalLabel = SocialLabel(prefab, "RankOrdinalLabel");
-			view.RankResetTimeLabel = SocialLabel(prefab, "RankResetTimeLabel");
+			view.RankMyRankingLabel = Label(prefab, "RankMyRankingLabel");
+			view.RankOrdinalLabel = Label(prefab, "RankOrdinalLabel");
+			view.RankResetTimeLabel = Label(prefab, "RankResetTimeLabel");
 			Child(prefab, "HRP_ScrollViewCamera", typeof(Camera), typeof(UIDraggableCamera));
 			Child(prefab, "HRP_FriendList_Offset", typeof(UITable));
 		});
@@ -120,14 +120,14 @@ public static partial class Prefabs
 			prefab.AddComponent<BoxCollider>();
 			HRP_RankingBtn row = prefab.GetComponent<HRP_RankingBtn>();
 			row.DragCam = prefab.AddComponent<UIDragCamera>();
-			row.RankingRankLabel = SocialLabel(prefab, "RankingRankLabel");
-			row.RankingRankOrdinalLabel = SocialLabel(prefab, "RankingRankOrdinalLabel");
-			row.RankNameLabel = SocialLabel(prefab, "RankNameLabel");
+			row.RankingRankLabel = Label(prefab, "RankingRankLabel");
+			row.RankingRankOrdinalLabel = Label(prefab, "RankingRankOrdinalLabel");
+			row.RankNameLabel = Label(prefab, "RankNameLabel");
 			row.RankPhotoSprite = Child(prefab, "RankPhotoSprite", typeof(UITexture)).GetComponent<UITexture>();
 			row.RankingRankSelectSprite = Child(prefab, "RankingRankSelectSprite", typeof(UISlicedSprite)).GetComponent<UISlicedSprite>();
-			row.HRP_RankImgSpirte = SocialSprite(prefab, "HRP_RankImgSpirte");
-			row.HRP_RankNumSpirte = SocialSprite(prefab, "HRP_RankNumSpirte");
-			row.HRP_RankSphereSpirte = SocialSprite(prefab, "HRP_RankSphereSpirte");
+			row.HRP_RankImgSpirte = Sprite(prefab, "HRP_RankImgSpirte");
+			row.HRP_RankNumSpirte = Sprite(prefab, "HRP_RankNumSpirte");
+			row.HRP_RankSphereSpirte = Sprite(prefab, "HRP_RankSphereSpirte");
 		});
 	}
 
@@ -138,34 +138,24 @@ public static partial class Prefabs
 	static GameObject CharinfoPopup(GameObject prefab)
 	{
 		FPI_CharinfoPopup popup = prefab.GetComponent<FPI_CharinfoPopup>();
-		popup.FPI_0_AttackLabel = SocialLabel(prefab, "FPI_0_AttackLabel");
-		popup.FPI_1_DefenceLabel = SocialLabel(prefab, "FPI_1_DefenceLabel");
-		popup.FPI_2_RangeLabel = SocialLabel(prefab, "FPI_2_RangeLabel");
-		popup.FPI_3_StaminaLabel = SocialLabel(prefab, "FPI_3_StaminaLabel");
-		popup.FPI_AccImgSprite = SocialSprite(prefab, "FPI_AccImgSprite");
-		popup.FPI_AccNameLabel = SocialLabel(prefab, "FPI_AccNameLabel");
-		popup.FPI_ChCharSprite = SocialSprite(prefab, "FPI_ChCharSprite");
-		popup.FPI_ChLevelLabel = SocialLabel(prefab, "FPI_ChLevelLabel");
-		popup.FPI_ChNameLabel = SocialLabel(prefab, "FPI_ChNameLabel");
-		popup.FPI_BattleRankingLabel = SocialLabel(prefab, "FPI_BattleRankingLabel");
-		popup.FPI_BattleRankingOrdinalLabel = SocialLabel(prefab, "FPI_BattleRankingOrdinalLabel");
-		popup.FPI_NickNameLabel = SocialLabel(prefab, "FPI_NickNameLabel");
-		popup.FPI_RealNameLabel = SocialLabel(prefab, "FPI_RealNameLabel");
+		popup.FPI_0_AttackLabel = Label(prefab, "FPI_0_AttackLabel");
+		popup.FPI_1_DefenceLabel = Label(prefab, "FPI_1_DefenceLabel");
+		popup.FPI_2_RangeLabel = Label(prefab, "FPI_2_RangeLabel");
+		popup.FPI_3_StaminaLabel = Label(prefab, "FPI_3_StaminaLabel");
+		popup.FPI_AccImgSprite = Sprite(prefab, "FPI_AccImgSprite");
+		popup.FPI_AccNameLabel = Label(prefab, "FPI_AccNameLabel");
+		popup.FPI_ChCharSprite = Sprite(prefab, "FPI_ChCharSprite");
+		popup.FPI_ChLevelLabel = Label(prefab, "FPI_ChLevelLabel");
+		popup.FPI_ChNameLabel = Label(prefab, "FPI_ChNameLabel");
+		popup.FPI_BattleRankingLabel = Label(prefab, "FPI_BattleRankingLabel");
+		popup.FPI_BattleRankingOrdinalLabel = Label(prefab, "FPI_BattleRankingOrdinalLabel");
+		popup.FPI_NickNameLabel = Label(prefab, "FPI_NickNameLabel");
+		popup.FPI_RealNameLabel = Label(prefab, "FPI_RealNameLabel");
 		popup.FPI_PhotoSprite = Child(prefab, "FPI_PhotoSprite", typeof(UITexture)).GetComponent<UITexture>();
-		popup.FPI_RankIconSprite = SocialSprite(prefab, "FPI_RankIconSprite");
-		popup.FPI_RankLevelSprite = SocialSprite(prefab, "FPI_RankLevelSprite");
-		popup.FPI_RankSphereSprite = SocialSprite(prefab, "FPI_RankSphereSprite");
-		popup.FPI_RPointLabel = SocialLabel(prefab, "FPI_RPointLabel");
+		popup.FPI_RankIconSprite = Sprite(prefab, "FPI_RankIconSprite");
+		popup.FPI_RankLevelSprite = Sprite(prefab, "FPI_RankLevelSprite");
+		popup.FPI_RankSphereSprite = Sprite(prefab, "FPI_RankSphereSprite");
+		popup.FPI_RPointLabel = Label(prefab, "FPI_RPointLabel");
 		return Child(prefab, "BtnGroup");
-	}
-
-	static UILabel SocialLabel(GameObject parent, string name)
-	{
-		return Child(parent, name, typeof(UILabel)).GetComponent<UILabel>();
-	}
-
-	static UISprite SocialSprite(GameObject parent, string name)
-	{
-		return Child(parent, name, typeof(UISprite)).GetComponent<UISprite>();
 	}
 }

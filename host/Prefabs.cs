@@ -44,6 +44,24 @@ public static partial class Prefabs
 		});
 	}
 
+	/// <summary>A child of the prefab with a label, and the other scripts given.</summary>
+	public static UILabel Label(GameObject parent, string name, params Type[] more)
+	{
+		GameObject child = Child(parent, name, typeof(UILabel));
+		foreach (Type script in more)
+			child.AddComponent(script);
+		return child.GetComponent<UILabel>();
+	}
+
+	/// <summary>A child of the prefab with a sprite, and the other scripts given.</summary>
+	public static UISprite Sprite(GameObject parent, string name, params Type[] more)
+	{
+		GameObject child = Child(parent, name, typeof(UISprite));
+		foreach (Type script in more)
+			child.AddComponent(script);
+		return child.GetComponent<UISprite>();
+	}
+
 	/// <summary>A child of the prefab carrying the given scripts.</summary>
 	public static GameObject Child(GameObject parent, string name, params Type[] scripts)
 	{

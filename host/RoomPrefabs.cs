@@ -10,17 +10,17 @@ public static partial class Prefabs
 		Resources.RegisterPrefab("HULJ_UserBattleLobby1Scene", prefab =>
 		{
 			GameObject group = Child(prefab, "HULJ_RoomBtnGroup", typeof(HULJ_RoomBtnGroup));
-			group.GetComponent<HULJ_RoomBtnGroup>().HULJ_PageLabel = RoomLabel(group, "HULJ_PageLabel");
+			group.GetComponent<HULJ_RoomBtnGroup>().HULJ_PageLabel = Label(group, "HULJ_PageLabel");
 			for (int i = 1; i <= 6; i++)
 			{
 				GameObject room = Child(group, "HULJ_RoomBtn" + i, typeof(HULJ_RoomBtn), typeof(BoxCollider), typeof(UIDragCamera));
 				Child(room, "Background", typeof(UISprite));
 				HULJ_RoomBtn btn = room.GetComponent<HULJ_RoomBtn>();
-				btn.UIMapSprite = RoomSprite(room, "MapSprite");
-				btn.UIRoomModeLabel = RoomLabel(room, "RoomModeLabel");
-				btn.UIRoomNumLabel = RoomLabel(room, "RoomNumLabel");
-				btn.UIRoomPeopleCnt = RoomLabel(room, "RoomPeopleCnt");
-				btn.UIRoomStatusLabel = RoomLabel(room, "RoomStatusLabel");
+				btn.UIMapSprite = Sprite(room, "MapSprite");
+				btn.UIRoomModeLabel = Label(room, "RoomModeLabel");
+				btn.UIRoomNumLabel = Label(room, "RoomNumLabel");
+				btn.UIRoomPeopleCnt = Label(room, "RoomPeopleCnt");
+				btn.UIRoomStatusLabel = Label(room, "RoomStatusLabel");
 				btn.DragCam = room.GetComponent<UIDragCamera>();
 			}
 			Child(prefab, "HULJ_PartCreateBtn", typeof(HULJ_PartCreateBtn), typeof(BoxCollider));
@@ -36,10 +36,10 @@ public static partial class Prefabs
 			group.HULC_GMSelSprite = Child(right, "HULC_GMSelSprite", typeof(UISprite));
 			group.HULC_RmPer2Btn = Child(right, "HULC_RmPer2Btn", typeof(HULC_RmPerBtns), typeof(BoxCollider));
 			group.HULC_RmPer3Btn = Child(right, "HULC_RmPer3Btn", typeof(HULC_RmPerBtns), typeof(BoxCollider));
-			group.HULC_RmPer3Label = RoomLabel(group.HULC_RmPer3Btn, "Label");
+			group.HULC_RmPer3Label = Label(group.HULC_RmPer3Btn, "Label");
 			group.HULC_RmPer4Btn = Child(right, "HULC_RmPer4Btn", typeof(HULC_RmPerBtns), typeof(BoxCollider));
 			group.HULC_RmPer5Btn = Child(right, "HULC_RmPer5Btn", typeof(HULC_RmPerBtns), typeof(BoxCollider));
-			group.HULC_RmPer5Label = RoomLabel(group.HULC_RmPer5Btn, "Label");
+			group.HULC_RmPer5Label = Label(group.HULC_RmPer5Btn, "Label");
 			group.HULC_RmPer6Btn = Child(right, "HULC_RmPer6Btn", typeof(HULC_RmPerBtns), typeof(BoxCollider));
 			group.HULC_ULRJmPerSelSprite = Child(right, "HULC_ULRJmPerSelSprite", typeof(UISprite));
 			group.HULC_PubOpenBtn = Child(right, "HULC_PubOpenBtn", typeof(HULC_PubOpenBtn), typeof(BoxCollider));
@@ -59,9 +59,9 @@ public static partial class Prefabs
 			prefab.AddComponent<BoxCollider>();
 			HULC_MapBtn btn = prefab.GetComponent<HULC_MapBtn>();
 			btn.DragCam = prefab.AddComponent<UIDragCamera>();
-			btn.MapNameLabel = RoomLabel(prefab, "MapNameLabel");
-			btn.MapSprite = RoomSprite(prefab, "MapSprite");
-			btn.MapSelSprite = RoomSprite(prefab, "MapSelSprite");
+			btn.MapNameLabel = Label(prefab, "MapNameLabel");
+			btn.MapSprite = Sprite(prefab, "MapSprite");
+			btn.MapSelSprite = Sprite(prefab, "MapSelSprite");
 		});
 
 		// The room: one button that is start for the master and ready or cancel for the others.
@@ -70,11 +70,11 @@ public static partial class Prefabs
 			GameObject btns = Child(prefab, "JRoomBtnMng", typeof(JRoomBtnMng));
 			JRoomBtnMng mng = btns.GetComponent<JRoomBtnMng>();
 			mng.StartCol = Child(btns, "StartBtn", typeof(JRoomStartBtn), typeof(BoxCollider)).GetComponent<BoxCollider>();
-			mng.StartSprite = RoomSprite(mng.StartCol.gameObject, "Background");
+			mng.StartSprite = Sprite(mng.StartCol.gameObject, "Background");
 			mng.ReadyCol = Child(btns, "ReadyBtn", typeof(JRoomStartBtn), typeof(BoxCollider)).GetComponent<BoxCollider>();
-			mng.ReadySprite = RoomSprite(mng.ReadyCol.gameObject, "Background");
+			mng.ReadySprite = Sprite(mng.ReadyCol.gameObject, "Background");
 			mng.CancelCol = Child(btns, "CancelBtn", typeof(JRoomStartBtn), typeof(BoxCollider)).GetComponent<BoxCollider>();
-			mng.CancelSprite = RoomSprite(mng.CancelCol.gameObject, "Background");
+			mng.CancelSprite = Sprite(mng.CancelCol.gameObject, "Background");
 		});
 
 		// Each player's networked object (PhotonNetwork.Instantiate): its player's info and the room's RPCs.
@@ -85,15 +85,5 @@ public static partial class Prefabs
 			prefab.AddComponent<JSetPhotonView>();
 			prefab.AddComponent<ServerRPCMng>();
 		});
-	}
-
-	static UILabel RoomLabel(GameObject parent, string name)
-	{
-		return Child(parent, name, typeof(UILabel)).GetComponent<UILabel>();
-	}
-
-	static UISprite RoomSprite(GameObject parent, string name)
-	{
-		return Child(parent, name, typeof(UISprite)).GetComponent<UISprite>();
 	}
 }
