@@ -4,6 +4,9 @@
 //   frames:N      run N frames (waiting a moment at each while a web request is out)
 //   click:SCRIPT  click the object that carries the script named SCRIPT as soon as one is live, as NGUI's UICamera would
 //   type:NAME=TEXT  type TEXT into the input field of the live object named NAME
+//   pointer:X,Y,down|up  move the mouse pointer to screen pixels X,Y (from the bottom left), hold or release its button, run a frame
+//   drag:X1,Y1,X2,Y2[,N]  press at X1,Y1, move to X2,Y2 over N frames (default 10), release, run a frame
+//   key:NAME      press and release the key NAME (Escape) and run a frame
 // With no steps it signs in and runs until 3_Lobby.
 using System;
 using UnityEngine;
@@ -52,6 +55,27 @@ public static class Program
 					}
 					field.GetComponent<UIInput>().text = value.Substring(equals + 1);
 					break;
+				case "pointer":
+					string[] at = value.Split(',');
+					Engine.SetPointer(new Vector3(Number(at[0]), Number(at[1]), 0f), at[2] == "down");
+					Engine.RunFrames(1);
+					break;
+				case "drag":
+					string[] path = value.Split(',');
+					int steps = path.Length > 4 ? int.Parse(path[4]) : 10;
+					Vector3 from = new Vector3(Number(path[0]), Number(path[1]), 0f), to = new Vector3(Number(path[2]), Number(path[3]), 0f);
+					for (int i = 0; i <= steps; i++)
+					{
+						Engine.SetPointer(Vector3.Lerp(from, to, (float)i / steps), true);
+						Engine.RunFrames(1);
+					}
+					Engine.SetPointer(to, false);
+					Engine.RunFrames(1);
+					break;
+				case "key":
+					Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), value));
+					Engine.RunFrames(1);
+					break;
 				default:
 					Console.WriteLine("host: unknown step " + step);
 					return 2;
@@ -59,5 +83,10 @@ public static class Program
 		}
 		Console.WriteLine("host: now in " + Application.loadedLevelName);
 		return 0;
+	}
+
+	static float Number(string text)
+	{
+		return float.Parse(text, System.Globalization.CultureInfo.InvariantCulture);
 	}
 }

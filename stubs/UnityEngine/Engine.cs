@@ -62,6 +62,7 @@ namespace UnityEngine
 			QuitRequested = false;
 			Input.s_MousePosition = new Vector3(0f, 0f, 0f);
 			Input.s_MousePressed = Input.s_MouseWasPressed = false;
+			Input.s_KeyUp = KeyCode.None;
 			lock (LogLines)
 				LogLines.Clear();
 		}
@@ -91,6 +92,7 @@ namespace UnityEngine
 			RunEndOfFrame();
 			s_InFrame = false;
 			Input.s_MouseWasPressed = Input.s_MousePressed;
+			Input.s_KeyUp = KeyCode.None;
 			Time.s_Time += Time.deltaTime;
 			Time.s_FrameCount++;
 		}
@@ -121,6 +123,12 @@ namespace UnityEngine
 		{
 			Input.s_MousePosition = screenPosition;
 			Input.s_MousePressed = pressed;
+		}
+
+		// Presses and releases a key: Input.GetKeyUp holds for it in the next frame.
+		public static void PressKey(KeyCode key)
+		{
+			Input.s_KeyUp = key;
 		}
 
 		// What NGUI's UICamera does on a tap.

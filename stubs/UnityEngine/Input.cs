@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's Input: there is no device; the mouse is a pointer that only Engine.SetPointer (a test's or the host's call) moves and presses, and nothing is ever touched.
+// Stand-in for the Unity engine's Input: there is no device; the mouse is a pointer that only Engine.SetPointer (a test's or the host's call) moves and presses, a key is pressed only by Engine.PressKey, and nothing is ever touched.
 namespace UnityEngine
 {
 	public static class Input
@@ -10,6 +10,9 @@ namespace UnityEngine
 		internal static bool s_MousePressed;
 		internal static bool s_MouseWasPressed;
 
+		// The key released in this frame (Engine.PressKey), None otherwise.
+		internal static KeyCode s_KeyUp;
+
 		public static int touchCount { get { return 0; } }
 
 		public static Vector3 mousePosition { get { return s_MousePosition; } }
@@ -19,7 +22,7 @@ namespace UnityEngine
 			return new Touch();
 		}
 
-		public static bool GetKeyUp(KeyCode key) { return false; }
+		public static bool GetKeyUp(KeyCode key) { return key != KeyCode.None && key == s_KeyUp; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && s_MousePressed && !s_MouseWasPressed; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && !s_MousePressed && s_MouseWasPressed; }
 	}
