@@ -1,4 +1,5 @@
 using UnityEngine;
+using OnePF;
 
 /// <summary>
 /// Confirm button of the charge purchase popup; HPC_Btns sets what it buys. Coin and ticket packs
@@ -22,12 +23,31 @@ public class HPCB_ConfirmBtn : MonoBehaviour
 			HEtcMng.I.ShopRequest.SendShopTicketBuy(Mng.I.MeUserInfo.UserTable.user.ToString(), nBuyCnt);
 			return;
 		case "HPC_GemBtn":
-			// No store is built into this game (no billing code is compiled), so the payment is
-			// not made: "Payment is failed", and no gem purchase is sent.
-			HPrefabMng.I.CreateMessagePopupPrefab("HCommon_Exit3Btn", new Vector3(0, 0, -5), 66, -1, false, E_H_POPUPWINDOWTYPE.E_OK);
-			break;
+			// The store answers by its events: a paid pack is sent with the purchase data, else "Payment is failed".
+			OpenIABEventManager.purchaseSucceededEvent += OnPurchaseSucceeded;
+			OpenIABEventManager.purchaseFailedEvent += OnPurchaseFailed;
+			OpenIAB.purchaseProduct(nBuyCnt.ToString());
+			return;
 		}
 		HPrefabMng.I.DestroyPrefab("HPCB_ChargeBuyPopup(Clone)");
+	}
+
+	void OnPurchaseSucceeded(Purchase purchase)
+	{
+		StopListening();
+		HEtcMng.I.ShopRequest.SendShopGemBuy(Mng.I.MeUserInfo.UserTable.user.ToString(), int.Parse(purchase.Sku), purchase.Signature, purchase.OriginalJson);
+	}
+
+	void OnPurchaseFailed(string error)
+	{
+		StopListening();
+		Close(66, -1);
+	}
+
+	void StopListening()
+	{
+		OpenIABEventManager.purchaseSucceededEvent -= OnPurchaseSucceeded;
+		OpenIABEventManager.purchaseFailedEvent -= OnPurchaseFailed;
 	}
 
 	// Coins and gems changed: the header labels follow.
@@ -35,6 +55,11 @@ public class HPCB_ConfirmBtn : MonoBehaviour
 	{
 		Close(43, -1);
 		HEtcMng.I.SendResponseMessage("OnUpdateUserInfoMessage");
+	}
+
+	void OnGemBuySuccess()
+	{
+		OnCoinBuySuccess();
 	}
 
 	// Tickets and gems changed: the ticket timer, the ticket icons and the header labels follow.
@@ -68,9 +93,20 @@ public class HPCB_ConfirmBtn : MonoBehaviour
 		HEtcMng.I.AuthenticationRequest.SendLogFail(Mng.I.MeUserInfo.UserTable.user.ToString(), "OnTicketBuyFail() [HPCB_ConfirmBtn.cs]");
 	}
 
+	void OnGemBuyFail()
+	{
+		Close(26, 27);
+		HEtcMng.I.AuthenticationRequest.SendLogFail(Mng.I.MeUserInfo.UserTable.user.ToString(), "OnGemBuyFail() [HPCB_ConfirmBtn.cs]");
+	}
+
 	void OnCoinBuyError()
 	{
 		HPrefabMng.I.CreateMessagePopupPrefab("HGotoFirstScene", new Vector3(0, 0, -5), 1, 27, false, E_H_POPUPWINDOWTYPE.E_OK);
+	}
+
+	void OnGemBuyError()
+	{
+		OnCoinBuyError();
 	}
 
 	void OnTicketBuyError()

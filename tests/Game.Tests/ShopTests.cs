@@ -368,20 +368,34 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void GemsForMoneyAreNotGrantedWithoutAPayment()
+		public void GemsForMoneyAreGrantedOnlyWhenTheStoreIsPaid()
 		{
 			Lobby("312032");
 			TicketGroup();
 			Open<HMM_TopTicketBtn>();
 			Assert.True(Reply(() => Mng.I.StoreData.GemData.Count > 0));
 			World.Click("HPC_GemOffTabBtn");
-			Engine.Click(GameObject.Find("HPC_TabGem(Clone)").transform.Find("Btn0/HPC_GemBtn").gameObject);
+			GameObject pack = GameObject.Find("HPC_TabGem(Clone)").transform.Find("Btn1/HPC_GemBtn").gameObject;
+			Engine.Click(pack);
 			World.Click("HPCB_ConfirmBtn");
 			Engine.RunFrames(30);
 
 			Assert.Equal(Message(66), Line1());
 			Assert.Equal(30, Mng.I.MeUserInfo.UserTable.gem);
 			Assert.Equal(30, Account("312032").Gem);
+			Assert.DoesNotContain(Engine.LogLines, l => l.StartsWith("SendShopGemBuy"));
+
+			// Paid: the pack of 55 with its 10% bonus.
+			World.Click("HCommon_Exit3Btn");
+			Engine.Click(pack);
+			OnePF.OpenIAB.PayNextPurchase("GPA.1234-5678", "signature");
+			World.Click("HPCB_ConfirmBtn");
+			UILabel header = ((HM_TopGemLabel_Update)UnityEngine.Object.FindObjectOfType(typeof(HM_TopGemLabel_Update))).Label;
+			Assert.True(Reply(() => header.text == "90"));
+			Assert.Contains(Engine.LogLines, l => l.StartsWith("SendShopGemBuy"));
+			Assert.Equal(Message(43), Line1());
+			Assert.Equal(90, Account("312032").Gem);
+			Assert.Null(GameObject.Find("HPCB_ChargeBuyPopup(Clone)"));
 		}
 
 		[Fact]
