@@ -244,17 +244,17 @@ public static partial class Prefabs
 				result.RankPlayerInfo[i] = WeekRankRow(prefab, "Rank" + (i + 1));
 		});
 
-		// The options popup: sound and push switches, the Facebook id, log out, delete the account,
-		// contact, close.
+		// The options popup: sound and push switches (wired by UIButtonMessage), the Facebook id, log out,
+		// delete the account, contact, close.
 		Resources.RegisterPrefab("J_OptionInfo", prefab =>
 		{
 			JOptionMng option = prefab.AddComponent<JOptionMng>();
-			option.BgOnBtn = Sprite(prefab, "BgOnBtn");
-			option.BgOffBtn = Sprite(prefab, "BgOffBtn");
-			option.EffectOnBtn = Sprite(prefab, "EffectOnBtn");
-			option.EffectOffBtn = Sprite(prefab, "EffectOffBtn");
-			option.MsgOnBtn = Sprite(prefab, "MsgOnBtn");
-			option.MsgOffBtn = Sprite(prefab, "MsgOffBtn");
+			option.BgOnBtn = Switch(prefab, "BgOn");
+			option.BgOffBtn = Switch(prefab, "BgOff");
+			option.EffectOnBtn = Switch(prefab, "EffectOn");
+			option.EffectOffBtn = Switch(prefab, "EffectOff");
+			option.MsgOnBtn = Switch(prefab, "MsgOn");
+			option.MsgOffBtn = Switch(prefab, "MsgOff");
 			GameObject id = Child(prefab, "J_OptionInfoFBIdLabel", typeof(UILabel), typeof(J_OptionInfoFBIdLabel));
 			id.GetComponent<J_OptionInfoFBIdLabel>().FBIdLabel = id.GetComponent<UILabel>();
 			Child(prefab, "JFaceBookLogOutBtn", typeof(JFaceBookLogOutBtn), typeof(BoxCollider));
@@ -270,6 +270,15 @@ public static partial class Prefabs
 			input.label = Label(input.gameObject, "Label");
 			Child(prefab, "S_accountDelegeOkBtn", typeof(S_accountDelegeOkBtn), typeof(BoxCollider)).GetComponent<S_accountDelegeOkBtn>().textInput = input;
 		});
+	}
+
+	/// <summary>An option switch (METHOD + "Btn"): its sprite, and a tap that sends METHOD to the popup's JOptionMng.</summary>
+	static UISprite Switch(GameObject prefab, string method)
+	{
+		UISprite sprite = Sprite(prefab, method + "Btn", typeof(BoxCollider), typeof(UIButtonMessage));
+		sprite.GetComponent<UIButtonMessage>().target = prefab;
+		sprite.GetComponent<UIButtonMessage>().functionName = method;
+		return sprite;
 	}
 
 	/// <summary>The seven day slots: the goods' place, the count and day labels, the stamp and its animation.</summary>

@@ -315,8 +315,8 @@ namespace Game.Tests
 		{
 			ToLobby("310141");
 			World.Click("HMM_TopOptionBtn");
-			Find<JOptionMng>().BgOff();
-			Find<JOptionMng>().EffectOff();
+			Engine.Click(Find<JOptionMng>().BgOffBtn.gameObject);
+			Engine.Click(Find<JOptionMng>().EffectOffBtn.gameObject);
 			Assert.Equal(0f, PlayerPrefs.GetFloat("GameSoundBg"));
 			Assert.Equal(0f, JAudioManager.I.volumeEffect);
 			World.Click("J_OptionExitBtn");
@@ -335,7 +335,7 @@ namespace Game.Tests
 			Account account = ToLobby("310151");
 			World.Click("HMM_TopOptionBtn");
 			Engine.Frame();
-			Find<JOptionMng>().MsgOff();
+			Engine.Click(Find<JOptionMng>().MsgOffBtn.gameObject);
 			Settle();
 			Assert.False(account.GcmOnOff);
 			Assert.False(Mng.I.bGCMOnOffFlag);
