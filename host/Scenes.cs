@@ -3,6 +3,7 @@
 // State components in the order of the scene's enum, and the named parent objects that the
 // scripts hang prefabs on. Boot() makes the managers that the first scene holds and that persist.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -99,11 +100,30 @@ public static partial class Scenes
 
 	static List<State> States;
 
-	/// <summary>The lobby's managers: the menu with its screens, and the notice marquee.</summary>
+	/// <summary>
+	/// The lobby's managers: the menu with its screens, the notice marquee, and the back key's
+	/// listener. A notice popup leaves by its exit clip, which JUrlExitBtn plays: the marquee's
+	/// object does the clip's part, removing the popup as the clip ends.
+	/// </summary>
 	static void Lobby(params Type[] states)
 	{
-		new GameObject("JNoticeMng").AddComponent<JNoticeMng>();
+		new GameObject("JNoticeMng").AddComponent<JNoticeMng>().StartCoroutine(ClipRemoves("JUrlViewPopupExit", 0.5f));
+		new GameObject("JAndBackBtn").AddComponent<JAndBackBtn>();
 		Manager<HMainMenuSceneMng>(states).cSceneList = States;
+	}
+
+	/// <summary>Each object whose Animation has played the clip is destroyed the clip's length after.</summary>
+	static IEnumerator ClipRemoves(string clip, float length)
+	{
+		while (true)
+		{
+			Animation played = null;
+			while ((played = Array.Find((Animation[])UnityEngine.Object.FindObjectsOfType(typeof(Animation)), a => a[clip] != null)) == null)
+				yield return null;
+			yield return new WaitForSeconds(length);
+			UnityEngine.Object.Destroy(played.gameObject);
+			yield return null;
+		}
 	}
 
 	/// <summary>

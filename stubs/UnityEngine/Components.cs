@@ -155,6 +155,9 @@ namespace UnityEngine
 
 		public bool isPlaying { get { return false; } }
 
+		// The state of a clip played, null for one never played.
+		public AnimationState this[string name] { get { AnimationState state; m_States.TryGetValue(name, out state); return state; } }
+
 		public bool Play()
 		{
 			return true;

@@ -168,6 +168,21 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AClosedNoticePopupLeavesAndTheOthersStay()
+		{
+			ToLobby("310231");
+			JUrlViewMng.I.NoticePopupInfo.Add(new UrlViewInfo { UrlPopup = "http://notice.example/1.png", Link = string.Empty });
+			JUrlViewMng.I.NoticePopupInfo.Add(new UrlViewInfo { UrlPopup = "http://notice.example/2.png", Link = string.Empty });
+			JUrlViewMng.I.bShowNoticePopup = false;
+			Reenter();
+
+			JUrlExitBtn closed = Find<JUrlExitBtn>();
+			Engine.Click(closed.gameObject);
+			Assert.True(Engine.RunUntil(() => closed == null, 60));
+			Assert.Single(Object.FindObjectsOfType(typeof(JUrlExitBtn)));
+		}
+
+		[Fact]
 		public void AFriendsRowOpensTheirProfile()
 		{
 			ToLobbyWithFriend("310061", "310062", "Bob");
@@ -350,6 +365,21 @@ namespace Game.Tests
 			World.Click("JFaceBookLogOutBtn");
 			World.Until("1_FacebookLogin");
 			Assert.False(FacebookAndroid.isSessionValid());
+		}
+
+		[Fact]
+		public void TheBackKeyAsksFirstAndOkQuitsWithALogout()
+		{
+			ToLobby("310221");
+			Engine.PressKey(KeyCode.Escape);
+			Engine.Frame();
+			Assert.Equal(HConfigMng.I.MessageTextList[49], GameObject.Find("Line1Label").GetComponent<UILabel>().text);
+			Assert.False(Engine.QuitRequested);
+
+			Engine.Click(Find<JCommon_AndBackBtn>().gameObject);
+			Assert.True(Engine.QuitRequested);
+			// The logout that HEtcMng sends as the application quits.
+			Assert.Equal(1, WWW.PendingCount);
 		}
 
 		[Fact]
