@@ -28,6 +28,7 @@ public static partial class Prefabs
 		Resources.RegisterPrefab("HFP_CommunitySearchPopup", prefab =>
 		{
 			Child(prefab, "HFP_SearchPopupBtn", typeof(HFP_SearchPopupBtn), typeof(BoxCollider));
+			Buttons(prefab);
 		});
 
 		// A game friend's row, and a Facebook friend's row with the marks of a sent invitation.
@@ -57,17 +58,17 @@ public static partial class Prefabs
 			row.HFP_InviteCheckSprite.enabled = false;
 		});
 
-		// The invitation: the friend's name and photo, and the button that opens Facebook's dialog.
+		// The invitation: the friend's name and photo, the button that opens Facebook's dialog, and close.
 		Resources.RegisterPrefab("HFP_CommunityInvitePopup", prefab =>
 		{
 			HFP_CommunityInvitePopup popup = prefab.GetComponent<HFP_CommunityInvitePopup>();
 			popup.NameLabel = Label(prefab, "NameLabel");
 			popup.Texture = Child(prefab, "Texture", typeof(UITexture)).GetComponent<UITexture>();
-			Child(Child(prefab, "BtnGroup"), "HFP_ConfirmBtn", typeof(HFP_ConfirmBtn), typeof(BoxCollider));
+			Child(Buttons(prefab), "HFP_ConfirmBtn", typeof(HFP_ConfirmBtn), typeof(BoxCollider));
 		});
 
 		// A player's profile: a friend's with challenge and ticket buttons, a battle opponent's with
-		// its challenge button, a notice sender's with none.
+		// its challenge button, a notice sender's with only close, which each has.
 		Resources.RegisterPrefab("FPI_CharinfoPopup", prefab =>
 		{
 			GameObject btns = CharinfoPopup(prefab);
@@ -133,7 +134,7 @@ public static partial class Prefabs
 
 	/// <summary>
 	/// The profile's labels and sprites on FPI_CharinfoPopup; returns the group that holds its
-	/// buttons, two levels below the popup as the buttons expect.
+	/// buttons.
 	/// </summary>
 	static GameObject CharinfoPopup(GameObject prefab)
 	{
@@ -156,6 +157,14 @@ public static partial class Prefabs
 		popup.FPI_RankLevelSprite = Sprite(prefab, "FPI_RankLevelSprite");
 		popup.FPI_RankSphereSprite = Sprite(prefab, "FPI_RankSphereSprite");
 		popup.FPI_RPointLabel = Label(prefab, "FPI_RPointLabel");
-		return Child(prefab, "BtnGroup");
+		return Buttons(prefab);
+	}
+
+	/// <summary>A popup's button group, with the close button: its buttons act on the popup two levels up.</summary>
+	static GameObject Buttons(GameObject prefab)
+	{
+		GameObject btns = Child(prefab, "BtnGroup");
+		Child(btns, "HCommon_ExitBtn", typeof(HCommon_ExitBtn), typeof(BoxCollider));
+		return btns;
 	}
 }
