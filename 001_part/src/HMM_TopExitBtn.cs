@@ -88,4 +88,11 @@ public class HMM_TopExitBtn : MonoBehaviour {
         Mng.I.MeUserInfo.SetStartReady(E_STARTREADY.E_NOREADY);
         Mng.I.MeUserInfo.SetMaster(0);
     }
+    /// <summary>
+    /// Photon callback after the disconnect in the room list: back to the lobby.
+    /// </summary>
+    private void OnDisconnectedFromPhoton()
+    {
+        HEtcMng.I.LoadLevelAsync("3_Lobby");
+    }
 }
