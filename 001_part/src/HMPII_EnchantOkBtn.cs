@@ -65,6 +65,7 @@ public class HMPII_EnchantOkBtn : MonoBehaviour {
 		// inventory.
 		HPrefabMng.I.DestroyPrefab(transform.parent.parent.name);
 		HEtcMng.I.SendResponseMessage("Message_UpdateAllInfo");
+		HEtcMng.I.SendResponseMessage("OnUpdateUserInfoMessage");
 		
 		CreatePopup();
 		

@@ -102,14 +102,10 @@ public class HMPIS_ConfirmBtn : MonoBehaviour
 	{
 		HPrefabMng.I.DestroyPrefab(transform.parent.parent.transform.parent.name);
 		
-		// The lists are refreshed only in the shop scene; in the equip scene only the popup
-		// closes.
-		HMyRoomShopScene MRSSc = HMainMenuSceneMng.I.GetCurrentScene() as HMyRoomShopScene;
-		if (MRSSc != null)
-		{
-			MRSSc.UpdateInvenInfo();
-			MRSSc.UpdateAccSkillInfo();
-		}
+		// As for an accessory, the current scene's lists are refreshed and listeners update the
+		// user info.
+		HEtcMng.I.SendResponseMessage("Message_UpdateAllInfo");
+		HEtcMng.I.SendResponseMessage("OnUpdateUserInfoMessage");
 		
 		HPrefabMng.I.CreateMessagePopupPrefab("HCommon_Exit3Btn", 
 		                                      new Vector3(0, 0, -1), 

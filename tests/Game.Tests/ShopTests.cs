@@ -231,6 +231,9 @@ namespace Game.Tests
 			Assert.Equal(before + 180, Account("312017").Coin);
 			Assert.Equal(Account("312017").Coin, Mng.I.MeUserInfo.UserTable.coin);
 			Assert.Equal(-1, Mng.I.MeUserInfo.UserTable.InvenItemDic[2].num);
+			// The cell empties and the header's coins follow.
+			Assert.False(Cell(2).CountLabel.enabled);
+			Assert.True(Reply(() => GameObject.Find("HM_TopCoinLabel").GetComponent<UILabel>().text == (before + 180).ToString()));
 		}
 
 		[Fact]
