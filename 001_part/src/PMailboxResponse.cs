@@ -514,7 +514,6 @@ public class PMailboxResponse : MonoBehaviour
 			
 			XmlNodeList nodeList = xmlDoc.SelectNodes("server/info");
 			
-            Mng.I.MeUserInfo.UserTable.MailStorageList.Clear();
 
                        
             foreach (XmlNode node in nodeList)

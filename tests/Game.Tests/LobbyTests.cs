@@ -70,11 +70,12 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void TheMailboxListsNoticesAndOpensTheSendersProfile()
+		public void TheMailboxListsNoticesAndOpensTheSendersProfileAndTheGiftsStay()
 		{
 			Account sender = Player("310011", "Sender");
 			Account account = ToLobby("310012");
 			account.Alrimee.Add(new Mail { User = account.User, Msg = "a ticket for you", Who = sender.User, Character = 1000 });
+			account.Storage.Add(new Mail { Index = World.Server.NewMailIndex(), User = account.User, Msg = "a ticket", Who = sender.User, Ticket = 1 });
 			Reenter();
 
 			World.Click("HMM_TopMailBoxBtn");
@@ -86,6 +87,12 @@ namespace Game.Tests
 			World.Click("PNP_CharInfoBtn");
 			Settle();
 			Assert.Equal("Sender", GameObject.Find("HP_CharinfoPopup(Clone)").GetComponent<FPI_CharinfoPopup>().FPI_NickNameLabel.text);
+
+			// The profile's reply leaves the gift box as the refresh brought it.
+			World.Click("HCommon_ExitBtn");
+			World.Click("PPTab_1_OutboxTabOnBtn");
+			Assert.Null(GameObject.Find("HP_CharinfoPopup(Clone)"));
+			Assert.Equal("a ticket", Find<HP_TabOutBoxBtnPreab>().POP_MessageLabel.text);
 		}
 
 		[Fact]
