@@ -70,11 +70,12 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void TheMailboxListsNoticesAndOpensTheSendersProfile()
+		public void TheMailboxListsNoticesAndOpensTheSendersProfileAndTheGiftsStay()
 		{
 			Account sender = Player("310011", "Sender");
 			Account account = ToLobby("310012");
 			account.Alrimee.Add(new Mail { User = account.User, Msg = "a ticket for you", Who = sender.User, Character = 1000 });
+			account.Storage.Add(new Mail { Index = World.Server.NewMailIndex(), User = account.User, Msg = "a ticket", Who = sender.User, Ticket = 1 });
 			Reenter();
 
 			World.Click("HMM_TopMailBoxBtn");
@@ -86,6 +87,12 @@ namespace Game.Tests
 			World.Click("PNP_CharInfoBtn");
 			Settle();
 			Assert.Equal("Sender", GameObject.Find("HP_CharinfoPopup(Clone)").GetComponent<FPI_CharinfoPopup>().FPI_NickNameLabel.text);
+
+			// The profile's reply leaves the gift box as the refresh brought it.
+			World.Click("HCommon_ExitBtn");
+			World.Click("PPTab_1_OutboxTabOnBtn");
+			Assert.Null(GameObject.Find("HP_CharinfoPopup(Clone)"));
+			Assert.Equal("a ticket", Find<HP_TabOutBoxBtnPreab>().POP_MessageLabel.text);
 		}
 
 		[Fact]
@@ -165,6 +172,21 @@ namespace Game.Tests
 			HFP_FriendBtn row = GameObject.Find("310052(Clone)").GetComponent<HFP_FriendBtn>();
 			Assert.Equal("Bob", row.NickLabel.text);
 			Assert.Equal("Bob Name", row.NameLabel.text);
+		}
+
+		[Fact]
+		public void AClosedNoticePopupLeavesAndTheOthersStay()
+		{
+			ToLobby("310231");
+			JUrlViewMng.I.NoticePopupInfo.Add(new UrlViewInfo { UrlPopup = "http://notice.example/1.png", Link = string.Empty });
+			JUrlViewMng.I.NoticePopupInfo.Add(new UrlViewInfo { UrlPopup = "http://notice.example/2.png", Link = string.Empty });
+			JUrlViewMng.I.bShowNoticePopup = false;
+			Reenter();
+
+			JUrlExitBtn closed = Find<JUrlExitBtn>();
+			Engine.Click(closed.gameObject);
+			Assert.True(Engine.RunUntil(() => closed == null, 60));
+			Assert.Single(Object.FindObjectsOfType(typeof(JUrlExitBtn)));
 		}
 
 		[Fact]
@@ -315,8 +337,8 @@ namespace Game.Tests
 		{
 			ToLobby("310141");
 			World.Click("HMM_TopOptionBtn");
-			Find<JOptionMng>().BgOff();
-			Find<JOptionMng>().EffectOff();
+			Engine.Click(Find<JOptionMng>().BgOffBtn.gameObject);
+			Engine.Click(Find<JOptionMng>().EffectOffBtn.gameObject);
 			Assert.Equal(0f, PlayerPrefs.GetFloat("GameSoundBg"));
 			Assert.Equal(0f, JAudioManager.I.volumeEffect);
 			World.Click("J_OptionExitBtn");
@@ -335,7 +357,7 @@ namespace Game.Tests
 			Account account = ToLobby("310151");
 			World.Click("HMM_TopOptionBtn");
 			Engine.Frame();
-			Find<JOptionMng>().MsgOff();
+			Engine.Click(Find<JOptionMng>().MsgOffBtn.gameObject);
 			Settle();
 			Assert.False(account.GcmOnOff);
 			Assert.False(Mng.I.bGCMOnOffFlag);
@@ -350,6 +372,21 @@ namespace Game.Tests
 			World.Click("JFaceBookLogOutBtn");
 			World.Until("1_FacebookLogin");
 			Assert.False(FacebookAndroid.isSessionValid());
+		}
+
+		[Fact]
+		public void TheBackKeyAsksFirstAndOkQuitsWithALogout()
+		{
+			ToLobby("310221");
+			Engine.PressKey(KeyCode.Escape);
+			Engine.Frame();
+			Assert.Equal(HConfigMng.I.MessageTextList[49], GameObject.Find("Line1Label").GetComponent<UILabel>().text);
+			Assert.False(Engine.QuitRequested);
+
+			Engine.Click(Find<JCommon_AndBackBtn>().gameObject);
+			Assert.True(Engine.QuitRequested);
+			// The logout that HEtcMng sends as the application quits.
+			Assert.Equal(1, WWW.PendingCount);
 		}
 
 		[Fact]
