@@ -54,6 +54,8 @@ public static partial class Scenes
 			UnityEngine.Object.DontDestroyOnLoad(go);
 		}
 		UnityEngine.Object.DontDestroyOnLoad(mng);
+		// the build's version, an inspector value, which the login sends
+		GameObject.Find("JVersionMng").GetComponent<JVersionMng>().versioncode = "1.0";
 		Application.LoadLevel("1_FacebookLogin");
 	}
 

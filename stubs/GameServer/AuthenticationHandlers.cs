@@ -20,11 +20,14 @@ namespace GameServer
 			routes["log/log.php"] = Log;
 		}
 
-		// fbid, version, deviceid, gcm -> server/version (ret 0: up to date), server/info (ret user, gcmonoff), missions;
-		// an unknown fbid gets info ret -1, which sends the client to sign-up
+		// fbid, version, deviceid, gcm -> server/version (ret 0: up to date, 1: older than Server.Version, with the store
+		// page), server/info (ret user, gcmonoff), missions; an unknown fbid gets info ret -1, which sends the client to
+		// sign-up
 		static void Login(Call call)
 		{
-			call.Add("version", 0);
+			Version client, current;
+			bool old = Version.TryParse(call.Get("version"), out client) && Version.TryParse(call.Server.Version, out current) && client < current;
+			call.Add("version", old ? 1 : 0, ("store", call.Server.Published.Find(l => l[0] == "store")?[1]));
 			Account a = call.Server.FindByFbId(call.Get("fbid"));
 			if (a == null)
 			{
@@ -75,7 +78,8 @@ namespace GameServer
 			Nodes.Missions(call, a, null);
 		}
 
-		// deviceid, user -> server/buff, server/account, server/char and server/charskin for every owned one
+		// deviceid, user -> server/popup {url, link} and server/banner {url, url2, link} for each published one,
+		// server/buff, server/account, server/char and server/charskin for every owned one
 		static void InfoAccount(Call call)
 		{
 			Account a = call.User;
@@ -84,6 +88,10 @@ namespace GameServer
 				call.Add("account", -1);
 				return;
 			}
+			foreach (string[] l in call.Server.Lines("popup"))
+				call.Add("popup", 1, ("url", l[1]), ("link", l[2]));
+			foreach (string[] l in call.Server.Lines("banner"))
+				call.Add("banner", 1, ("url", l[1]), ("url2", l[2]), ("link", l[3]));
 			call.Add("buff", 1, ("count", a.BuffCount));
 			call.Add("account", a.User, ("nick", a.Nick), ("rank", a.Rank), ("rankexp", a.RankExp), ("nextexp", Catalog.NextExp(a.Rank)),
 				("score", a.Score), ("adventure", a.AdventureScore), ("character", a.Character), ("coin", a.Coin), ("gem", a.Gem),
@@ -92,8 +100,9 @@ namespace GameServer
 			Nodes.Characters(call, a);
 		}
 
-		// deviceid, user -> server/att (attendance 1 on the first refresh of a day, which also gives that day's reward),
-		// server/attendanceinfo (the seven days, only then), missions, server/storage, server/alrimee, server/info
+		// deviceid, user -> server/notice {msg} for each published one, server/att (attendance 1 on the first refresh of a
+		// day, which also gives that day's reward), server/attendanceinfo (the seven days, only then), missions,
+		// server/storage, server/alrimee, server/info
 		static void InfoRefresh(Call call)
 		{
 			Account a = call.User;
@@ -103,6 +112,8 @@ namespace GameServer
 				return;
 			}
 
+			foreach (string[] l in call.Server.Lines("notice"))
+				call.Add("notice", 1, ("msg", l[1]));
 			a.ChargeTickets(call.Now);
 			bool attendance = a.LastAttendance.Date != call.Now.Date;
 			if (attendance)

@@ -1,5 +1,7 @@
 // Stand-in for the game's web backend: `GameServer <port>` serves on 127.0.0.1:<port> until Ctrl-C, SIGTERM or the
 // end of standard input (when standard input is /dev/null, as for a job started with & in a script, only the signals).
+// Settings (environment): GAME_SERVER_VERSION (the current client version), GAME_SERVER_MAINTENANCE=1 (closed for
+// maintenance); it publishes the lines of Notices.txt.
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -19,6 +21,13 @@ namespace GameServer
 			}
 
 			Server server = new Server();
+			server.Version = Environment.GetEnvironmentVariable("GAME_SERVER_VERSION") ?? server.Version;
+			server.Maintenance = Environment.GetEnvironmentVariable("GAME_SERVER_MAINTENANCE") == "1";
+			foreach (string line in File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Notices.txt")))
+			{
+				if (line != "" && !line.StartsWith("#"))
+					server.Published.Add(line.Split('\t'));
+			}
 			server.Start(port);
 			Console.WriteLine("listening on 127.0.0.1:" + port);
 

@@ -23,6 +23,12 @@ namespace GameServer
 		public volatile bool Maintenance;
 		// the time the ticket recharge, cooldowns, mails and attendance go by
 		public Func<DateTime> Clock = () => DateTime.Now;
+		// the client version that is current: an older one gets the update reply at login
+		public string Version = "1.0";
+		// the lines of the published data file (Notices.txt), split at tabs: notice, popup, banner and store lines
+		public List<string[]> Published = new List<string[]>();
+		// a blank 1x1 PNG: the pictures that the published lines name, and players' pictures (/<id>/picture)
+		static readonly byte[] s_BlankImage = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
 
 		static readonly JsonSerializerOptions s_Json = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
 
@@ -101,6 +107,12 @@ namespace GameServer
 		public long NewMailIndex()
 		{
 			return m_NextMail++;
+		}
+
+		// the published lines of a kind
+		public List<string[]> Lines(string kind)
+		{
+			return Published.FindAll(l => l[0] == kind);
 		}
 
 		// 1-based place by battle score (ties by user number)
@@ -203,18 +215,20 @@ namespace GameServer
 			using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
 				body = reader.ReadToEnd();
 
-			string answer = Answer(context.Request.Url.AbsolutePath, body);
+			string path = context.Request.Url.AbsolutePath;
+			string answer = Answer(path, body);
 			HttpListenerResponse response = context.Response;
-			if (answer == null)
+			bool picture = answer == null && (path.EndsWith("/picture") || Published.Exists(l => Array.Exists(l, f => f.EndsWith(path))));
+			if (answer == null && !picture)
 			{
 				response.StatusCode = 404;
 				response.Close();
 				return;
 			}
 
-			byte[] bytes = Encoding.UTF8.GetBytes(answer);
+			byte[] bytes = picture ? s_BlankImage : Encoding.UTF8.GetBytes(answer);
 			response.StatusCode = 200;
-			response.ContentType = "application/json; charset=utf-8";
+			response.ContentType = picture ? "image/png" : "application/json; charset=utf-8";
 			response.ContentLength64 = bytes.Length;
 			response.OutputStream.Write(bytes, 0, bytes.Length);
 			response.Close();

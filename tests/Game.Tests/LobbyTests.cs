@@ -53,16 +53,12 @@ namespace Game.Tests
 		[Fact]
 		public void TheMarqueeRunsTheNoticesAndABannerOpensItsPopup()
 		{
-			ToLobby("310191");
-			// What the refresh and the account info replies left: two notices and one banner.
-			Mng.I.stNotice.Add("Welcome");
-			Mng.I.stNotice.Add("Double coins today");
-			JUrlViewMng.I.BannerInfo.Add(new UrlViewInfo { UrlBanner = "http://notice.example/b.png", UrlPopup = "http://notice.example/p.png", Link = "http://notice.example/event" });
-			Application.LoadLevel("3_Lobby");
-			Engine.RunFrames(2);
+			// The server's published notices and banner; the refresh has brought the notices when the lobby starts again.
+			ToLobby("310191", new[] { "notice", "Welcome" }, new[] { "notice", "Double coins today" },
+				new[] { "banner", "notice.example/b.png", "notice.example/p.png", "notice.example/event" });
+			Reenter();
 			Assert.StartsWith("Welcome            Double coins today", Find<JNoticeLabel>().NoticeLabel.text);
 
-			Settle();
 			JUrlViewBanner banner = Find<JUrlViewBannerMng>().Banner[0];
 			Assert.True(banner.GetComponent<BoxCollider>().enabled);
 			Engine.Click(banner.gameObject);
@@ -131,10 +127,10 @@ namespace Game.Tests
 		[Fact]
 		public void ClosingTheLastNoticePopupOpensTheAttendanceBoardAndStampsToday()
 		{
-			Account account = ToLobby("310041");
-			// The next day, with one notice popup that the account info reply brought.
+			// The server's published notice popup, which the account info reply brought.
+			Account account = ToLobby("310041", new[] { "popup", "notice.example/1.png", "" });
+			// The next day.
 			account.LastAttendance = System.DateTime.MinValue;
-			JUrlViewMng.I.NoticePopupInfo.Add(new UrlViewInfo { UrlPopup = "http://notice.example/1.png", Link = string.Empty });
 			JUrlViewMng.I.bShowNoticePopup = false;
 			Reenter();
 
@@ -382,9 +378,9 @@ namespace Game.Tests
 		}
 
 		/// <summary>A new account signed up and in the lobby, with the main menu's requests answered.</summary>
-		static Account ToLobby(string fbid)
+		static Account ToLobby(string fbid, params string[][] published)
 		{
-			World.ToLobby(fbid);
+			World.ToLobby(fbid, published);
 			Settle();
 			return World.Server.FindByFbId(fbid);
 		}

@@ -46,5 +46,20 @@ namespace Game.Tests
 			Assert.Equal(HConfigMng.I.MessageTextList[63], GameObject.Find("Line1Label").GetComponent<UILabel>().text);
 			Assert.Equal(Scenes.Login, Application.loadedLevelName);
 		}
+
+		[Fact]
+		public void AnOlderVersionOpensTheUpdatePopupWhoseButtonOpensTheStore()
+		{
+			World.Boot("200004");
+			World.Server.Version = "1.1";
+			World.Server.Published.Add(new[] { "store", "store.example/game" });
+			World.Click("HFBLoginBtn");
+			World.Until(Scenes.Login);
+			Engine.RunUntil(() => Object.FindObjectOfType(typeof(JVersionOkBtn)) != null, 300);
+
+			Assert.Equal(HConfigMng.I.MessageTextList[47], GameObject.Find("Line1Label").GetComponent<UILabel>().text);
+			World.Click("JVersionOkBtn");
+			Assert.Contains("Application.OpenURL: https://store.example/game", Engine.LogLines);
+		}
 	}
 }

@@ -38,6 +38,8 @@ namespace Game.Tests
 			PhotonNetwork.Reset();
 			FacebookAndroid.logout();
 			Server.Maintenance = false;
+			Server.Version = "1.0";
+			Server.Published.Clear();
 			Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:" + s_Port);
 			Environment.SetEnvironmentVariable("FACEBOOK_TEST_ID", fbid);
 			Environment.SetEnvironmentVariable("FACEBOOK_TEST_NAME", "Tester " + fbid);
@@ -65,10 +67,12 @@ namespace Game.Tests
 		/// <summary>
 		/// Boots, signs in with the Facebook button and logs in to the game server, registering a new
 		/// account (character 1000, nick) first when the server doesn't know fbid, and runs to the lobby.
+		/// The server publishes the lines given (as of its Notices.txt).
 		/// </summary>
-		public static void ToLobby(string fbid)
+		public static void ToLobby(string fbid, params string[][] published)
 		{
 			Boot(fbid);
+			Server.Published.AddRange(published);
 			Click("HFBLoginBtn");
 			Until(Scenes.Login);
 			if (Server.FindByFbId(fbid) == null)
