@@ -167,7 +167,13 @@ namespace GameServer
 					lock (Accounts)
 					{
 						Call call = new Call(this, json.RootElement);
-						handler(call);
+						// a device whose account has since signed in on another device
+						Account user = call.User;
+						string device = call.Get("deviceid");
+						if (user != null && device != "" && user.DeviceId != "" && device != user.DeviceId)
+							call.Add("overlap", -5);
+						else
+							handler(call);
 						reply = call.Reply;
 					}
 				}

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's device side: Screen (a fixed 1280 x 720 screen), ScreenOrientation, SleepTimeout, NetworkReachability, and the Android bridge AndroidJavaObject/AndroidJavaClass (no Android here: calls are logged and return default).
+// Stand-in for the Unity engine's device side: Screen (a fixed 1280 x 720 screen), ScreenOrientation, SleepTimeout, NetworkReachability, and the Android bridge AndroidJavaObject/AndroidJavaClass (no Android here: calls are logged and return default, but for the device id).
 namespace UnityEngine
 {
 	public enum ScreenOrientation
@@ -43,8 +43,15 @@ namespace UnityEngine
 			return default(T);
 		}
 
+		// DeviceIDPhoneNum answers, as the Android side does, with DevicdID(the setting DEVICE_ID) to the object HFBookMng, when it is set.
 		public void CallStatic(string methodName, params object[] args)
 		{
+			string id = System.Environment.GetEnvironmentVariable("DEVICE_ID");
+			if (methodName == "DeviceIDPhoneNum" && !string.IsNullOrEmpty(id))
+			{
+				GameObject.Find("HFBookMng").SendMessage("DevicdID", id);
+				return;
+			}
 			Debug.Log("AndroidJavaObject: no Android here; " + m_ClassName + "." + methodName + " is not called");
 		}
 

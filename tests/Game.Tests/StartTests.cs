@@ -61,5 +61,19 @@ namespace Game.Tests
 			World.Click("JVersionOkBtn");
 			Assert.Contains("Application.OpenURL: https://store.example/game", Engine.LogLines);
 		}
+
+		[Fact]
+		public void SigningInOnAnotherDeviceSendsTheOlderOneBackToTheFacebookLogin()
+		{
+			World.ToLobby("200005");
+			// What the account's sign-in on another device leaves.
+			World.Server.FindByFbId("200005").DeviceId = "another";
+			Application.LoadLevel("3_Lobby");
+			Engine.RunUntil(() => Object.FindObjectOfType(typeof(HGotoFacebookLoginScene)) != null, 300);
+
+			Assert.Equal(HConfigMng.I.MessageTextList[53], GameObject.Find("Line1Label").GetComponent<UILabel>().text);
+			World.Click("HGotoFacebookLoginScene");
+			World.Until("1_FacebookLogin");
+		}
 	}
 }
