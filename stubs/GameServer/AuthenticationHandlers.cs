@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Xml.Linq;
 
 namespace GameServer
 {
@@ -21,8 +22,9 @@ namespace GameServer
 		}
 
 		// fbid, version, deviceid, gcm -> server/version (ret 0: up to date, 1: older than Server.Version, with the store
-		// page), server/info (ret user, gcmonoff), missions; an unknown fbid gets info ret -1, which sends the client to
-		// sign-up
+		// page), server/info (ret user, gcmonoff), server/lastweek (the player's place on last week's battle board, then
+		// the best three's; none when the player was not on it), missions; an unknown fbid gets info ret -1, which sends
+		// the client to sign-up
 		static void Login(Call call)
 		{
 			Version client, current;
@@ -37,6 +39,10 @@ namespace GameServer
 			a.DeviceId = call.Get("deviceid");
 			a.Gcm = call.Get("gcm");
 			call.Add("info", a.User, ("gcmonoff", a.GcmOnOff));
+			List<(long User, XElement Row)> board = call.Server.LastWeek;
+			int place = board.FindIndex(r => r.User == a.User);
+			for (int i = -1; place >= 0 && i < Math.Min(3, board.Count); i++)
+				call.Add(new XElement(board[i < 0 ? place : i].Row));
 			Nodes.Missions(call, a, null);
 		}
 

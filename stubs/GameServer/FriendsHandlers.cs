@@ -38,7 +38,7 @@ namespace GameServer
 			}
 		}
 
-		// deviceid, user -> server/nextrundate {time: seconds to the weekly reset, Monday 00:00},
+		// deviceid, user -> server/nextrundate {time: seconds to the weekly reset (Server.NextReset)},
 		// server/friend for the player and each friend
 		static void Info(Call call)
 		{
@@ -48,9 +48,7 @@ namespace GameServer
 				call.Add("friend", -1);
 				return;
 			}
-			int days = ((int)DayOfWeek.Monday - (int)call.Now.DayOfWeek + 7) % 7;
-			DateTime reset = call.Now.Date.AddDays(days == 0 ? 7 : days);
-			call.Add("nextrundate", 1, ("time", (long)(reset - call.Now).TotalSeconds));
+			call.Add("nextrundate", 1, ("time", (long)(call.Server.NextReset(call.Now) - call.Now).TotalSeconds));
 			call.Add(Nodes.Friend(call.Server, a));
 			foreach (long friend in a.Friends)
 				call.Add(Nodes.Friend(call.Server, call.Server.Find(friend)));

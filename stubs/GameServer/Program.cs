@@ -1,7 +1,7 @@
 // Stand-in for the game's web backend: `GameServer <port>` serves on 127.0.0.1:<port> until Ctrl-C, SIGTERM or the
 // end of standard input (when standard input is /dev/null, as for a job started with & in a script, only the signals).
 // Settings (environment): GAME_SERVER_VERSION (the current client version), GAME_SERVER_MAINTENANCE=1 (closed for
-// maintenance); it publishes the lines of Notices.txt.
+// maintenance), GAME_SERVER_WEEK (seconds from one weekly reset to the next); it publishes the lines of Notices.txt.
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -23,6 +23,9 @@ namespace GameServer
 			Server server = new Server();
 			server.Version = Environment.GetEnvironmentVariable("GAME_SERVER_VERSION") ?? server.Version;
 			server.Maintenance = Environment.GetEnvironmentVariable("GAME_SERVER_MAINTENANCE") == "1";
+			string week = Environment.GetEnvironmentVariable("GAME_SERVER_WEEK");
+			if (week != null)
+				server.Week = TimeSpan.FromSeconds(int.Parse(week));
 			foreach (string line in File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Notices.txt")))
 			{
 				if (line != "" && !line.StartsWith("#"))

@@ -27,6 +27,13 @@ namespace GameServer
 		public string Version = "1.0";
 		// the lines of the published data file (Notices.txt), split at tabs: notice, popup, banner and store lines
 		public List<string[]> Published = new List<string[]>();
+		// the weekly reset: the battle board starts again every Week, counted from Monday 2024-01-01 00:00;
+		// LastWeek holds the server/lastweek rows of the week that ended, by user
+		public TimeSpan Week = TimeSpan.FromDays(7);
+		public readonly List<(long User, XElement Row)> LastWeek = new List<(long, XElement)>();
+		DateTime m_WeekFrom;
+
+		static readonly DateTime s_FirstWeek = new DateTime(2024, 1, 1);
 		// a blank 1x1 PNG: the pictures that the published lines name, and players' pictures (/<id>/picture)
 		static readonly byte[] s_BlankImage = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
 
@@ -115,6 +122,31 @@ namespace GameServer
 			return Published.FindAll(l => l[0] == kind);
 		}
 
+		// when the running week ends
+		public DateTime NextReset(DateTime now)
+		{
+			return s_FirstWeek.AddTicks((now - s_FirstWeek).Ticks / Week.Ticks * Week.Ticks) + Week;
+		}
+
+		// at the first call after a weekly reset the battle board is kept as last week's and every score starts again
+		void ResetWeek(DateTime now)
+		{
+			DateTime from = NextReset(now) - Week;
+			if (m_WeekFrom != default(DateTime) && from > m_WeekFrom)
+			{
+				LastWeek.Clear();
+				List<Account> board = ByBattleScore();
+				for (int i = 0; i < board.Count; i++)
+				{
+					Account p = board[i];
+					LastWeek.Add((p.User, Call.Node("lastweek", 1, ("ranking", i + 1), ("nick", p.Nick), ("score", p.Score), ("character", p.Character), ("rank", p.Rank))));
+					p.Score = 0;
+				}
+			}
+			if (from > m_WeekFrom)
+				m_WeekFrom = from;
+		}
+
 		// 1-based place by battle score (ties by user number)
 		public long BattleRanking(Account a)
 		{
@@ -167,6 +199,7 @@ namespace GameServer
 					lock (Accounts)
 					{
 						Call call = new Call(this, json.RootElement);
+						ResetWeek(call.Now);
 						// a device whose account has since signed in on another device
 						Account user = call.User;
 						string device = call.Get("deviceid");

@@ -465,20 +465,26 @@ namespace UnityEngine
 						Array a = (Array)((Array)v).Clone();
 						if (a.Rank == 1 && !ft.GetElementType().IsValueType)
 							for (int i = 0; i < a.Length; i++)
-								a.SetValue(Remap(a.GetValue(i), map), i);
+								a.SetValue(CopyItem(a.GetValue(i), map), i);
 						f.SetValue(to, a);
 					}
 					else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
 					{
 						IList list = (IList)Activator.CreateInstance(ft);
 						foreach (object item in (IList)v)
-							list.Add(item != null && item.GetType().IsDefined(typeof(SerializableAttribute), false) ? CloneSerializable(item, map) : Remap(item, map));
+							list.Add(CopyItem(item, map));
 						f.SetValue(to, list);
 					}
 					else if (ft.IsDefined(typeof(SerializableAttribute), false))
 						f.SetValue(to, CloneSerializable(v, map));
 				}
 			}
+		}
+
+		// An array or list element: a [Serializable] plain object (not a string) is copied, anything else remapped.
+		static object CopyItem(object item, Dictionary<Object, Object> map)
+		{
+			return item != null && !(item is string) && item.GetType().IsDefined(typeof(SerializableAttribute), false) ? CloneSerializable(item, map) : Remap(item, map);
 		}
 
 		// A [Serializable] plain object is copied, as Unity's serializer does, its engine-object fields pointing into the clone.

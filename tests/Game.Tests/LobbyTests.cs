@@ -292,17 +292,28 @@ namespace Game.Tests
 		[Fact]
 		public void LastWeeksResultShowsOnceOnEnteringBattleReady()
 		{
-			ToLobby("310131");
-			// What the login reply's last-week nodes leave: the player's place, then the best player's.
-			JWeekRankMng.I._Info.Add(new WeekRankInfo { Ranking = 7, Nick = "Nick310131", score = "30", charNum = 1000, Rank = 1 });
-			JWeekRankMng.I._Info.Add(new WeekRankInfo { Ranking = 1, Nick = "Best", score = "900", charNum = 1000, Rank = 3 });
-			JWeekRankMng.I.WeekRank = true;
+			Player("310132", "Best").Score = 1000000;
+			Account account = ToLobby("310131");
+			account.Score = 30;
+			// The first login after the weekly reset brings last week's board.
+			World.Server.Clock = () => System.DateTime.Now + World.Server.Week;
+			try
+			{
+				ToLobby("310131");
+			}
+			finally
+			{
+				World.Server.Clock = () => System.DateTime.Now;
+			}
+			Assert.Equal(0, account.Score);
 
 			World.Click("HMM_BattleBtn");
 			Settle();
-			JWeekRankPrefab result = Find<JWeekRankPrefab>();
-			Assert.Equal("7th", result.MeInfo.Ranking.text);
-			Assert.Equal("Best", result.RankPlayerInfo[0].Nick.text);
+			Transform result = GameObject.Find("JWeekRankResultPrefab(Clone)").transform;
+			Assert.Equal("Nick310131", result.FindChild("Me/Nick").GetComponent<UILabel>().text);
+			Assert.Equal("30", result.FindChild("Me/Socre").GetComponent<UILabel>().text);
+			Assert.Equal("Best", result.FindChild("Rank1/Nick").GetComponent<UILabel>().text);
+			Assert.Equal("1th", result.FindChild("Rank1/Ranking").GetComponent<UILabel>().text);
 			Assert.False(JWeekRankMng.I.WeekRank);
 		}
 
