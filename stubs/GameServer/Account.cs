@@ -178,8 +178,8 @@ namespace GameServer
 			return Math.Max(0, seconds - (long)(now - start).TotalSeconds);
 		}
 
-		// advances the missions of keyword; gives the gem reward of those it completes and returns their numbers
-		public List<short> Progress(string keyword, int amount)
+		// advances the missions of keyword; puts the gem reward of those it completes in the gift box and returns their numbers
+		public List<short> Progress(Server server, string keyword, int amount)
 		{
 			List<short> completed = new List<short>();
 			foreach (Mission m in Missions)
@@ -190,7 +190,7 @@ namespace GameServer
 				if (m.Count >= m.MaxCount)
 				{
 					m.Complete = 1;
-					Gem += m.GemReward;
+					server.Gift(this, m.Condition).Gems[0] = m.GemReward;
 					completed.Add(m.Num);
 				}
 			}

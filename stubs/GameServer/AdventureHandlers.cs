@@ -87,7 +87,7 @@ namespace GameServer
 			}
 			a.AdventureScore = Math.Max(a.AdventureScore, totalscore);
 			a.AddRankExp(totalscore / 100);
-			Nodes.Missions(call, a, a.Progress("adventure_play", 1));
+			Nodes.Missions(call, a, a.Progress(call.Server, "adventure_play", 1));
 			call.Add("info", 1, ("advscore", a.AdventureScore), ("advranking", call.Server.AdventureRanking(a)));
 		}
 	}

@@ -107,8 +107,8 @@ namespace GameServer
 		}
 
 		// deviceid, user -> server/notice {msg} for each published one, server/att (attendance 1 on the first refresh of a
-		// day, which also gives that day's reward), server/attendanceinfo (the seven days, only then), missions,
-		// server/storage, server/alrimee, server/info
+		// day, which also puts that day's reward in the gift box), server/attendanceinfo (the seven days, only then),
+		// missions, server/storage, server/alrimee, server/info
 		static void InfoRefresh(Call call)
 		{
 			Account a = call.User;
@@ -127,12 +127,18 @@ namespace GameServer
 				a.LastAttendance = call.Now;
 				a.AttendanceCount = (byte)(a.AttendanceCount % Catalog.Attendance.Count + 1);
 				AttendanceReward reward = Catalog.Attendance[a.AttendanceCount - 1];
-				if (reward.Kind == 1)
-					a.Coin += reward.Count;
+				Mail gift = call.Server.Gift(a, "Attendance day " + reward.Day);
+				if (reward.Kind == 0)
+				{
+					gift.Items[0] = reward.ItemNum;
+					gift.ItemCounts[0] = reward.Count;
+				}
+				else if (reward.Kind == 1)
+					gift.Coins[0] = reward.Count;
 				else if (reward.Kind == 2)
-					a.Gem += reward.Count;
+					gift.Gems[0] = reward.Count;
 				else if (reward.Kind == 3)
-					a.Ticket += reward.Count;
+					gift.Ticket = reward.Count;
 			}
 			call.Add("att", 1, ("attendance", attendance), ("attendancecount", a.AttendanceCount));
 			if (attendance)

@@ -82,7 +82,7 @@ namespace GameServer
 
 		public static readonly List<AttendanceReward> Attendance = new List<AttendanceReward>
 		{
-			new AttendanceReward(1, 1, 500),
+			new AttendanceReward(1, 0, 1, 5000),
 			new AttendanceReward(2, 3, 1),
 			new AttendanceReward(3, 1, 1000),
 			new AttendanceReward(4, 2, 1),

@@ -93,9 +93,9 @@ namespace GameServer
 				a.BuffCount--;
 			bool rankUp = a.AddRankExp(totalscore);
 			bool levelUp = a.Current.AddExp(totalscore);
-			List<short> completed = a.Progress("battle_play", 1);
+			List<short> completed = a.Progress(call.Server, "battle_play", 1);
 			if (win)
-				completed.AddRange(a.Progress("battle_win", 1));
+				completed.AddRange(a.Progress(call.Server, "battle_win", 1));
 
 			call.Add("info", 1, ("coin", a.Coin), ("rank", a.Rank), ("rankexp", a.RankExp), ("nextexp", Catalog.NextExp(a.Rank)), ("score", a.Score),
 				("battlewin", a.BattleWin), ("battlelose", a.BattleLose), ("buffcount", a.BuffCount), ("ticket", a.Ticket),

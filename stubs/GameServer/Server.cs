@@ -116,6 +116,14 @@ namespace GameServer
 			return m_NextMail++;
 		}
 
+		// a gift from the game (sender 0) put in a's gift box
+		public Mail Gift(Account a, string msg)
+		{
+			Mail gift = new Mail { Index = NewMailIndex(), User = a.User, Msg = msg, Date = Clock() };
+			a.Storage.Add(gift);
+			return gift;
+		}
+
 		// the published lines of a kind
 		public List<string[]> Lines(string kind)
 		{

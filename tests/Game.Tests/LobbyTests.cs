@@ -23,9 +23,13 @@ namespace Game.Tests
 			Assert.Equal(account.Nick, Find<HMM_TopNameLabel>().NameLabel.text);
 			Assert.Equal(account.Gem.ToString(), Find<HM_TopGemLabel_Update>().Label.text);
 			Assert.Equal("Max", Find<HMM_TicketGroup>().TimeLabel.text);
-			Assert.False(Find<HNewSpriteUpdate>().NewSpirte.enabled);
 			// The shop data requests answered without an error popup.
 			Assert.Null(Object.FindObjectOfType(typeof(HCommon_Exit3Btn)));
+			// The day's attendance gift lights the mail dot; once it has gone, a notice does.
+			Assert.True(Find<HNewSpriteUpdate>().NewSpirte.enabled);
+			account.Storage.Clear();
+			Reenter();
+			Assert.False(Find<HNewSpriteUpdate>().NewSpirte.enabled);
 
 			account.Alrimee.Add(new Mail { User = account.User, Msg = "hello", Who = account.User, Character = 1000 });
 			Reenter();
@@ -90,6 +94,7 @@ namespace Game.Tests
 			Account account = ToLobby("310021");
 			Mail gift = new Mail { Index = World.Server.NewMailIndex(), User = account.User, Msg = "coins", Who = account.User };
 			gift.Coins[0] = 700;
+			account.Storage.Clear();
 			account.Storage.Add(gift);
 			int coin = account.Coin;
 			Reenter();
@@ -105,6 +110,31 @@ namespace Game.Tests
 			Assert.Empty(account.Storage);
 			Assert.Equal(coin + 700, Mng.I.MeUserInfo.UserTable.coin);
 			Assert.Null(Object.FindObjectOfType(typeof(HP_TabOutBoxBtnPreab)));
+		}
+
+		[Fact]
+		public void AttendanceAndMissionRewardsAreGiftsThatTheHeaderShowsOnceReceived()
+		{
+			Account account = ToLobby("310022");
+			// The day's attendance gift holds an accessory; an adventure's result completes a mission.
+			account.Progress(World.Server, "adventure_play", 3);
+			int gem = account.Gem;
+			Reenter();
+			Assert.Equal(gem.ToString(), Find<HM_TopGemLabel_Update>().Label.text);
+
+			World.Click("HMM_TopMailBoxBtn");
+			World.Click("PPTab_1_OutboxTabOnBtn");
+			Assert.NotNull(GameObject.Find("POP_AccGroupPrefab00(Clone)"));
+			for (int i = 0; i < 2; i++)
+			{
+				World.Click("Pop_ReceiveBtn");
+				Settle();
+			}
+			Assert.Empty(account.Storage);
+			Assert.Equal(5000, account.Inven[0].Num);
+			Assert.Equal(5000, Mng.I.MeUserInfo.UserTable.InvenItemDic[1].num);
+			// The header counts up to it.
+			Assert.True(Engine.RunUntil(() => Find<HM_TopGemLabel_Update>().Label.text == (gem + 1).ToString(), 60));
 		}
 
 		[Fact]
@@ -136,8 +166,8 @@ namespace Game.Tests
 
 			World.Click("JUrlExitBtn");
 			HA_AttendancePopup board = GameObject.Find("HA_AttendancePopup(Clone)").GetComponent<HA_AttendancePopup>();
-			Assert.Equal("500", board.OffsetList[0].CountLabel.text);
-			Assert.NotNull(GameObject.Find("POP_CoinGroupPrefab0(Clone)"));
+			Assert.Equal("1", board.OffsetList[0].CountLabel.text);
+			Assert.NotNull(GameObject.Find("POP_AccGroupPrefab0(Clone)"));
 			Assert.NotNull(GameObject.Find("POP_TicketGroupPrefab1(Clone)"));
 			HA_AttendancePopup stamps = GameObject.Find("HA_AttendanceStampPopup(Clone)").GetComponent<HA_AttendancePopup>();
 			Assert.True(stamps.OffsetList[0].StampSprite.enabled);
