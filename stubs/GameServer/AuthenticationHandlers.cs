@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Xml.Linq;
 
 namespace GameServer
 {
@@ -20,11 +21,15 @@ namespace GameServer
 			routes["log/log.php"] = Log;
 		}
 
-		// fbid, version, deviceid, gcm -> server/version (ret 0: up to date), server/info (ret user, gcmonoff), missions;
-		// an unknown fbid gets info ret -1, which sends the client to sign-up
+		// fbid, version, deviceid, gcm -> server/version (ret 0: up to date, 1: older than Server.Version, with the store
+		// page), server/info (ret user, gcmonoff), server/lastweek (the player's place on last week's battle board, then
+		// the best three's; none when the player was not on it), missions; an unknown fbid gets info ret -1, which sends
+		// the client to sign-up
 		static void Login(Call call)
 		{
-			call.Add("version", 0);
+			Version client, current;
+			bool old = Version.TryParse(call.Get("version"), out client) && Version.TryParse(call.Server.Version, out current) && client < current;
+			call.Add("version", old ? 1 : 0, ("store", call.Server.Published.Find(l => l[0] == "store")?[1]));
 			Account a = call.Server.FindByFbId(call.Get("fbid"));
 			if (a == null)
 			{
@@ -34,6 +39,10 @@ namespace GameServer
 			a.DeviceId = call.Get("deviceid");
 			a.Gcm = call.Get("gcm");
 			call.Add("info", a.User, ("gcmonoff", a.GcmOnOff));
+			List<(long User, XElement Row)> board = call.Server.LastWeek;
+			int place = board.FindIndex(r => r.User == a.User);
+			for (int i = -1; place >= 0 && i < Math.Min(3, board.Count); i++)
+				call.Add(new XElement(board[i < 0 ? place : i].Row));
 			Nodes.Missions(call, a, null);
 		}
 
@@ -75,7 +84,8 @@ namespace GameServer
 			Nodes.Missions(call, a, null);
 		}
 
-		// deviceid, user -> server/buff, server/account, server/char and server/charskin for every owned one
+		// deviceid, user -> server/popup {url, link} and server/banner {url, url2, link} for each published one,
+		// server/buff, server/account, server/char and server/charskin for every owned one
 		static void InfoAccount(Call call)
 		{
 			Account a = call.User;
@@ -84,6 +94,10 @@ namespace GameServer
 				call.Add("account", -1);
 				return;
 			}
+			foreach (string[] l in call.Server.Lines("popup"))
+				call.Add("popup", 1, ("url", l[1]), ("link", l[2]));
+			foreach (string[] l in call.Server.Lines("banner"))
+				call.Add("banner", 1, ("url", l[1]), ("url2", l[2]), ("link", l[3]));
 			call.Add("buff", 1, ("count", a.BuffCount));
 			call.Add("account", a.User, ("nick", a.Nick), ("rank", a.Rank), ("rankexp", a.RankExp), ("nextexp", Catalog.NextExp(a.Rank)),
 				("score", a.Score), ("adventure", a.AdventureScore), ("character", a.Character), ("coin", a.Coin), ("gem", a.Gem),
@@ -92,8 +106,9 @@ namespace GameServer
 			Nodes.Characters(call, a);
 		}
 
-		// deviceid, user -> server/att (attendance 1 on the first refresh of a day, which also gives that day's reward),
-		// server/attendanceinfo (the seven days, only then), missions, server/storage, server/alrimee, server/info
+		// deviceid, user -> server/notice {msg} for each published one, server/att (attendance 1 on the first refresh of a
+		// day, which also puts that day's reward in the gift box), server/attendanceinfo (the seven days, only then),
+		// missions, server/storage, server/alrimee, server/info
 		static void InfoRefresh(Call call)
 		{
 			Account a = call.User;
@@ -103,6 +118,8 @@ namespace GameServer
 				return;
 			}
 
+			foreach (string[] l in call.Server.Lines("notice"))
+				call.Add("notice", 1, ("msg", l[1]));
 			a.ChargeTickets(call.Now);
 			bool attendance = a.LastAttendance.Date != call.Now.Date;
 			if (attendance)
@@ -110,12 +127,18 @@ namespace GameServer
 				a.LastAttendance = call.Now;
 				a.AttendanceCount = (byte)(a.AttendanceCount % Catalog.Attendance.Count + 1);
 				AttendanceReward reward = Catalog.Attendance[a.AttendanceCount - 1];
-				if (reward.Kind == 1)
-					a.Coin += reward.Count;
+				Mail gift = call.Server.Gift(a, "Attendance day " + reward.Day);
+				if (reward.Kind == 0)
+				{
+					gift.Items[0] = reward.ItemNum;
+					gift.ItemCounts[0] = reward.Count;
+				}
+				else if (reward.Kind == 1)
+					gift.Coins[0] = reward.Count;
 				else if (reward.Kind == 2)
-					a.Gem += reward.Count;
+					gift.Gems[0] = reward.Count;
 				else if (reward.Kind == 3)
-					a.Ticket += reward.Count;
+					gift.Ticket = reward.Count;
 			}
 			call.Add("att", 1, ("attendance", attendance), ("attendancecount", a.AttendanceCount));
 			if (attendance)

@@ -23,6 +23,19 @@ namespace GameServer
 		public volatile bool Maintenance;
 		// the time the ticket recharge, cooldowns, mails and attendance go by
 		public Func<DateTime> Clock = () => DateTime.Now;
+		// the client version that is current: an older one gets the update reply at login
+		public string Version = "1.0";
+		// the lines of the published data file (Notices.txt), split at tabs: notice, popup, banner and store lines
+		public List<string[]> Published = new List<string[]>();
+		// the weekly reset: the battle board starts again every Week, counted from Monday 2024-01-01 00:00;
+		// LastWeek holds the server/lastweek rows of the week that ended, by user
+		public TimeSpan Week = TimeSpan.FromDays(7);
+		public readonly List<(long User, XElement Row)> LastWeek = new List<(long, XElement)>();
+		DateTime m_WeekFrom;
+
+		static readonly DateTime s_FirstWeek = new DateTime(2024, 1, 1);
+		// a blank 1x1 PNG: the pictures that the published lines name, and players' pictures (/<id>/picture)
+		static readonly byte[] s_BlankImage = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
 
 		static readonly JsonSerializerOptions s_Json = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
 
@@ -103,6 +116,45 @@ namespace GameServer
 			return m_NextMail++;
 		}
 
+		// a gift from the game (sender 0) put in a's gift box
+		public Mail Gift(Account a, string msg)
+		{
+			Mail gift = new Mail { Index = NewMailIndex(), User = a.User, Msg = msg, Date = Clock() };
+			a.Storage.Add(gift);
+			return gift;
+		}
+
+		// the published lines of a kind
+		public List<string[]> Lines(string kind)
+		{
+			return Published.FindAll(l => l[0] == kind);
+		}
+
+		// when the running week ends
+		public DateTime NextReset(DateTime now)
+		{
+			return s_FirstWeek.AddTicks((now - s_FirstWeek).Ticks / Week.Ticks * Week.Ticks) + Week;
+		}
+
+		// at the first call after a weekly reset the battle board is kept as last week's and every score starts again
+		void ResetWeek(DateTime now)
+		{
+			DateTime from = NextReset(now) - Week;
+			if (m_WeekFrom != default(DateTime) && from > m_WeekFrom)
+			{
+				LastWeek.Clear();
+				List<Account> board = ByBattleScore();
+				for (int i = 0; i < board.Count; i++)
+				{
+					Account p = board[i];
+					LastWeek.Add((p.User, Call.Node("lastweek", 1, ("ranking", i + 1), ("nick", p.Nick), ("score", p.Score), ("character", p.Character), ("rank", p.Rank))));
+					p.Score = 0;
+				}
+			}
+			if (from > m_WeekFrom)
+				m_WeekFrom = from;
+		}
+
 		// 1-based place by battle score (ties by user number)
 		public long BattleRanking(Account a)
 		{
@@ -155,7 +207,14 @@ namespace GameServer
 					lock (Accounts)
 					{
 						Call call = new Call(this, json.RootElement);
-						handler(call);
+						ResetWeek(call.Now);
+						// a device whose account has since signed in on another device
+						Account user = call.User;
+						string device = call.Get("deviceid");
+						if (user != null && device != "" && user.DeviceId != "" && device != user.DeviceId)
+							call.Add("overlap", -5);
+						else
+							handler(call);
 						reply = call.Reply;
 					}
 				}
@@ -203,18 +262,20 @@ namespace GameServer
 			using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
 				body = reader.ReadToEnd();
 
-			string answer = Answer(context.Request.Url.AbsolutePath, body);
+			string path = context.Request.Url.AbsolutePath;
+			string answer = Answer(path, body);
 			HttpListenerResponse response = context.Response;
-			if (answer == null)
+			bool picture = answer == null && (path.EndsWith("/picture") || Published.Exists(l => Array.Exists(l, f => f.EndsWith(path))));
+			if (answer == null && !picture)
 			{
 				response.StatusCode = 404;
 				response.Close();
 				return;
 			}
 
-			byte[] bytes = Encoding.UTF8.GetBytes(answer);
+			byte[] bytes = picture ? s_BlankImage : Encoding.UTF8.GetBytes(answer);
 			response.StatusCode = 200;
-			response.ContentType = "application/json; charset=utf-8";
+			response.ContentType = picture ? "image/png" : "application/json; charset=utf-8";
 			response.ContentLength64 = bytes.Length;
 			response.OutputStream.Write(bytes, 0, bytes.Length);
 			response.Close();

@@ -23,9 +23,13 @@ namespace Game.Tests
 			Assert.Equal(account.Nick, Find<HMM_TopNameLabel>().NameLabel.text);
 			Assert.Equal(account.Gem.ToString(), Find<HM_TopGemLabel_Update>().Label.text);
 			Assert.Equal("Max", Find<HMM_TicketGroup>().TimeLabel.text);
-			Assert.False(Find<HNewSpriteUpdate>().NewSpirte.enabled);
 			// The shop data requests answered without an error popup.
 			Assert.Null(Object.FindObjectOfType(typeof(HCommon_Exit3Btn)));
+			// The day's attendance gift lights the mail dot; once it has gone, a notice does.
+			Assert.True(Find<HNewSpriteUpdate>().NewSpirte.enabled);
+			account.Storage.Clear();
+			Reenter();
+			Assert.False(Find<HNewSpriteUpdate>().NewSpirte.enabled);
 
 			account.Alrimee.Add(new Mail { User = account.User, Msg = "hello", Who = account.User, Character = 1000 });
 			Reenter();
@@ -53,16 +57,12 @@ namespace Game.Tests
 		[Fact]
 		public void TheMarqueeRunsTheNoticesAndABannerOpensItsPopup()
 		{
-			ToLobby("310191");
-			// What the refresh and the account info replies left: two notices and one banner.
-			Mng.I.stNotice.Add("Welcome");
-			Mng.I.stNotice.Add("Double coins today");
-			JUrlViewMng.I.BannerInfo.Add(new UrlViewInfo { UrlBanner = "http://notice.example/b.png", UrlPopup = "http://notice.example/p.png", Link = "http://notice.example/event" });
-			Application.LoadLevel("3_Lobby");
-			Engine.RunFrames(2);
+			// The server's published notices and banner; the refresh has brought the notices when the lobby starts again.
+			ToLobby("310191", new[] { "notice", "Welcome" }, new[] { "notice", "Double coins today" },
+				new[] { "banner", "notice.example/b.png", "notice.example/p.png", "notice.example/event" });
+			Reenter();
 			Assert.StartsWith("Welcome            Double coins today", Find<JNoticeLabel>().NoticeLabel.text);
 
-			Settle();
 			JUrlViewBanner banner = Find<JUrlViewBannerMng>().Banner[0];
 			Assert.True(banner.GetComponent<BoxCollider>().enabled);
 			Engine.Click(banner.gameObject);
@@ -101,6 +101,7 @@ namespace Game.Tests
 			Account account = ToLobby("310021");
 			Mail gift = new Mail { Index = World.Server.NewMailIndex(), User = account.User, Msg = "coins", Who = account.User };
 			gift.Coins[0] = 700;
+			account.Storage.Clear();
 			account.Storage.Add(gift);
 			int coin = account.Coin;
 			Reenter();
@@ -116,6 +117,31 @@ namespace Game.Tests
 			Assert.Empty(account.Storage);
 			Assert.Equal(coin + 700, Mng.I.MeUserInfo.UserTable.coin);
 			Assert.Null(Object.FindObjectOfType(typeof(HP_TabOutBoxBtnPreab)));
+		}
+
+		[Fact]
+		public void AttendanceAndMissionRewardsAreGiftsThatTheHeaderShowsOnceReceived()
+		{
+			Account account = ToLobby("310022");
+			// The day's attendance gift holds an accessory; an adventure's result completes a mission.
+			account.Progress(World.Server, "adventure_play", 3);
+			int gem = account.Gem;
+			Reenter();
+			Assert.Equal(gem.ToString(), Find<HM_TopGemLabel_Update>().Label.text);
+
+			World.Click("HMM_TopMailBoxBtn");
+			World.Click("PPTab_1_OutboxTabOnBtn");
+			Assert.NotNull(GameObject.Find("POP_AccGroupPrefab00(Clone)"));
+			for (int i = 0; i < 2; i++)
+			{
+				World.Click("Pop_ReceiveBtn");
+				Settle();
+			}
+			Assert.Empty(account.Storage);
+			Assert.Equal(5000, account.Inven[0].Num);
+			Assert.Equal(5000, Mng.I.MeUserInfo.UserTable.InvenItemDic[1].num);
+			// The header counts up to it.
+			Assert.True(Engine.RunUntil(() => Find<HM_TopGemLabel_Update>().Label.text == (gem + 1).ToString(), 60));
 		}
 
 		[Fact]
@@ -138,17 +164,17 @@ namespace Game.Tests
 		[Fact]
 		public void ClosingTheLastNoticePopupOpensTheAttendanceBoardAndStampsToday()
 		{
-			Account account = ToLobby("310041");
-			// The next day, with one notice popup that the account info reply brought.
+			// The server's published notice popup, which the account info reply brought.
+			Account account = ToLobby("310041", new[] { "popup", "notice.example/1.png", "" });
+			// The next day.
 			account.LastAttendance = System.DateTime.MinValue;
-			JUrlViewMng.I.NoticePopupInfo.Add(new UrlViewInfo { UrlPopup = "http://notice.example/1.png", Link = string.Empty });
 			JUrlViewMng.I.bShowNoticePopup = false;
 			Reenter();
 
 			World.Click("JUrlExitBtn");
 			HA_AttendancePopup board = GameObject.Find("HA_AttendancePopup(Clone)").GetComponent<HA_AttendancePopup>();
-			Assert.Equal("500", board.OffsetList[0].CountLabel.text);
-			Assert.NotNull(GameObject.Find("POP_CoinGroupPrefab0(Clone)"));
+			Assert.Equal("1", board.OffsetList[0].CountLabel.text);
+			Assert.NotNull(GameObject.Find("POP_AccGroupPrefab0(Clone)"));
 			Assert.NotNull(GameObject.Find("POP_TicketGroupPrefab1(Clone)"));
 			HA_AttendancePopup stamps = GameObject.Find("HA_AttendanceStampPopup(Clone)").GetComponent<HA_AttendancePopup>();
 			Assert.True(stamps.OffsetList[0].StampSprite.enabled);
@@ -318,17 +344,28 @@ namespace Game.Tests
 		[Fact]
 		public void LastWeeksResultShowsOnceOnEnteringBattleReady()
 		{
-			ToLobby("310131");
-			// What the login reply's last-week nodes leave: the player's place, then the best player's.
-			JWeekRankMng.I._Info.Add(new WeekRankInfo { Ranking = 7, Nick = "Nick310131", score = "30", charNum = 1000, Rank = 1 });
-			JWeekRankMng.I._Info.Add(new WeekRankInfo { Ranking = 1, Nick = "Best", score = "900", charNum = 1000, Rank = 3 });
-			JWeekRankMng.I.WeekRank = true;
+			Player("310132", "Best").Score = 1000000;
+			Account account = ToLobby("310131");
+			account.Score = 30;
+			// The first login after the weekly reset brings last week's board.
+			World.Server.Clock = () => System.DateTime.Now + World.Server.Week;
+			try
+			{
+				ToLobby("310131");
+			}
+			finally
+			{
+				World.Server.Clock = () => System.DateTime.Now;
+			}
+			Assert.Equal(0, account.Score);
 
 			World.Click("HMM_BattleBtn");
 			Settle();
-			JWeekRankPrefab result = Find<JWeekRankPrefab>();
-			Assert.Equal("7th", result.MeInfo.Ranking.text);
-			Assert.Equal("Best", result.RankPlayerInfo[0].Nick.text);
+			Transform result = GameObject.Find("JWeekRankResultPrefab(Clone)").transform;
+			Assert.Equal("Nick310131", result.FindChild("Me/Nick").GetComponent<UILabel>().text);
+			Assert.Equal("30", result.FindChild("Me/Socre").GetComponent<UILabel>().text);
+			Assert.Equal("Best", result.FindChild("Rank1/Nick").GetComponent<UILabel>().text);
+			Assert.Equal("1th", result.FindChild("Rank1/Ranking").GetComponent<UILabel>().text);
 			Assert.False(JWeekRankMng.I.WeekRank);
 		}
 
@@ -419,9 +456,9 @@ namespace Game.Tests
 		}
 
 		/// <summary>A new account signed up and in the lobby, with the main menu's requests answered.</summary>
-		static Account ToLobby(string fbid)
+		static Account ToLobby(string fbid, params string[][] published)
 		{
-			World.ToLobby(fbid);
+			World.ToLobby(fbid, published);
 			Settle();
 			return World.Server.FindByFbId(fbid);
 		}
