@@ -75,6 +75,7 @@ namespace Game.Tests
 			Account sender = Player("310011", "Sender");
 			Account account = ToLobby("310012");
 			account.Alrimee.Add(new Mail { User = account.User, Msg = "a ticket for you", Who = sender.User, Character = 1000 });
+			account.Storage.Clear();
 			account.Storage.Add(new Mail { Index = World.Server.NewMailIndex(), User = account.User, Msg = "a ticket", Who = sender.User, Ticket = 1 });
 			Reenter();
 
