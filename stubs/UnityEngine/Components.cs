@@ -121,7 +121,7 @@ namespace UnityEngine
 		public void AddForce(Vector3 force) { velocity += force * Time.deltaTime; }
 		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
 
-		// Each frame the body falls with gravity and moves by its velocity; nothing collides.
+		// Each frame the body falls with gravity and moves by its velocity; what it touches does not stop it (Physics only reports the contact).
 		internal void Step(float dt)
 		{
 			if (useGravity)

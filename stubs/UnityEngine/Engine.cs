@@ -85,6 +85,7 @@ namespace UnityEngine
 				if (body != null)
 					body.Step(Time.deltaTime);
 			}
+			Physics.SendContacts();
 			CallAll("Update");
 			RunInvokes();
 			RunCoroutines();

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's physics: Ray, RaycastHit, LayerMask, Collision and Physics. There is no simulation here; a ray hits the
-// nearest enabled SphereCollider or BoxCollider of a live active object, measured with the object's own position, rotation and scale.
+// nearest enabled SphereCollider or BoxCollider of a live active object, measured with the object's world position and scale and its
+// rotation, and a collider on an object with a Rigidbody that comes to touch another collider sends both objects OnCollisionEnter.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -101,7 +102,7 @@ namespace UnityEngine
 		{
 			t = 0f;
 			Transform tr = c.transform;
-			Vector3 s = tr.localScale;
+			Vector3 s = tr.lossyScale;
 			SphereCollider sphere = c as SphereCollider;
 			if (sphere != null)
 			{
@@ -141,6 +142,66 @@ namespace UnityEngine
 			near = System.Math.Max(near, System.Math.Min(t1, t2));
 			far = System.Math.Min(far, System.Math.Max(t1, t2));
 			return near <= far;
+		}
+
+		// The pairs of colliders that touched at the last frame's step.
+		static readonly List<KeyValuePair<Collider, Collider>> s_Contacts = new List<KeyValuePair<Collider, Collider>>();
+
+		// After the bodies move (Engine.Frame): a pair of enabled colliders of live active objects, one of them on an object with a
+		// Rigidbody, that touches now and did not at the last step sends OnCollisionEnter to both objects, each with the other's collider.
+		internal static void SendContacts()
+		{
+			List<Collider> all = new List<Collider>();
+			foreach (Object o in Engine.LiveObjectsOfType(typeof(Collider)))
+				if (((Collider)o).enabled && ((Collider)o).gameObject.m_Active)
+					all.Add((Collider)o);
+			List<KeyValuePair<Collider, Collider>> now = new List<KeyValuePair<Collider, Collider>>();
+			for (int i = 0; i < all.Count; i++)
+			{
+				for (int j = i + 1; j < all.Count; j++)
+				{
+					Collider a = all[i], b = all[j];
+					if (ReferenceEquals(a.gameObject, b.gameObject) || (a.GetComponent<Rigidbody>() == null && b.GetComponent<Rigidbody>() == null) || !Touch(a, b))
+						continue;
+					KeyValuePair<Collider, Collider> pair = new KeyValuePair<Collider, Collider>(a, b);
+					now.Add(pair);
+					if (s_Contacts.Contains(pair))
+						continue;
+					Engine.Deliver(a.gameObject, "OnCollisionEnter", new Collision { collider = b }, true);
+					Engine.Deliver(b.gameObject, "OnCollisionEnter", new Collision { collider = a }, true);
+				}
+			}
+			s_Contacts.Clear();
+			s_Contacts.AddRange(now);
+		}
+
+		// Each collider is a box along the world's axes grown by a radius (a sphere: no box; a box: no radius); two touch when the gap
+		// between their boxes is no more than their radii together.
+		static bool Touch(Collider a, Collider b)
+		{
+			Vector3 ca, ha, cb, hb;
+			float r = Shape(a, out ca, out ha) + Shape(b, out cb, out hb);
+			float gx = System.Math.Max(0f, Mathf.Abs(ca.x - cb.x) - ha.x - hb.x);
+			float gy = System.Math.Max(0f, Mathf.Abs(ca.y - cb.y) - ha.y - hb.y);
+			float gz = System.Math.Max(0f, Mathf.Abs(ca.z - cb.z) - ha.z - hb.z);
+			return gx * gx + gy * gy + gz * gz <= r * r;
+		}
+
+		static float Shape(Collider c, out Vector3 centre, out Vector3 half)
+		{
+			Vector3 s = c.transform.lossyScale, size = new Vector3(Mathf.Abs(s.x), Mathf.Abs(s.y), Mathf.Abs(s.z));
+			centre = c.transform.position;
+			half = new Vector3(0f, 0f, 0f);
+			SphereCollider sphere = c as SphereCollider;
+			if (sphere != null)
+				return sphere.radius * System.Math.Max(size.x, System.Math.Max(size.y, size.z));
+			BoxCollider box = c as BoxCollider;
+			if (box != null)
+			{
+				centre += new Vector3(box.center.x * s.x, box.center.y * s.y, box.center.z * s.z);
+				half = size * 0.5f;
+			}
+			return 0f;
 		}
 
 		public static void IgnoreCollision(Collider collider1, Collider collider2) { }

@@ -102,15 +102,15 @@ namespace UnityEngine
 			set { m_LocalPosition = value; }
 		}
 
-		// position = parent position + localPosition (rotation and scale are left out of the composition).
+		// position = parent position + the parent's world scale times localPosition (rotation is left out of the composition).
 		public Vector3 position
 		{
 			get
 			{
 				if (ReferenceEquals(m_Parent, null))
 					return m_LocalPosition;
-				Vector3 p = m_Parent.position;
-				return new Vector3(p.x + m_LocalPosition.x, p.y + m_LocalPosition.y, p.z + m_LocalPosition.z);
+				Vector3 p = m_Parent.position, s = m_Parent.lossyScale;
+				return new Vector3(p.x + s.x * m_LocalPosition.x, p.y + s.y * m_LocalPosition.y, p.z + s.z * m_LocalPosition.z);
 			}
 			set
 			{
@@ -119,8 +119,26 @@ namespace UnityEngine
 					m_LocalPosition = value;
 					return;
 				}
-				Vector3 p = m_Parent.position;
-				m_LocalPosition = new Vector3(value.x - p.x, value.y - p.y, value.z - p.z);
+				Vector3 p = m_Parent.position, s = m_Parent.lossyScale;
+				m_LocalPosition = new Vector3(Unscale(value.x - p.x, s.x), Unscale(value.y - p.y, s.y), Unscale(value.z - p.z, s.z));
+			}
+		}
+
+		// A parent scaled to nothing on an axis puts every child at its origin on that axis.
+		static float Unscale(float d, float s)
+		{
+			return s == 0f ? 0f : d / s;
+		}
+
+		// The scale in the world: this object's local scale times every parent's.
+		public Vector3 lossyScale
+		{
+			get
+			{
+				if (ReferenceEquals(m_Parent, null))
+					return m_LocalScale;
+				Vector3 p = m_Parent.lossyScale;
+				return new Vector3(p.x * m_LocalScale.x, p.y * m_LocalScale.y, p.z * m_LocalScale.z);
 			}
 		}
 
