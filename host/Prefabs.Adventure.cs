@@ -3,6 +3,7 @@
 // that carry scripts (the sound players, the round timer, the block board) come with the prefabs
 // that each scene's manager makes in its Awake, as the scene builders make only blank parents.
 using System;
+using System.Reflection;
 using UnityEngine;
 
 public static partial class Prefabs
@@ -59,6 +60,10 @@ public static partial class Prefabs
 			Child(prefab, "TimeBar", typeof(UISlider), typeof(DTimeBar));
 			Child(prefab, "ScoreLabel", typeof(UILabel), typeof(Animation));
 			Child(prefab, "EnermyHP", typeof(UISlider));
+			UILabel kills = Label(prefab, "KillCountLabel", typeof(DKillEnermyCount));
+			kills.GetComponent<DKillEnermyCount>().pLabel = kills;
+			UILabel boxes = Label(prefab, "TreasureBoxLabel", typeof(DTreasureBoxCount));
+			boxes.GetComponent<DTreasureBoxCount>().pLabel = boxes;
 			GameObject fever = Child(prefab, "FeverGauge", typeof(UISprite), typeof(DFeverCtrl));
 			fever.GetComponent<DFeverCtrl>().Slider = fever.GetComponent<UISprite>();
 		});
@@ -123,7 +128,8 @@ public static partial class Prefabs
 		Resources.RegisterPrefab("DUITimeUp", Banner);
 		Resources.RegisterPrefab("DUIFinale", Banner);
 
-		// The monsters: the hit bar's colour and the motion that the missiles' hits play.
+		// The monsters: the hit bar's colour, the motion that the missiles' hits play, the death clip's event and the body that
+		// the missiles hit, which marks each hit with an effect.
 		for (int i = 0; i < 15; i++)
 		{
 			Resources.RegisterPrefab("DEChar" + i, prefab =>
@@ -132,8 +138,125 @@ public static partial class Prefabs
 				DMonsterMng monster = prefab.AddComponent<DMonsterMng>();
 				monster.nSprite = prefab.AddComponent<DNGUI_Color>();
 				monster.MyAni = prefab.AddComponent<Animation>();
+				prefab.AddComponent<DAnimationCtrlEvent>();
+				GameObject body = Child(prefab, "HitBody", typeof(DEnermyHit));
+				body.AddComponent<SphereCollider>().radius = 100f;
+				body.GetComponent<DEnermyHit>().MonsterMng = monster;
+				body.GetComponent<DEnermyHit>().HitEffect = Effect("DHitEffect");
 			});
 		}
+		Resources.RegisterPrefab("DHitEffect", Banner);
+		// A block's missile, which flies to the monster and hits it.
+		Resources.RegisterPrefab("DPangMissile", prefab =>
+		{
+			prefab.tag = "Missile";
+			prefab.AddComponent<SphereCollider>().radius = 10f;
+			prefab.AddComponent<Rigidbody>().useGravity = false;
+		});
+
+		RegisterResultPrefabs();
+	}
+
+	// The round's result: the popup whose clip (Scenes.Adventure) fills in the score, the time and the kills, the button back,
+	// the treasure boxes that open into the popup's six slots, the missions just completed, and the popup that shows the
+	// player passing a friend in the ranking.
+	static void RegisterResultPrefabs()
+	{
+		Resources.RegisterPrefab("JResultPopup", prefab =>
+		{
+			prefab.AddComponent<Animation>();
+			prefab.AddComponent<AnimationCtrlEvent>();
+			foreach (string offset in new[] { "1_TotalScore_Offset", "PlayTimeNum_Offset", "KillCountNum_Offset", "11_OkBtn", "ItemGetOffset_Panel" })
+				Child(prefab, offset);
+			DGetItemPreviewPrefab slots = prefab.AddComponent<DGetItemPreviewPrefab>();
+			slots.ParentObj = new GameObject[6];
+			for (int i = 0; i < 6; i++)
+				slots.ParentObj[i] = Child(prefab, "ItemList" + i);
+		});
+		Resources.RegisterPrefab("DTotalLabel_Offset", prefab => Label(prefab, "TotalScoreNum", typeof(DTotalScoreNumLabel)));
+		Resources.RegisterPrefab("DPlayTimeNum_Offset", prefab =>
+		{
+			UILabel time = Label(prefab, "PlayTimeNum", typeof(DPlayTimeNumLabel));
+			time.GetComponent<DPlayTimeNumLabel>().pLabel = time;
+		});
+		Resources.RegisterPrefab("DKillCountNum_Offset", prefab =>
+		{
+			UILabel kills = Label(prefab, "KillCountNum", typeof(DKillCountNumLabel));
+			kills.GetComponent<DKillCountNumLabel>().pLabel = kills;
+		});
+		Resources.RegisterPrefab("Button", prefab => { prefab.AddComponent<DOKBtn>(); prefab.AddComponent<BoxCollider>(); });
+
+		// The box being opened (its third child holds the reward shown), a reward of coins (name, amount, icon) and the
+		// coins in their slot (amount, icon).
+		Resources.RegisterPrefab("JItemGetPopup", prefab =>
+		{
+			prefab.AddComponent<Animation>();
+			prefab.AddComponent<DItemAnimationEvent>();
+			Sprite(prefab, "Bg");
+			Sprite(prefab, "Box");
+			Child(prefab, "ItemOffset");
+		});
+		Resources.RegisterPrefab("JItemGetMoneyPrefab", prefab =>
+		{
+			prefab.AddComponent<DGetMoneyPrefab>();
+			prefab.AddComponent<DGetItemDestroy>();
+			Label(prefab, "NameLabel");
+			Label(prefab, "MoneyLabel");
+			Sprite(prefab, "Icon");
+		});
+		Resources.RegisterPrefab("JResultMoneyPrefab", prefab =>
+		{
+			Label(prefab, "MoneyLabel");
+			Sprite(prefab, "Icon");
+		});
+
+		// A completed mission, one at a time, with the button to the next.
+		Resources.RegisterPrefab("DCenter_Offset(MissionComplete)", prefab =>
+		{
+			prefab.AddComponent<DCreateMissionComplete>();
+			Child(prefab, "MissionInfoOffset");
+			Child(prefab, "OkBtn", typeof(DMissionCompletePopUpOkBtn), typeof(BoxCollider));
+		});
+		Resources.RegisterPrefab("D_MissionInfo", prefab => Parts(prefab.AddComponent<DMissionInfo>()).Clear.enabled = false);
+
+		// The rank-up popup: its clip (Scenes.Adventure) puts the player and the friend passed on their offsets; the
+		// player's walk ends with the button back.
+		Resources.RegisterPrefab("DRankChangePopup", prefab =>
+		{
+			prefab.AddComponent<Animation>();
+			prefab.AddComponent<AnimationCtrlEvent>();
+			foreach (string offset in new[] { "PlayerPrefInfo", "2_RankMove_Offset", "4_OkBtn_Offset" })
+				Child(prefab, offset);
+		});
+		Resources.RegisterPrefab("DPlayerPref", prefab => prefab.AddComponent<DPlayerInfo>().RankSprite = RankInfo(prefab));
+		Resources.RegisterPrefab("DFriendPref", prefab => prefab.AddComponent<DFriendInfo>().RankSprite = RankInfo(prefab));
+		Resources.RegisterPrefab("DRankUpOkButton", prefab => { prefab.AddComponent<DRankUpOkBtn>(); prefab.AddComponent<BoxCollider>(); });
+		foreach (int character in Enum.GetValues(typeof(ECharNum)))
+			for (int skin = 0; skin < 10; skin++)
+				Resources.RegisterPrefab("DChar" + (character + skin), prefab => Child(prefab, "Img", typeof(CSpriteControl)));
+	}
+
+	// Each label and sprite of the script on a child named after its field.
+	static T Parts<T>(T script) where T : MonoBehaviour
+	{
+		foreach (FieldInfo field in typeof(T).GetFields())
+			if (field.FieldType == typeof(UILabel) || field.FieldType == typeof(UISprite))
+				field.SetValue(script, Child(script.gameObject, field.Name).AddComponent(field.FieldType));
+		return script;
+	}
+
+	// A player's place in the rank-up popup: the character's offset and the rank, the photo, nick and score, and the
+	// medal sprite of the top three.
+	static UISprite RankInfo(GameObject prefab)
+	{
+		GameObject rank = Child(prefab, "CharRank_Offset");
+		Child(rank, "CharOffset");
+		Label(rank, "RankLabel");
+		GameObject info = Child(prefab, "Info_Offset");
+		Child(info, "Photo", typeof(UITexture));
+		Label(info, "NickLabel");
+		Label(info, "ScoreLabel");
+		return Sprite(prefab, "RankSprite");
 	}
 
 	// DGameSoundManager with one player for each E_D_SOUND_GAME sound (turning one on plays it), and

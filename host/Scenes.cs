@@ -30,7 +30,7 @@ public static partial class Scenes
 			"1_Top", "2_ResultScene", "2_TopRight", "3_CenterLeft", "3_CenterLeft_BG", "4_Center", "4_Center_BG", "5_CenterRight",
 			"5_CenterRight_BG", "6_BottomLeft", "8_BottomRight");
 		Register("7_Adventure", () => Manager<DAdvReadySceneMng>(), 7, "BottomItemSelectPanel", "CenterWeekRankingPanel", "TopInfoPanel");
-		Register("8_DAdvScene", () => { Manager<DObjectCtrlMng>(); Manager<DAdvSceneMng>().m_sCountDownScale = new[] { Vector3.one, Vector3.one, Vector3.one, Vector3.one }; }, 8,
+		Register("8_DAdvScene", AdventureScene, 8,
 			"2_MyCharOffset", "3_EnermyCharOffset", "Center_Offset", "GameAnchor", "MapAnchor", "StateAnchor", "DragBarLayout");
 		Register("9_Room", () => Manager<HMainMenuSceneMng>(typeof(HUserBattleLobby1Scene), typeof(HUserBattleLobby2Scene),
 			typeof(HCharSelScene), typeof(HMyRoomEquipScene), typeof(HMyRoomShopScene)).cSceneList = States, 9, "3_CenterAnchor");

@@ -7,7 +7,8 @@ namespace Game.Tests
 {
 	/// <summary>
 	/// The adventure: from the lobby's adventure button through the ready screen's start to the
-	/// block puzzle's round, its bombs, and the result that the round's end sends.
+	/// block puzzle's round, its bombs, drags and monsters, and the result that the round's end
+	/// sends and shows.
 	/// </summary>
 	public class AdventureTests
 	{
@@ -42,16 +43,47 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void TimeRunningOutEndsTheRoundAndSendsItsScore()
+		public void TimeRunningOutEndsTheRoundAndTheResultShowsTheRankUpAndTheRankingWithItsScore()
 		{
+			// Someone ahead in the ranking, whom the round's score passes.
+			GameServer.Account ahead = World.Server.NewAccount();
+			ahead.FbId = ahead.Nick = "adv-ahead";
+			ahead.AddCharacter(ahead.Character = 1000);
 			StartRound("adv-result");
 			// A bomb left on the board goes off in the finale after the time-up.
 			Block(3, 3).SetObject(6);
 
 			Assert.True(Engine.RunUntil(() => GameObject.Find("JResultPopup(Clone)") != null, 3000));
 			Assert.Equal(E_D_GAMESTATE.E_D_GAMESTATE_RESULT, DObjectCtrlMng.I.eGameState);
-			Assert.True(DObjectCtrlMng.I.m_nScore >= 19 * 19 * DObjectCtrlMng.I.NormalPerScore);
-			Assert.Equal(DObjectCtrlMng.I.m_nScore, World.Server.FindByFbId("adv-result").AdventureScore);
+			int score = DObjectCtrlMng.I.m_nScore;
+			Assert.True(score >= 19 * 19 * DObjectCtrlMng.I.NormalPerScore);
+			Assert.Equal(score, World.Server.FindByFbId("adv-result").AdventureScore);
+			// The result's clip shows the score, then the button, which opens the rank-up popup: the
+			// player walks up to first place, then its button goes back to the ranking.
+			Assert.True(Engine.RunUntil(() => GameObject.Find("Button(Clone)") != null, 60));
+			Assert.Equal(score.ToString("#,###"), GameObject.Find("TotalScoreNum").GetComponent<UILabel>().text);
+			World.Click("DOKBtn");
+			Assert.True(Engine.RunUntil(() => GameObject.Find("DRankUpOkButton(Clone)") != null, 300));
+			Assert.Equal("Rank_1Sprite", GameObject.Find("PlayerInfo(Clone)").GetComponent<DPlayerInfo>().RankSprite.spriteName);
+			World.Click("DRankUpOkBtn");
+			World.Until("7_Adventure");
+			Assert.True(Engine.RunUntil(() => UnityEngine.Object.FindObjectOfType(typeof(DAR_AdventureScrollViewListItem)) != null, 300));
+			Assert.Equal(score.ToString("#,###"), ((DAR_AdventureScrollViewListItem)UnityEngine.Object.FindObjectOfType(typeof(DAR_AdventureScrollViewListItem))).Score.text);
+		}
+
+		[Fact]
+		public void AChainsMissileHitsTheMonsterAndWhenItDiesTheNextComes()
+		{
+			StartRound("adv-hit");
+			DMonsterMng first = (DMonsterMng)UnityEngine.Object.FindObjectOfType(typeof(DMonsterMng));
+			first.nHp = 10;
+
+			// The chain's third block sends a missile, which takes 10.
+			Drag(Chain());
+			Assert.True(Engine.RunUntil(() => first.nHp == 0, 60));
+			Assert.True(Engine.RunUntil(() => DAdvSceneMng.I.EventNumber == 2, 90));
+			Engine.RunFrames(2);
+			Assert.Equal(2 * 50, ((DMonsterMng)UnityEngine.Object.FindObjectOfType(typeof(DMonsterMng))).nHp);
 		}
 
 		[Fact]
@@ -110,24 +142,16 @@ namespace Game.Tests
 			return chain;
 		}
 
-		// Presses the mouse on the first block, moves it over the others a frame each, and releases it.
+		// Presses the pointer where the first block shows on the screen, moves it over the others a
+		// frame each, and releases it.
 		static void Drag(DBlockMotionMng[] chain)
 		{
-			for (int i = 0; i < chain.Length; i++)
-				PointAt(chain[i]);
-			Engine.SetPointer(new Vector3(Screen.width / 2, Screen.height / 2, 0f), false);
-			Engine.Frame();
-		}
-
-		// The stand-in's main camera is a perspective one and the drag's ray reaches only 12 units
-		// (DObjectCtrlMng passes the layer number as the distance), so the pointer stays at the
-		// screen's centre and the camera goes just before the block's collider.
-		static void PointAt(DBlockMotionMng block)
-		{
-			Vector3 p = block.transform.position;
-			float before = block.BlockCollider.radius * block.transform.localScale.x + 5f;
-			Camera.mainCamera.transform.position = new Vector3(p.x, p.y, p.z - before);
-			Engine.SetPointer(new Vector3(Screen.width / 2, Screen.height / 2, 0f), true);
+			foreach (DBlockMotionMng block in chain)
+			{
+				Engine.SetPointer(Camera.main.WorldToScreenPoint(block.transform.position), true);
+				Engine.Frame();
+			}
+			Engine.SetPointer(Camera.main.WorldToScreenPoint(chain[chain.Length - 1].transform.position), false);
 			Engine.Frame();
 		}
 
