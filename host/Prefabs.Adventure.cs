@@ -42,13 +42,22 @@ public static partial class Prefabs
 			row.NickName = Child(prefab, "NickName", typeof(UILabel)).GetComponent<UILabel>();
 			row.Score = Child(prefab, "Score", typeof(UILabel)).GetComponent<UILabel>();
 			row.FPI_PhotoSprite = Child(prefab, "FPI_PhotoSprite", typeof(UITexture)).GetComponent<UITexture>();
+			// The button that sends the row's friend a ticket, its two backgrounds (the second, with the timer, while it cools down).
+			GameObject ticket = Child(Child(prefab, "BtnGroup"), "DAR_TicketBtn", typeof(DAR_TicketBtn), typeof(BoxCollider));
+			DAR_TicketBtn button = ticket.GetComponent<DAR_TicketBtn>();
+			button.BtnCollider = ticket.GetComponent<BoxCollider>();
+			button.BackgroundSprite1 = Sprite(ticket, "Background1");
+			button.BackgroundSprite2 = Sprite(ticket, "Background2");
+			button.TicketTimerLabel = Label(ticket, "TicketTimerLabel");
+			button.BackgroundSprite2.enabled = button.TicketTimerLabel.enabled = false;
 		});
 
-		// The player's level, which the round's final score adds as a percentage.
+		// The player's level, which the round's final score adds as a percentage, and the way back to the lobby.
 		Resources.RegisterPrefab("DTopInfoOffset", prefab =>
 		{
 			GameObject level = Child(prefab, "LevelLabel", typeof(UILabel), typeof(DTopRankLevelLabel));
 			level.GetComponent<DTopRankLevelLabel>().pLabel = level.GetComponent<UILabel>();
+			Child(prefab, "DExitBtn", typeof(DExitBtn), typeof(BoxCollider));
 		});
 
 		// The puzzle's top bar, with the scene's sound players and round timer.

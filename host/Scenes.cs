@@ -76,7 +76,7 @@ public static partial class Scenes
 	}
 
 	/// <summary>
-	/// Clicks the first live object that carries the named script, waiting up to 300 frames for one
+	/// Clicks the first live object that carries the named script and has no collider turned off, waiting up to 300 frames for one
 	/// and then a frame more, so that its Start has run, as it has before anything can be touched.
 	/// </summary>
 	public static bool Click(string script)
@@ -85,14 +85,15 @@ public static partial class Scenes
 		if (!Engine.RunUntil(() => (target = Find(script)) != null, 300))
 			return false;
 		Engine.Frame();
-		Engine.Click(target);
+		// Its Start may have turned its collider off: the click goes to the next one that can take it.
+		Engine.Click(Find(script) ?? target);
 		return true;
 	}
 
 	static GameObject Find(string script)
 	{
 		foreach (MonoBehaviour behaviour in (MonoBehaviour[])UnityEngine.Object.FindObjectsOfType(typeof(MonoBehaviour)))
-			if (behaviour.GetType().Name == script && behaviour.gameObject.active)
+			if (behaviour.GetType().Name == script && behaviour.gameObject.active && (behaviour.collider == null || behaviour.collider.enabled))
 				return behaviour.gameObject;
 		return null;
 	}
