@@ -31,7 +31,7 @@ public static partial class Scenes
 			"1_Top", "2_ResultScene", "2_TopRight", "3_CenterLeft", "3_CenterLeft_BG", "4_Center", "4_Center_BG", "5_CenterRight",
 			"5_CenterRight_BG", "6_BottomLeft", "8_BottomRight");
 		Register("7_Adventure", () => Manager<DAdvReadySceneMng>(), 7, "BottomItemSelectPanel", "CenterWeekRankingPanel", "TopInfoPanel");
-		Register("8_DAdvScene", () => { Manager<DObjectCtrlMng>(); Manager<DAdvSceneMng>().m_sCountDownScale = new[] { Vector3.one, Vector3.one, Vector3.one, Vector3.one }; }, 8,
+		Register("8_DAdvScene", AdventureScene, 8,
 			"2_MyCharOffset", "3_EnermyCharOffset", "Center_Offset", "GameAnchor", "MapAnchor", "StateAnchor", "DragBarLayout");
 		Register("9_Room", () => Manager<HMainMenuSceneMng>(typeof(HUserBattleLobby1Scene), typeof(HUserBattleLobby2Scene),
 			typeof(HCharSelScene), typeof(HMyRoomEquipScene), typeof(HMyRoomShopScene)).cSceneList = States, 9, "3_CenterAnchor");
@@ -79,7 +79,7 @@ public static partial class Scenes
 	}
 
 	/// <summary>
-	/// Clicks the first live object that carries the named script, waiting up to 300 frames for one
+	/// Clicks the first live object that carries the named script and has no collider turned off, waiting up to 300 frames for one
 	/// and then a frame more, so that its Start has run, as it has before anything can be touched.
 	/// </summary>
 	public static bool Click(string script)
@@ -88,14 +88,15 @@ public static partial class Scenes
 		if (!Engine.RunUntil(() => (target = Find(script)) != null, 300))
 			return false;
 		Engine.Frame();
-		Engine.Click(target);
+		// Its Start may have turned its collider off: the click goes to the next one that can take it.
+		Engine.Click(Find(script) ?? target);
 		return true;
 	}
 
 	static GameObject Find(string script)
 	{
 		foreach (MonoBehaviour behaviour in (MonoBehaviour[])UnityEngine.Object.FindObjectsOfType(typeof(MonoBehaviour)))
-			if (behaviour.GetType().Name == script && behaviour.gameObject.active)
+			if (behaviour.GetType().Name == script && behaviour.gameObject.active && (behaviour.collider == null || behaviour.collider.enabled))
 				return behaviour.gameObject;
 		return null;
 	}
