@@ -238,9 +238,11 @@ namespace UnityEngine
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.m_GameObject = go;
 			go.m_Components.Add(c);
-			// As Unity's serializer does, a public field of a [Serializable] class starts as a new instance.
+			// As Unity's serializer does, a public field of a [Serializable] class starts as a new instance, a string as "".
 			foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public))
-				if (f.GetValue(c) == null && !f.FieldType.IsAbstract && f.FieldType.IsDefined(typeof(SerializableAttribute), false)
+				if (f.GetValue(c) == null && f.FieldType == typeof(string))
+					f.SetValue(c, string.Empty);
+				else if (f.GetValue(c) == null && !f.FieldType.IsAbstract && f.FieldType.IsDefined(typeof(SerializableAttribute), false)
 					&& !typeof(Object).IsAssignableFrom(f.FieldType) && f.FieldType.GetConstructor(Type.EmptyTypes) != null)
 					f.SetValue(c, Activator.CreateInstance(f.FieldType));
 			MonoBehaviour mb = c as MonoBehaviour;
@@ -655,7 +657,9 @@ namespace UnityEngine
 				s_PendingDestroy.RemoveAt(0);
 				DestroyNow(obj);
 			}
-			while (s_PendingLoads.Count > 0)
+			// One scene load a frame, as Unity finishes queued async loads one after another: the
+			// scene loaded first runs a frame before the next replaces it.
+			if (s_PendingLoads.Count > 0)
 			{
 				KeyValuePair<string, AsyncOperation> load = s_PendingLoads[0];
 				s_PendingLoads.RemoveAt(0);

@@ -121,9 +121,7 @@ namespace Game.Tests
 			Mng.I.MeUserInfo.cRoomInfo = new UserRoomInfo();
 			Application.LoadLevel("3_Lobby");
 			World.Until("3_Lobby");
-			GameObject custom = new GameObject("HMM_CustomBtn");
-			custom.AddComponent<HMM_CustomBtn>();
-			Engine.Click(custom);
+			World.Click("HMM_CustomBtn");
 			World.Until("9_Room");
 			Engine.Frame();
 		}
