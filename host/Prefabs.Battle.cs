@@ -150,6 +150,7 @@ public static partial class Prefabs
 		{
 			prefab.AddComponent<PhotonView>();
 			prefab.AddComponent<JSetPhotonView>();
+			prefab.AddComponent<JMngDestroy>().LiveSceneLevel = new[] { 5 };
 		}
 		prefab.AddComponent(ai ? typeof(ItemAIManager) : typeof(ItemCharManager));
 		CSpriteControl sprite = Child(prefab, "Img", typeof(MeshRenderer), typeof(CSpriteControl)).GetComponent<CSpriteControl>();

@@ -2,6 +2,7 @@
 // and their scripts, found by the names the scripts look up) is registered here. Prefabs not
 // registered stay the engine's blank placeholders.
 using System;
+using System.Reflection;
 using UnityEngine;
 
 public static partial class Prefabs
@@ -60,6 +61,14 @@ public static partial class Prefabs
 		foreach (Type script in more)
 			child.AddComponent(script);
 		return child.GetComponent<UISprite>();
+	}
+
+	/// <summary>Each label or sprite field of the script that is still empty gets a child named after the field.</summary>
+	public static void Widgets(MonoBehaviour script)
+	{
+		foreach (FieldInfo field in script.GetType().GetFields())
+			if (field.GetValue(script) == null && (field.FieldType == typeof(UILabel) || field.FieldType == typeof(UISprite)))
+				field.SetValue(script, field.FieldType == typeof(UILabel) ? (object)Label(script.gameObject, field.Name) : Sprite(script.gameObject, field.Name));
 	}
 
 	/// <summary>A child of the prefab carrying the given scripts.</summary>

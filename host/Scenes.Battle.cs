@@ -65,9 +65,13 @@ public static partial class Scenes
 			spawn.SpawnPos[i] = new SpawnPos { StartX = from[i], EndX = from[i] + 30f, StartY = MapHeight - GroundTo - (i < 2 ? LeftRise : 0) - 40 };
 		spawnPos.active = true;
 
+		// The turns, whose winning team the result's title reads: kept into 6_Result.
+		GameObject turns = new GameObject("TurnManager");
+		turns.AddComponent<TurnManager>();
+		turns.AddComponent<JMngDestroy>().LiveSceneLevel = new[] { 5, 6 };
 		GameObject director = new GameObject("Director");
 		foreach (System.Type type in new[] { typeof(FindMyObject), typeof(CUnitMapCollision), typeof(CMapCollisionData), typeof(CMapBoomPos),
-			typeof(MapLineColor), typeof(CAIPlayerManager), typeof(JGameTimer), typeof(JWindMng), typeof(TurnManager), typeof(CJAIMng),
+			typeof(MapLineColor), typeof(CAIPlayerManager), typeof(JGameTimer), typeof(JWindMng), typeof(CJAIMng),
 			typeof(ItemManager), typeof(MatchMakingManager) })
 			director.AddComponent(type);
 		// The wind's force a step, in proportion to the engine's gravity.

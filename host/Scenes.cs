@@ -108,12 +108,15 @@ public static partial class Scenes
 
 	/// <summary>
 	/// The game room: the menu with its screens, and the player's networked object (its RPCs), kept
-	/// through the loading, battle and result scenes.
+	/// through the loading, battle and result scenes and back in the room, so it is made once a room.
 	/// </summary>
 	static void GameRoom(params Type[] states)
 	{
-		new GameObject("3_JPhotonViewMng").AddComponent<JMngDestroy>().LiveSceneLevel = new[] { 4, 5, 6, 10 };
-		new GameObject("JCreatePhotonView").AddComponent<JCreatePhotonView>();
+		if (GameObject.Find("3_JPhotonViewMng") == null)
+		{
+			new GameObject("3_JPhotonViewMng").AddComponent<JMngDestroy>().LiveSceneLevel = new[] { 4, 5, 6, 10 };
+			new GameObject("JCreatePhotonView").AddComponent<JCreatePhotonView>();
+		}
 		Manager<HMainMenuSceneMng>(states).cSceneList = States;
 	}
 
