@@ -58,7 +58,9 @@ public class CMapBoomPos : MonoBehaviour {
 	public void	SetMapBoomPos(string MissileName, Vector3 BoomPos,
 						int BoomPosX, int BoomPosY)
 	{
-		// Clears the slot before filling it; BoomPosX and BoomPosY are simply overwritten below.
+		// The array starts with no entries, so the slot gets one; it is cleared before filling it,
+		// and BoomPosX and BoomPosY are simply overwritten below.
+		CBoomData[BoomDatCnt] = new BoomData();
 		CBoomData[BoomDatCnt].MissileName = string.Empty;
 		CBoomData[BoomDatCnt].BoomPos = Vector3.zero;
 		CBoomData[BoomDatCnt].BoomCheck = false;
