@@ -7,6 +7,9 @@
 //   pointer:X,Y,down|up  move the mouse pointer to screen pixels X,Y (from the bottom left), hold or release its button, run a frame
 //   drag:X1,Y1,X2,Y2[,N]  press at X1,Y1, move to X2,Y2 over N frames (default 10), release, run a frame
 //   key:NAME      press and release the key NAME (Escape) and run a frame
+//   show:TEXT     print the shown objects whose path (labels with their text, sprites with their name) holds TEXT
+//   room:NAME,MAX,IN[,started]  join:NAME  seat:NAME,N  ready:NAME  turn:NAME[,ANGLE,POWER]
+//                 another player's client acts (OtherPlayers.cs)
 // With no steps it signs in and runs until 3_Lobby.
 using System;
 using UnityEngine;
@@ -75,6 +78,29 @@ public static class Program
 				case "key":
 					Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), value));
 					Engine.RunFrames(1);
+					break;
+				case "show":
+					foreach (GameObject shown in UnityEngine.Object.FindObjectsOfType(typeof(GameObject)))
+					{
+						UIWidget widget = shown.GetComponent<UIWidget>();
+						string line = shown.name;
+						for (Transform up = shown.transform.parent; up != null && line.Length < 60; up = up.parent)
+							line = up.name + "/" + line;
+						line += widget is UILabel ? " = " + ((UILabel)widget).text : widget is UISprite ? " [" + ((UISprite)widget).spriteName + "]" : "";
+						if (shown.active && (widget == null || widget.enabled) && line.Contains(value))
+							Console.WriteLine("  " + line);
+					}
+					break;
+				case "room":
+				case "join":
+				case "seat":
+				case "ready":
+				case "turn":
+					if (!OtherPlayers.Step(verb, value))
+					{
+						Console.WriteLine("host: " + step + " can't be done; now in " + Application.loadedLevelName);
+						return 1;
+					}
 					break;
 				default:
 					Console.WriteLine("host: unknown step " + step);

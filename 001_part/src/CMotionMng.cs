@@ -87,6 +87,10 @@ public class CMotionMng : MonoBehaviour
 		eWho = UInfo.eWho;
 		if (eWho == E_WHO.E_ME && FindMyObject.I.MeObject != transform.parent.gameObject)
 			eWho = E_WHO.E_OTHER;
+		// Another player's character goes by its player's name, as on its own client: the RPCs that
+		// its client sends find it by the sender's name.
+		if (eWho == E_WHO.E_OTHER && UInfo.PlayerPhoton != null)
+			transform.parent.name = UInfo.PlayerPhoton.ToString();
 		GameMode = UInfo.cRoomInfo.eTurnTime;
 		Ability_Attack = UInfo.nAbilityAttack;
 		Ability_Defence = UInfo.nAbilityDefence;

@@ -44,6 +44,13 @@ public class NetworkingPeer
 		incoming.Add(answer);
 	}
 
+	/// <summary>The RPC as the other player's client gets it, on the next frame (see PhotonNetwork.OtherClientRPC).</summary>
+	internal void SendToOtherClient(PhotonPlayer target, string methodName, object[] parameters)
+	{
+		if (PhotonNetwork.OtherClientRPC != null)
+			Enqueue(delegate { PhotonNetwork.OtherClientRPC(target, methodName, parameters); });
+	}
+
 	internal void DispatchIncomingCommands()
 	{
 		List<Action> answers = incoming;

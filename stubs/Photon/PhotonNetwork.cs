@@ -1,4 +1,7 @@
 // Stand-in for Photon PUN's PhotonNetwork: one client against the in-process room service of NetworkingPeer. Callbacks arrive on the next frame by SendMessage to every object, as PUN sends them.
+// The other players' clients are not in this process: the room service holds their players, and what those clients send is
+// given to it by whoever plays them (the host's steps, tests) through the members marked "Not in PUN".
+using System;
 using System.Collections;
 using UnityEngine;
 
@@ -12,17 +15,35 @@ public static class PhotonNetwork
 	public static void Reset()
 	{
 		networkingPeer = new NetworkingPeer();
+		OtherClientRPC = null;
 	}
 
 	/// <summary>
-	/// Not in PUN: another client's player enters the room this client is in, with its custom properties, for tests (this process is one client).
+	/// Not in PUN: each RPC that reaches another player's client (All, Others, MasterClient or that player) is handed to this on
+	/// the next frame, with that player, for whoever plays that client.
 	/// </summary>
-	public static PhotonPlayer OtherPlayerJoins(string name, Hashtable properties)
+	public static Action<PhotonPlayer, string, object[]> OtherClientRPC;
+
+	/// <summary>
+	/// Not in PUN: another client's player enters a room (the one this client is in when none is given), with its custom properties.
+	/// </summary>
+	public static PhotonPlayer OtherPlayerJoins(string name, Hashtable properties, Room joined = null)
 	{
-		PhotonPlayer other = new PhotonPlayer(room.nextActorID++, name);
+		joined = joined ?? room;
+		PhotonPlayer other = new PhotonPlayer(joined.nextActorID++, name);
 		other.SetCustomProperties(properties);
-		room.players.Add(other);
+		joined.players.Add(other);
 		return other;
+	}
+
+	/// <summary>
+	/// Not in PUN: another client has made a room, listed in the lobby when visible; its players enter it by OtherPlayerJoins.
+	/// </summary>
+	public static Room OtherPlayerCreatesRoom(string roomName, bool isVisible, bool isOpen, int maxPlayers, Hashtable customRoomProperties)
+	{
+		Room created = new Room(roomName, isVisible, isOpen, maxPlayers, customRoomProperties);
+		networkingPeer.mGameList[roomName] = created;
+		return created;
 	}
 
 	public static bool connected
@@ -136,18 +157,24 @@ public static class PhotonNetwork
 		});
 	}
 
-	/// <summary>
-	/// Loads the prefab, gives its PhotonView (added when the prefab has none) a new view ID owned by the local player and clones it,
-	/// so the clone's scripts read the ID in their Awake.
-	/// </summary>
 	public static GameObject Instantiate(string prefabName, Vector3 position, Quaternion rotation, int group)
+	{
+		return OtherPlayerInstantiates(player, prefabName, position, rotation);
+	}
+
+	/// <summary>
+	/// Loads the prefab, gives its PhotonView (added when the prefab has none) a new view ID owned by the player and clones it,
+	/// so the clone's scripts read the ID in their Awake. Not in PUN for another player: what that player's PhotonNetwork.Instantiate
+	/// makes on this client.
+	/// </summary>
+	public static GameObject OtherPlayerInstantiates(PhotonPlayer owner, string prefabName, Vector3 position, Quaternion rotation)
 	{
 		GameObject prefab = (GameObject)Resources.Load(prefabName);
 		PhotonView prefabView = prefab.GetComponent<PhotonView>();
 		if (prefabView == null)
 			prefabView = prefab.AddComponent<PhotonView>();
-		prefabView.viewID = networkingPeer.AllocateViewID(player.ID);
-		GameObject go = (GameObject)Object.Instantiate(prefab, position, rotation);
+		prefabView.viewID = networkingPeer.AllocateViewID(owner.ID);
+		GameObject go = (GameObject)UnityEngine.Object.Instantiate(prefab, position, rotation);
 		prefabView.viewID = 0;
 		return go;
 	}
@@ -155,7 +182,7 @@ public static class PhotonNetwork
 	public static void Destroy(GameObject go)
 	{
 		networkingPeer.allocatedViewIDs.Remove(go.GetComponent<PhotonView>().viewID);
-		Object.Destroy(go);
+		UnityEngine.Object.Destroy(go);
 	}
 
 	public static void UnAllocateViewID(int viewID)

@@ -19,29 +19,45 @@ public class PhotonView : MonoBehaviour
 	}
 
 	/// <summary>
-	/// All and AllBuffered run the method here at once, MasterClient does when this client is master; Others reach no one in this one-client process.
+	/// All and AllBuffered run the method here at once, MasterClient does when this client is master; the other players' clients
+	/// that the target takes in get it through PhotonNetwork.OtherClientRPC.
 	/// </summary>
 	public void RPC(string methodName, PhotonTargets target, params object[] parameters)
 	{
 		if (target == PhotonTargets.All || target == PhotonTargets.AllBuffered || (target == PhotonTargets.MasterClient && PhotonNetwork.isMasterClient))
-			ExecuteRPC(methodName, parameters);
+			ExecuteRPC(methodName, parameters, PhotonNetwork.player);
+		foreach (PhotonPlayer other in PhotonNetwork.playerList)
+		{
+			if (other != PhotonNetwork.player && (target != PhotonTargets.MasterClient || other == PhotonNetwork.masterClient))
+				PhotonNetwork.networkingPeer.SendToOtherClient(other, methodName, parameters);
+		}
 	}
 
 	public void RPC(string methodName, PhotonPlayer targetPlayer, params object[] parameters)
 	{
 		if (targetPlayer == PhotonNetwork.player)
-			ExecuteRPC(methodName, parameters);
+			ExecuteRPC(methodName, parameters, PhotonNetwork.player);
+		else
+			PhotonNetwork.networkingPeer.SendToOtherClient(targetPlayer, methodName, parameters);
+	}
+
+	/// <summary>
+	/// Not in PUN: an RPC that another player's client sends to All or Others on its copy of this view, run here as it arrives.
+	/// </summary>
+	public void OtherPlayerRPC(PhotonPlayer sender, string methodName, params object[] parameters)
+	{
+		ExecuteRPC(methodName, parameters, sender);
 	}
 
 	/// <summary>
 	/// Calls the [RPC] methods named methodName whose parameters take the arguments, on every component of every view with this viewID;
-	/// a method that declares a last PhotonMessageInfo parameter gets one naming the local player as sender.
+	/// a method that declares a last PhotonMessageInfo parameter gets one naming the sender.
 	/// </summary>
-	void ExecuteRPC(string methodName, object[] parameters)
+	void ExecuteRPC(string methodName, object[] parameters, PhotonPlayer sender)
 	{
 		object[] withInfo = new object[parameters.Length + 1];
 		parameters.CopyTo(withInfo, 0);
-		withInfo[parameters.Length] = new PhotonMessageInfo(PhotonNetwork.player);
+		withInfo[parameters.Length] = new PhotonMessageInfo(sender);
 
 		int calls = 0;
 		foreach (PhotonView view in FindObjectsOfType(typeof(PhotonView)))

@@ -1,6 +1,7 @@
 // Stand-in for Photon PUN's Room (as locally modified for this game): the room the client is in, held by the in-process room service.
 using System.Collections;
 using GameCommon;
+using UnityEngine;
 
 public class Room : RoomInfo
 {
@@ -45,11 +46,21 @@ public class Room : RoomInfo
 	}
 
 	/// <summary>
-	/// Custom server operation PGameOperationCode.GameTurn (13). The server answers every player of the room with
-	/// PGameNetworkingMessage.OnGameTurn, sent to every object on the next frame.
+	/// Custom server operation PGameOperationCode.GameTurn (13). The server starts the turn's clock again and answers every player
+	/// of the room with PGameNetworkingMessage.OnGameTurn, sent to every object on the next frame; from then on the client's
+	/// PhotonTimer runs with that clock (PhotonHandler), its turntime counting the turn's seconds.
 	/// </summary>
 	public void GameTurn()
 	{
-		PhotonNetwork.networkingPeer.Enqueue(delegate { PhotonNetwork.networkingPeer.SendMonoMessage(PGameNetworkingMessage.OnGameTurn.ToString()); });
+		PhotonNetwork.networkingPeer.Enqueue(delegate
+		{
+			turnStart = Time.time;
+			PhotonTimer.turntime = 0f;
+			PhotonTimer.SetTurnTimeStop(false);
+			PhotonNetwork.networkingPeer.SendMonoMessage(PGameNetworkingMessage.OnGameTurn.ToString());
+		});
 	}
+
+	/// <summary>When the turn's clock started (Time.time); below 0 before the first GameTurn.</summary>
+	internal float turnStart = -1f;
 }

@@ -6,9 +6,9 @@ namespace Game.Tests
 {
 	/// <summary>
 	/// Online rooms: from the lobby's user-battle button to the room lobby (9_Room), creating and
-	/// joining a room (10_GameRoom), and the master's start that takes the room to the loading scene.
-	/// This process is one Photon client: another client's player is let in with the stand-in's
-	/// OtherPlayerJoins.
+	/// joining a room (10_GameRoom), seats and settings, the master's start, and the match with
+	/// another player up to the result and back. This process is one Photon client: the other
+	/// players' clients act through the host's OtherPlayers, as the program's steps do.
 	/// </summary>
 	public class RoomTests
 	{
@@ -28,7 +28,7 @@ namespace Game.Tests
 			CreateRoom("HULC_GMTeamBtn", "Map3(Clone)", "HULC_RmPer4Btn", "HULC_PubOpenBtn");
 			Assert.True(PhotonNetwork.isMasterClient);
 			// Another player keeps the room open while this one goes back to the list.
-			PhotonNetwork.OtherPlayerJoins("Other", new Hashtable());
+			OtherPlayers.Step("join", "Other");
 			World.Click("HMM_TopExitBtn");
 			World.Until("9_Room");
 			Engine.RunFrames(2);
@@ -56,7 +56,7 @@ namespace Game.Tests
 		{
 			ToRoomLobby("room-private");
 			CreateRoom("HULC_PubCloseBtn");
-			PhotonNetwork.OtherPlayerJoins("Other", new Hashtable());
+			OtherPlayers.Step("join", "Other");
 			World.Click("HMM_TopExitBtn");
 			World.Until("9_Room");
 			Engine.RunFrames(2);
@@ -69,41 +69,97 @@ namespace Game.Tests
 		{
 			ToRoomLobby("room-start");
 			CreateRoom();
-			PhotonPlayer other = PhotonNetwork.OtherPlayerJoins("Other", new Hashtable { { "eStartReadyBtnState", (int)E_STARTREADY.E_NOREADY } });
+			OtherPlayers.Step("join", "Other");
 			Engine.Frame();
 
 			World.Click("JRoomStartBtn");
 			Assert.False(Engine.RunUntil(() => Application.loadedLevelName == "4_Loading", 300));
 			Assert.True(PhotonNetwork.room.open);
 
-			other.SetCustomProperties(new Hashtable { { "eStartReadyBtnState", (int)E_STARTREADY.E_CLICKREADY } });
+			OtherPlayers.Step("ready", "Other");
 			World.Click("JRoomStartBtn");
 			World.Until("4_Loading");
 			Assert.False(PhotonNetwork.room.open);
 		}
 
 		[Fact]
-		public void TheMastersMatchGoesFromTheRoomThroughTheBattleToTheResultAndIsRecorded()
+		public void SeatsShowTheirPlayersAndTheSettingsPopupChangesTheMode()
+		{
+			ToRoomLobby("room-seats");
+			CreateRoom();
+			World.Click("JPlayerBtn");
+			OtherPlayers.Step("join", "Other");
+			OtherPlayers.Step("seat", "Other,2");
+			Engine.RunFrames(2);
+			JPlayerBtn seat = GameObject.Find("JPlayerBtn2").GetComponent<JPlayerBtn>();
+			Assert.Equal((0, E_TEAMCOLOR.E_BLUE), (Mng.I.MeUserInfo.GetMiniRoomPos(), Mng.I.MeUserInfo.GetTeamColor()));
+			Assert.Equal(("Other", "UWRedbandSprite"), (seat.InfoGroup.NickLabel.text, seat.BandSprite.spriteName));
+
+			// In teams, the even seats are the blue team's.
+			World.Click("HUW_SettingBtn");
+			World.Click("HULC_GMTeamBtn");
+			World.Click("HUWPS_ConfirmBtn");
+			Assert.Equal(E_OT.E_TEAMPLAY, Mng.I.MeUserInfo.cRoomInfo.GetOneTeam());
+			Assert.Equal("UWBluebandSprite", seat.BandSprite.spriteName);
+			Assert.Null(GameObject.Find("HUWPS_UserBattleRoomSettingPopup(Clone)"));
+		}
+
+		[Fact]
+		public void AnotherPlayersRoomIsJoinedButAFullOrStartedOneIsRefused()
+		{
+			ToRoomLobby("room-others");
+			// No room yet: an empty slot joins nothing.
+			World.Click("HULJ_RoomBtn");
+			OtherPlayers.Step("room", "Ann,2,2");
+			OtherPlayers.Step("room", "Bob,4,1,started");
+			OtherPlayers.Step("room", "Cid,4,1");
+			Engine.RunFrames(2);
+			Assert.DoesNotContain(Engine.LogLines, line => line.Contains("HULJ_RoomBtn.OnClick"));
+
+			for (int i = 1; i <= 2; i++)
+			{
+				Engine.Click(GameObject.Find("HULJ_RoomBtn" + i));
+				Assert.Equal(HConfigMng.I.GetMultiLanguageText(E_H_MULTILANGUAGE_KIND.E_MESSAGE, 56 + i), GameObject.Find("Line1Label").GetComponent<UILabel>().text);
+				HPrefabMng.I.DestroyMessagePopupPrefab();
+				Engine.Frame();
+			}
+			Engine.Click(GameObject.Find("HULJ_RoomBtn3"));
+			World.Until("10_GameRoom");
+			Assert.Equal(("3", 2, false), (PhotonNetwork.room.name, PhotonNetwork.room.playerCount, PhotonNetwork.isMasterClient));
+		}
+
+		[Fact]
+		public void AMatchRunsUntilOneTeamIsOutAndItsResultLeadsBackToTheRoomForAnother()
 		{
 			World.ToLobby("310901");
 			World.Click("HMM_CustomBtn");
 			World.Until("9_Room");
-			CreateRoom();
-			// The seat the master takes (JPlayerBtn).
-			Mng.I.MeUserInfo.SetMiniRoomPos(0);
-			// Alone in the room: the start waits only for the others' ready. Another client's character
-			// would come from that client's PhotonNetwork.Instantiate, which no client here makes, so
-			// the master's is the battle's only one: its team is left standing at the first turn, and
-			// the master, the MVP, has won.
+			CreateRoom("HULC_GMTeamBtn");
+			World.Click("JPlayerBtn");
+			OtherPlayers.Step("join", "Rival");
+			OtherPlayers.Step("seat", "Rival,1");
+			OtherPlayers.Step("ready", "Rival");
 			World.Click("JRoomStartBtn");
-			World.Until("4_Loading");
 			World.Until("5_Game");
+			// Rival fires on its turns; this player's turns run out.
+			while (TurnManager.I == null || TurnManager.I.WinTeam == E_TEAMCOLOR.E_MAX)
+				Assert.True(OtherPlayers.Step("turn", "Rival,45,2700"));
 			World.Until("6_Result");
 			Engine.RunFrames(300);
 
 			GameServer.Account me = World.Server.FindByFbId("310901");
-			Assert.Equal((1, 0), (me.UserBattleWin, me.UserBattleLose));
-			Assert.Equal(me.Nick, ((JMvpInfo)Object.FindObjectOfType(typeof(JMvpInfo))).NickLabel.text);
+			Assert.Equal((0, 1), (me.UserBattleWin, me.UserBattleLose));
+			Assert.NotNull(GameObject.Find("JTopLeft_Offset(Loser)(Clone)"));
+			Assert.Equal("Rival", ((JMvpInfo)Object.FindObjectOfType(typeof(JMvpInfo))).NickLabel.text);
+
+			World.Click("JResultConfirmBtn");
+			World.Until("10_GameRoom");
+			OtherPlayers.Step("ready", "Rival");
+			World.Click("JRoomStartBtn");
+			World.Until("5_Game");
+			Assert.True(Engine.RunUntil(() => TurnManager.I.GetAllTeamPlayer().Count == 2, 300));
+			Assert.Equal(2, Object.FindObjectsOfType(typeof(ServerRPCMng)).Length);
+			Assert.DoesNotContain(Engine.LogLines, line => line.StartsWith("Error"));
 		}
 
 		/// <summary>From the lobby, the main menu's user-battle button up to the room lobby.</summary>

@@ -1,0 +1,163 @@
+// Plays the other players' clients for the program's steps. The Photon stand-in runs this client
+// only, so what another player's client sends (its room, its joining, its seat and ready buttons,
+// its networked objects, its turns) is sent for it here as its scripts send it, and the RPCs that
+// reach it get what its scripts do with them.
+using System;
+using System.Collections;
+using UnityEngine;
+
+public static class OtherPlayers
+{
+	/// <summary>Runs a step of another player's; false when it can't be done.</summary>
+	public static bool Step(string verb, string value)
+	{
+		string[] args = value.Split(',');
+		PhotonNetwork.OtherClientRPC = Received;
+		PhotonPlayer player = Player(args[0]);
+		switch (verb)
+		{
+			// NAME has made a room on the create screen (HULC_ConfirmBtn: the lowest free number,
+			// map 0, one team) for MAX players, IN of them in it (NAME, NAME2, ...), in play if "started".
+			case "room":
+				int number = 1;
+				while (Array.Exists(PhotonNetwork.GetRoomList(), listed => listed.name == number.ToString()))
+					number++;
+				Room room = PhotonNetwork.OtherPlayerCreatesRoom(number.ToString(), true, args.Length < 4, int.Parse(args[1]),
+					new Hashtable { { "MapNum", 0 }, { "OneTeam", 0 }, { "TurnTime", 0 } });
+				for (int i = 0; i < int.Parse(args[2]); i++)
+				{
+					string name = i == 0 ? args[0] : args[0] + (i + 1);
+					PhotonNetwork.OtherPlayerJoins(name, Properties(name, i, i == 0), room);
+				}
+				return true;
+			// NAME joins the room that this client is in; in 10_GameRoom its JCreatePhotonView makes
+			// its networked object. It has no seat until the master or NAME gives it one.
+			case "join":
+				if (PhotonNetwork.room == null || GameObject.Find("3_JPhotonViewMng") == null)
+					return false;
+				player = PhotonNetwork.OtherPlayerJoins(value, Properties(value, -1, false));
+				PhotonNetwork.OtherPlayerInstantiates(player, "9_Room/1_Prefabs/JPhotonObj", Vector3.zero, Quaternion.identity);
+				return true;
+			// NAME clicks seat N (JPlayerBtn).
+			case "seat":
+				if (player == null)
+					return false;
+				player.SetCustomProperties(Seat(new Hashtable(), int.Parse(args[1])));
+				return true;
+			// NAME clicks its ready button (JRoomStartBtn).
+			case "ready":
+				if (player == null)
+					return false;
+				player.SetCustomProperties(new Hashtable { { "eStartReadyBtnState", (int)E_STARTREADY.E_CLICKREADY } });
+				return true;
+			case "turn":
+				return player != null && Turn(player, args);
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// Runs frames until the turn is NAME's and its time runs. With ANGLE,POWER its client fires
+	/// (CMotionAim's shot: 0 degrees is straight up, more turns it to the left) and passes the turn
+	/// once the missile has burst (NextTurn); without, it sends the time left, none, and passes the
+	/// turn when the time is over (PrintTime). Its RPCs go by its networked object.
+	/// </summary>
+	static bool Turn(PhotonPlayer player, string[] args)
+	{
+		GameObject character = null;
+		if (!Engine.RunUntil(() => TurnManager.I != null && TurnManager.I.GetUpdateTurn() && PhotonTimer.turntime < PhotonTimer.gameturnseconds
+			&& (character = TurnManager.I.GetNowTurn()) != null && character.name == player.name))
+			return false;
+		PhotonView view = null;
+		foreach (ServerRPCMng rpc in UnityEngine.Object.FindObjectsOfType(typeof(ServerRPCMng)))
+			if (rpc.photonView.viewID / 1000 == player.ID)
+				view = rpc.photonView;
+		if (view == null)
+			return false;
+		Console.WriteLine("host: " + player.name + "'s turn in phase " + TurnManager.I.PhaseCnt + "; life: "
+			+ string.Join(", ", TurnManager.I.GetAllTeamPlayer().ConvertAll(each => each.name + " " + each.GetComponentInChildren<CMotionMng>().cCharRoot.nLife)));
+		if (args.Length < 3)
+		{
+			if (!Engine.RunUntil(() => PhotonTimer.turntime > PhotonTimer.gameturnseconds))
+				return false;
+			view.OtherPlayerRPC(player, "SetTurnTime", 0f);
+		}
+		else
+		{
+			float angle = Number(args[1]);
+			CMotionMng motion = character.GetComponentInChildren<CMotionMng>();
+			string missile = player.name + "_Missile" + motion.MissileCnt;
+			view.OtherPlayerRPC(player, "CreateMissile", character.transform.position, Number(args[2]), angle, angle > 0f, false, false, 0,
+				motion.MissileCnt++, false, motion.Ability_Attack);
+			// Its missile bursts on its client where the copy here stops: the burst's place goes to
+			// the others (CMissileBoom), and its explosion ends its turn (NextTurn).
+			CMissileMng shell = null;
+			if (!Engine.RunUntil(() => GameObject.Find(missile) != null && (shell = GameObject.Find(missile).GetComponent<CMissileMng>()).pnCheckStates != null
+				&& shell.pnCheckStates[2] == 1))
+				return false;
+			shell.SetCircle(shell.cCollData.GetHoleData(shell.BoomShape), shell.transform.position);
+			view.OtherPlayerRPC(player, "MapBoomPos", missile, shell.transform.position, shell.nBoomPosX, shell.nBoomPosY);
+			if (!Engine.RunUntil(() => GameObject.Find(missile) == null && Array.TrueForAll((NextTurn[])UnityEngine.Object.FindObjectsOfType(typeof(NextTurn)), next => next.ShotGame != character)))
+				return false;
+		}
+		view.OtherPlayerRPC(player, "ChangeDealyTurn");
+		return true;
+	}
+
+	/// <summary>What the player's client does with the RPCs that reach it (ServerRPCMng, MatchMakingManager).</summary>
+	static void Received(PhotonPlayer player, string method, object[] args)
+	{
+		switch (method)
+		{
+			// The seat that the master moves it to.
+			case "SetMiniRoomPos":
+				player.SetCustomProperties(Seat(new Hashtable(), (int)args[0]));
+				break;
+			// The match begins (its client is not the master): not ready, not loaded, no spawn area.
+			case "ChangeScene":
+				if ((int)args[0] == 3)
+					player.SetCustomProperties(new Hashtable { { "eStartReadyBtnState", (int)E_STARTREADY.E_NOREADY }, { "nGameLoading", 0 },
+						{ "nGameStartLoading", 0 }, { "nSpawnIndex", -1 } });
+				break;
+			// Its spawn area, from the master in 5_Game: it has loaded, and makes its character there.
+			case "SetSpawnArea":
+				SpawnPos area = GameObject.Find("SpawnUnitPos").GetComponent<SpawnUnitPos>().SpawnPos[(int)args[0]];
+				player.SetCustomProperties(new Hashtable { { "nSpawnIndex", args[0] }, { "nGameLoading", 1 } });
+				PhotonNetwork.OtherPlayerInstantiates(player, "5_Game/1_Prefabs/Chars/Char_" + player.customProperties["nCharNum"],
+					new Vector3(UnityEngine.Random.Range(area.StartX, area.EndX), area.StartY, -1f), Quaternion.identity);
+				break;
+		}
+	}
+
+	/// <summary>
+	/// The properties that the player's client sets (Mng.SetMePlayerInfoInHashTable): the keys and
+	/// account values of this client's, with the player's name, seat, team, master and ready state.
+	/// </summary>
+	static Hashtable Properties(string name, int seat, bool master)
+	{
+		Hashtable properties = new Hashtable(PhotonNetwork.player.customProperties);
+		properties["sNickName"] = name;
+		properties["nMaster"] = master ? 1 : 0;
+		properties["eStartReadyBtnState"] = (int)(master ? E_STARTREADY.E_NOSTART : E_STARTREADY.E_NOREADY);
+		properties["nGameLoading"] = 0;
+		return Seat(properties, seat);
+	}
+
+	/// <summary>A seat and its team, even seats blue, as JPlayerBtn and SetMiniRoomPos set them.</summary>
+	static Hashtable Seat(Hashtable properties, int seat)
+	{
+		properties["MiniRoomPos"] = seat;
+		properties["eTeamColor"] = (int)(seat % 2 == 0 ? E_TEAMCOLOR.E_BLUE : E_TEAMCOLOR.E_RED);
+		return properties;
+	}
+
+	static PhotonPlayer Player(string name)
+	{
+		return Array.Find(PhotonNetwork.playerList, p => p.name == name);
+	}
+
+	static float Number(string text)
+	{
+		return float.Parse(text, System.Globalization.CultureInfo.InvariantCulture);
+	}
+}
