@@ -4,10 +4,14 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	// A perspective camera looking down its local +z, over a Screen.width x Screen.height screen.
+	// A camera looking down its local +z, over a Screen.width x Screen.height screen: perspective, or orthographic with
+	// orthographicSize world units from the screen's centre to its top.
 	public class Camera : Behaviour
 	{
 		public float fieldOfView = 60f;
+		public bool orthographic;
+		public float orthographicSize = 5f;
+		public float nearClipPlane = 0.3f;
 
 		public float fov
 		{
@@ -39,6 +43,8 @@ namespace UnityEngine
 		public Vector3 WorldToViewportPoint(Vector3 position)
 		{
 			Vector3 local = Quaternion.Inverse(transform.rotation) * (position - transform.position);
+			if (orthographic)
+				return new Vector3(0.5f + local.x / (orthographicSize * Aspect) * 0.5f, 0.5f + local.y / orthographicSize * 0.5f, local.z);
 			if (local.z == 0f)
 				return new Vector3(0.5f, 0.5f, 0f);
 			float t = TanHalfFov;
@@ -66,11 +72,17 @@ namespace UnityEngine
 		// z is the distance along the camera's forward axis.
 		public Vector3 ScreenToWorldPoint(Vector3 position)
 		{
+			if (orthographic)
+				return transform.position + transform.rotation * new Vector3((position.x / Screen.width * 2f - 1f) * orthographicSize * Aspect,
+					(position.y / Screen.height * 2f - 1f) * orthographicSize, position.z);
 			return transform.position + ScreenDirection(position) * position.z;
 		}
 
+		// An orthographic camera's ray starts on its near plane.
 		public Ray ScreenPointToRay(Vector3 position)
 		{
+			if (orthographic)
+				return new Ray(ScreenToWorldPoint(new Vector3(position.x, position.y, nearClipPlane)), transform.rotation * new Vector3(0f, 0f, 1f));
 			return new Ray(transform.position, ScreenDirection(position));
 		}
 	}

@@ -39,7 +39,7 @@ namespace UnityEngine
 
 		// ---- the host's and tests' API ----
 
-		// Destroys every object (kept ones too), clears PlayerPrefs, time, pending work, the pointer and the log; scene registrations stay.
+		// Destroys every object (kept ones too), clears PlayerPrefs, time, gravity, pending work, the pointer and the log; scene registrations stay.
 		public static void Reset()
 		{
 			foreach (GameObject go in new List<GameObject>(s_Objects))
@@ -57,10 +57,11 @@ namespace UnityEngine
 			Resources.Clear();
 			Time.Reset();
 			Random.Reset();
+			Physics.gravity = new Vector3(0f, -9.81f, 0f);
 			Application.s_LoadedLevelName = "";
 			Application.s_LoadedLevel = -1;
 			QuitRequested = false;
-			Input.s_MousePosition = new Vector3(0f, 0f, 0f);
+			Input.s_MousePosition = Input.s_LastMousePosition = new Vector3(0f, 0f, 0f);
 			Input.s_MousePressed = Input.s_MouseWasPressed = false;
 			Input.s_KeyUp = KeyCode.None;
 			lock (LogLines)
@@ -92,6 +93,7 @@ namespace UnityEngine
 			RunEndOfFrame();
 			s_InFrame = false;
 			Input.s_MouseWasPressed = Input.s_MousePressed;
+			Input.s_LastMousePosition = Input.s_MousePosition;
 			Input.s_KeyUp = KeyCode.None;
 			Time.s_Time += Time.deltaTime;
 			Time.s_FrameCount++;
@@ -118,7 +120,7 @@ namespace UnityEngine
 		}
 
 		// Moves the mouse pointer to a screen position (pixels from the bottom left) and holds or releases its left button;
-		// the frames that follow read it from Input, a press or release counting in the first frame after it.
+		// the frames that follow read it from Input, as the mouse and as a touch, a press or release counting in the first frame after it.
 		public static void SetPointer(Vector3 screenPosition, bool pressed)
 		{
 			Input.s_MousePosition = screenPosition;

@@ -231,6 +231,14 @@ namespace UnityEngine
 
 	public struct Touch
 	{
+		internal Touch(Vector2 position, Vector2 deltaPosition, TouchPhase phase)
+		{
+			fingerId = 0;
+			this.position = position;
+			this.deltaPosition = deltaPosition;
+			this.phase = phase;
+		}
+
 		public int fingerId { get; }
 		public Vector2 position { get; }
 		public Vector2 deltaPosition { get; }
