@@ -70,14 +70,39 @@ public static partial class Prefabs
 		});
 		foreach (string missile in new[] { "Missile1", "Missile2", "Missile_Power", "Missile_Scale", "Missile_Ice", "Missile_Posion" })
 			Resources.RegisterPrefab(missile, Missile);
+		// Sudden death's meteor: it flies and bursts, and its explosion passes no turn.
+		Resources.RegisterPrefab("Missile_Meteor", prefab =>
+		{
+			prefab.AddComponent<Rigidbody>();
+			prefab.AddComponent<SphereCollider>();
+			CMeteorMissileMng mng = prefab.AddComponent<CMeteorMissileMng>();
+			mng.pcStates[0] = prefab.AddComponent<CMeteorMissileWing>();
+			mng.pcStates[1] = prefab.AddComponent<CMeteorMissileBoom>();
+			mng.fDamage = 800;
+			mng.ExplosionGame = Resources.Load("5_Game/1_Prefabs/Explosion/Explosion_Meteor") as GameObject;
+		});
+		Resources.RegisterPrefab("Explosion_Meteor", prefab => { prefab.AddComponent<Animation>(); prefab.AddComponent<DAutoDestroy>(); });
 
 		// The battle screen's panels that the turn and hit rules use: the turn time, the move
 		// gauge, the special button.
 		Resources.RegisterPrefab("TopCenterIn_Offset_GameScene(Time_Turn_Zoom)", prefab => Child(prefab, "TimeNumber", typeof(UILabel), typeof(PrintTime)));
 		Resources.RegisterPrefab("LeftBottom_Offset_GameScene(MoveLR)", prefab => Child(prefab, "MoveGauge", typeof(UIFilledSprite), typeof(StateGauge)));
 		Resources.RegisterPrefab("CenterBottom_Offset_GameScene(Item)", prefab => Child(prefab, "Special2Btn", typeof(Special2Btn), typeof(BoxCollider)));
-		// The banners whose clips send events.
+		// The banners whose clips send events; the hurry-up banner starts sudden death, whose
+		// meteors fall while its apply banner's clip plays (DAutoDestroy).
 		Resources.RegisterPrefab("Center_Offset_GameScene(Start)", prefab => { prefab.AddComponent<Animation>(); prefab.AddComponent<AnimationCtrlEvent>(); });
+		Resources.RegisterPrefab("Center_Offset_GameScene(SuddenDeath)", prefab =>
+		{
+			prefab.AddComponent<Animation>();
+			prefab.AddComponent<AnimationCtrlEvent>();
+			prefab.AddComponent<SuddenDeathActive>();
+		});
+		Resources.RegisterPrefab("Center_Offset_GameScene(SuddenApply)", prefab =>
+		{
+			prefab.AddComponent<Animation>();
+			prefab.AddComponent<DAutoDestroy>();
+			prefab.AddComponent<SuddenDeathApply>();
+		});
 		Resources.RegisterPrefab("Center_Offset_GameScene(Char)", prefab => Child(prefab, "Char", typeof(UISprite)));
 
 		// The result screen's panels and labels.

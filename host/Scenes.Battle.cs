@@ -68,7 +68,7 @@ public static partial class Scenes
 		GameObject director = new GameObject("Director");
 		foreach (System.Type type in new[] { typeof(FindMyObject), typeof(CUnitMapCollision), typeof(CMapCollisionData), typeof(CMapBoomPos),
 			typeof(MapLineColor), typeof(CAIPlayerManager), typeof(JGameTimer), typeof(JWindMng), typeof(TurnManager), typeof(CJAIMng),
-			typeof(ItemManager), typeof(MatchMakingManager) })
+			typeof(ItemManager), typeof(MatchMakingManager), typeof(SuddenDeathMng) })
 			director.AddComponent(type);
 		// The wind's force a step, in proportion to the engine's gravity.
 		director.GetComponent<JWindMng>().StepWind = 0.16f;
@@ -78,6 +78,22 @@ public static partial class Scenes
 		ItemManager items = director.GetComponent<ItemManager>();
 		for (int i = 0; i < items.cItemActive.Length; i++)
 			items.cItemActive[i] = new Item { ItemName = (ItemEnum)i };
+
+		// Sudden death's meteors start above the map, one over each eighth of it; each launcher
+		// waits disabled until sudden death enables it.
+		GameObject meteors = new GameObject("MeteorPos");
+		meteors.active = false;
+		for (int i = 0; i < 8; i++)
+		{
+			GameObject launcher = new GameObject("MeteorPos" + i);
+			launcher.transform.parent = meteors.transform;
+			CMeteorMissileCreate create = launcher.AddComponent<CMeteorMissileCreate>();
+			create.StartPos = new Vector3(MapWidth / 8 * i, 300f, -1f);
+			create.EndPos = new Vector3(MapWidth / 8 * (i + 1), 400f, -1f);
+			create.MaxPower = create.MinPower = 0f;
+			create.enabled = false;
+		}
+		meteors.active = true;
 
 		GameObject main = GameObject.Find("Main Camera");
 		Camera cam = main.GetComponent<Camera>();
@@ -92,8 +108,11 @@ public static partial class Scenes
 		sound.AddComponent<GameSoundManager>();
 		new GameObject("SoundBGM");
 
-		// The "Start" banner that GameStart shows ends its clip by starting the first phase.
+		// The "Start" banner that GameStart shows ends its clip by starting the first phase; the
+		// hurry-up banner stays until the game is over, its clip starting a round of meteors each
+		// time round.
 		manager.StartCoroutine(BannerEvents("Center_Offset_GameScene(Start)(Clone)", 1.5f, "StartPhase"));
+		manager.StartCoroutine(BannerEvents("Center_Offset_GameScene(SuddenDeath)(Clone)", 5f, "SuddenPhase", true));
 	}
 
 	/// <summary>The result: the manager, and the object that plays the result clip.</summary>
@@ -153,17 +172,23 @@ public static partial class Scenes
 		}
 	}
 
-	/// <summary>Each time a banner of that name appears, its clip's event comes after its length.</summary>
-	static IEnumerator BannerEvents(string banner, float length, string method)
+	/// <summary>
+	/// Each time a banner of that name appears, its clip's event comes after its length; a looping
+	/// clip's comes again each time round while the banner stays.
+	/// </summary>
+	static IEnumerator BannerEvents(string banner, float length, string method, bool loop = false)
 	{
 		while (true)
 		{
 			GameObject shown = null;
 			while ((shown = GameObject.Find(banner)) == null)
 				yield return null;
-			yield return new WaitForSeconds(length);
-			if (shown != null)
-				shown.SendMessage(method);
+			do
+			{
+				yield return new WaitForSeconds(length);
+				if (shown != null)
+					shown.SendMessage(method);
+			} while (loop && shown != null);
 			while (shown != null && GameObject.Find(banner) == shown)
 				yield return null;
 		}

@@ -112,10 +112,12 @@ public class HPrefabMng : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Destroys the newest prefab made here that has this object name; other names do nothing.
+	/// Destroys the newest prefab made here that has this object name; other names do nothing. A
+	/// name given with the prefab's Resources sub-path ("UI/...(Clone)") is its object name after it.
 	/// </summary>
 	public void DestroyPrefab(string sName)
 	{
+		sName = sName.Substring(sName.LastIndexOf('/') + 1);
 		for (int i = PrefabList.Count - 1; i >= 0; i--)
 		{
 			if (PrefabList[i] != null && PrefabList[i].name == sName)

@@ -42,5 +42,33 @@ namespace Game.Tests
 			Assert.Equal("+" + me.Current.Exp, GameObject.Find("JBottomRight_Offset(AddExp)(Clone)").GetComponent<UILabel>().text);
 			Assert.Equal(me.Score.ToString(), GameObject.Find("TotalRankLabel").GetComponent<UILabel>().text);
 		}
+
+		[Fact]
+		public void SuddenDeathDropsMeteorsUntilTheBattleEnds()
+		{
+			ToMyTurn("610014");
+			int meteors = 0;
+
+			ServerFunction.I.GameSuddenDeath();
+
+			Assert.True(Engine.RunUntil(() =>
+			{
+				meteors += UnityEngine.Object.FindObjectsOfType(typeof(CMeteorMissileMng)).Length;
+				return Application.loadedLevelName == "6_Result";
+			}, 9000));
+			Assert.True(meteors > 0);
+		}
+
+		/// <summary>From the lobby into an AI battle, until the player's turn.</summary>
+		static CMotionMng ToMyTurn(string fbid)
+		{
+			World.ToLobby(fbid);
+			Mng.I.MeUserInfo.UserTable.Ai.character = 1100;
+			Mng.I.MeUserInfo.GameMode = E_J_GAMEMODE.E_J_GAMEMODE_BATTLE;
+			Application.LoadLevel("5_Game");
+			Assert.True(Engine.RunUntil(() => TurnManager.I != null && TurnManager.I.GetUpdateTurn() && TurnManager.I.GetNowTurn() == FindMyObject.I.MeObject, 600));
+			Engine.RunFrames(30);
+			return FindMyObject.I.MotionMng;
+		}
 	}
 }
