@@ -70,6 +70,8 @@ public static partial class Prefabs
 		});
 		foreach (string missile in new[] { "Missile1", "Missile2", "Missile_Power", "Missile_Scale", "Missile_Ice", "Missile_Posion" })
 			Resources.RegisterPrefab(missile, Missile);
+		// The aim marker: its gauge fills with the drag's power.
+		Resources.RegisterPrefab("AimMarker", prefab => Child(prefab, "AimGauge", typeof(UIFilledSprite)));
 		// Sudden death's meteor: it flies and bursts, and its explosion passes no turn.
 		Resources.RegisterPrefab("Missile_Meteor", prefab =>
 		{
@@ -83,11 +85,31 @@ public static partial class Prefabs
 		});
 		Resources.RegisterPrefab("Explosion_Meteor", prefab => { prefab.AddComponent<Animation>(); prefab.AddComponent<DAutoDestroy>(); });
 
-		// The battle screen's panels that the turn and hit rules use: the turn time, the move
-		// gauge, the special button.
+		// The battle screen's panels, laid out in screen pixels from the screen's middle: the turn
+		// time; the move buttons (left and right halves of one) with the move gauge; the jump
+		// button; the skills mounted in the three slots and the special button; the life bars of
+		// the player and the AI.
 		Resources.RegisterPrefab("TopCenterIn_Offset_GameScene(Time_Turn_Zoom)", prefab => Child(prefab, "TimeNumber", typeof(UILabel), typeof(PrintTime)));
-		Resources.RegisterPrefab("LeftBottom_Offset_GameScene(MoveLR)", prefab => Child(prefab, "MoveGauge", typeof(UIFilledSprite), typeof(StateGauge)));
-		Resources.RegisterPrefab("CenterBottom_Offset_GameScene(Item)", prefab => Child(prefab, "Special2Btn", typeof(Special2Btn), typeof(BoxCollider)));
+		Resources.RegisterPrefab("LeftBottom_Offset_GameScene(MoveLR)", prefab =>
+		{
+			UIShow show = prefab.AddComponent<UIShow>();
+			show.HideName = show.AlphaName = new string[0];
+			Button(prefab, "MoveButton", -480f, -260f, 240f, 120f, typeof(MoveButton));
+			Child(prefab, "MoveGauge", typeof(UIFilledSprite), typeof(StateGauge));
+		});
+		Resources.RegisterPrefab("RightBottom_Offset_GameScene(Jump)", prefab => Button(prefab, "JumpBtn", 540f, -260f, 120f, 120f));
+		Resources.RegisterPrefab("CenterBottom_Offset_GameScene(Item)", prefab =>
+		{
+			for (int slot = 1; slot <= 3; slot++)
+			{
+				ItemBtn item = Button(prefab, "ItemBtn" + slot, -240f + 120f * slot, -280f, 100f, 100f, typeof(ItemBtn)).GetComponent<ItemBtn>();
+				item.nSlot = slot;
+				item.ItemSprite = Sprite(item.gameObject, "ItemSprite");
+			}
+			Child(prefab, "Special2Btn", typeof(Special2Btn), typeof(BoxCollider));
+		});
+		Resources.RegisterPrefab("LeftTop_Offset_GameScene(Info)", prefab => Sprite(prefab, "HPBar", typeof(JHPSlider)).GetComponent<JHPSlider>().who = "Me");
+		Resources.RegisterPrefab("RightTop_Offset_GameScene(Info)", prefab => Sprite(prefab, "HPBar", typeof(JHPSlider)).GetComponent<JHPSlider>().who = "Other");
 		// The banners whose clips send events; the hurry-up banner starts sudden death, whose
 		// meteors fall while its apply banner's clip plays (DAutoDestroy).
 		Resources.RegisterPrefab("Center_Offset_GameScene(Start)", prefab => { prefab.AddComponent<Animation>(); prefab.AddComponent<AnimationCtrlEvent>(); });
@@ -168,7 +190,7 @@ public static partial class Prefabs
 	/// </summary>
 	static void Character(GameObject prefab, bool ai)
 	{
-		prefab.AddComponent<UserInfo>();
+		prefab.AddComponent<UserInfo>().fSpeed = 30f;
 		// The player's character is also spawned online (PhotonNetwork.Instantiate): its view ties
 		// it to its player, whose properties its info reads.
 		if (!ai)
@@ -182,10 +204,16 @@ public static partial class Prefabs
 			sprite.SpriteList.Add(new CSetSprite { Motion = loop, Time = 0.5f });
 		foreach (string once in new[] { "shot", "sp_shot", "hit", "jumpup", "jumpdown", "die" })
 			sprite.SpriteList.Add(new CSetSprite { Motion = once, Time = 0.5f, Loop = 0 });
-		Child(prefab, "AimCollision", typeof(BoxCollider));
+		// The box a touch starts the aim on: the character's size.
+		Child(prefab, "AimCollision", typeof(BoxCollider)).transform.localScale = new Vector3(40f, 40f, 10f);
 		GameObject ui = Child(prefab, "CharUI", typeof(DamageCreateUI));
-		Child(ui, "IDLabelBack");
+		// Over the head, the arrow of the turn's owner, and the player's aim circle and hint.
+		MyTurnUI turn = Child(Child(ui, "IDLabelBack"), "MyTurn", typeof(MyTurnUI)).GetComponent<MyTurnUI>();
+		turn.Arrow = Sprite(turn.gameObject, "Arrow");
+		turn.Circle = Sprite(turn.gameObject, "Circle");
+		turn.TouchText = Sprite(turn.gameObject, "TouchText");
 		ui.GetComponent<DamageCreateUI>().DamageUIText = Resources.Load("5_Game/1_Prefabs/UI/DamageUI") as GameObject;
+		ui.GetComponent<DamageCreateUI>().CriticalUISprite = Resources.Load("5_Game/1_Prefabs/UI/CriticalUI") as GameObject;
 		GameObject effect = Child(prefab, "ItemEffect", typeof(CItemStartEffect));
 		CItemStartEffect itemEffect = effect.GetComponent<CItemStartEffect>();
 		itemEffect.StateEvent = Child(effect, "StateEvent", typeof(UISlicedSprite));
@@ -204,9 +232,10 @@ public static partial class Prefabs
 			for (int i = 0; i < control.AIItem.Length; i++)
 				control.AIItem[i] = new CAIItem();
 		}
+		motion.GetComponent<CMotionMng>().AimGame = Resources.Load("5_Game/1_Prefabs/Effect/AimMarker") as GameObject;
 		motion.GetComponent<CMotionMng>().cCharRoot = new CCharRoot
 		{
-			nMaxLife = 100, nLife = 100, fRadius = 20f, fSpeed = 30f, fJump = 60f, fDistancePower = 15.8f, fPowerBasic = 0f,
+			nMaxLife = 1000, nLife = 1000, fRadius = 20f, fSpeed = 30f, fJump = 60f, fDistancePower = 100f, fPowerBasic = 0f,
 			GaugeBar = new StateGaugeBar(),
 			Missile = new MissileRoot
 			{
@@ -229,6 +258,19 @@ public static partial class Prefabs
 		mng.BoomShape = E_HOLE.E_HOLE_105;
 		mng.ExplosionGame = Resources.Load("5_Game/1_Prefabs/Explosion/Explosion1") as GameObject;
 		Child(prefab, "Img", typeof(NcBillboard));
+	}
+
+	/// <summary>
+	/// A button: a child of the panel at a place on the screen (pixels from its middle), its
+	/// collider of the width and height given, with the scripts given.
+	/// </summary>
+	static GameObject Button(GameObject prefab, string name, float x, float y, float width, float height, params Type[] scripts)
+	{
+		GameObject button = Child(prefab, name, scripts);
+		button.AddComponent<BoxCollider>();
+		button.transform.localPosition = new Vector3(x, y, 0f);
+		button.transform.localScale = new Vector3(width, height, 1f);
+		return button;
 	}
 
 	/// <summary>The map image: a band of ground (opaque), open air above it and below.</summary>

@@ -7,6 +7,11 @@
 //   pointer:X,Y,down|up  move the mouse pointer to screen pixels X,Y (from the bottom left), hold or release its button, run a frame
 //   drag:X1,Y1,X2,Y2[,N]  press at X1,Y1, move to X2,Y2 over N frames (default 10), release, run a frame
 //   key:NAME      press and release the key NAME (Escape) and run a frame
+//   press:NAME[,DX,DY],down|up  move the pointer onto the live object NAME where it shows on the screen (DX,DY pixels
+//                 off it), hold or release its button, run a frame
+//   pull:NAME,DX,DY[,N]  press on the live object NAME, move DX,DY pixels away over N frames (default 10), release
+//   show:TEXT     print what the screen shows of each live object whose name contains TEXT: a label's text, a
+//                 sprite's name and fill (or that it is hidden), else where the object is on the screen
 // With no steps it signs in and runs until 3_Lobby.
 using System;
 using UnityEngine;
@@ -62,15 +67,42 @@ public static class Program
 					break;
 				case "drag":
 					string[] path = value.Split(',');
-					int steps = path.Length > 4 ? int.Parse(path[4]) : 10;
-					Vector3 from = new Vector3(Number(path[0]), Number(path[1]), 0f), to = new Vector3(Number(path[2]), Number(path[3]), 0f);
-					for (int i = 0; i <= steps; i++)
+					Drag(new Vector3(Number(path[0]), Number(path[1]), 0f), new Vector3(Number(path[2]), Number(path[3]), 0f), path.Length > 4 ? int.Parse(path[4]) : 10);
+					break;
+				case "press":
+				case "pull":
+					string[] part = value.Split(',');
+					GameObject shown = GameObject.Find(part[0]);
+					if (shown == null)
 					{
-						Engine.SetPointer(Vector3.Lerp(from, to, (float)i / steps), true);
-						Engine.RunFrames(1);
+						Console.WriteLine("host: no live object " + part[0]);
+						return 1;
 					}
-					Engine.SetPointer(to, false);
-					Engine.RunFrames(1);
+					Vector3 at0 = OnScreen(shown);
+					if (verb == "press")
+					{
+						if (part.Length > 2)
+							at0 += new Vector3(Number(part[1]), Number(part[2]), 0f);
+						Engine.SetPointer(at0, part[part.Length - 1] == "down");
+						Engine.RunFrames(1);
+						break;
+					}
+					Drag(at0, at0 + new Vector3(Number(part[1]), Number(part[2]), 0f), part.Length > 3 ? int.Parse(part[3]) : 10);
+					break;
+				case "show":
+					foreach (UnityEngine.Object o in UnityEngine.Object.FindObjectsOfType(typeof(Transform)))
+					{
+						GameObject go = ((Transform)o).gameObject;
+						if (!go.active || !go.name.Contains(value))
+							continue;
+						string where = go.name;
+						for (Transform t = go.transform.parent; t != null; t = t.parent)
+							where = t.name + "/" + where;
+						UILabel label = go.GetComponent<UILabel>();
+						UISprite sprite = go.GetComponent<UISprite>();
+						Console.WriteLine("host: " + where + (label != null ? " \"" + label.text + "\"" : sprite == null ? " at " + OnScreen(go)
+							: sprite.enabled ? " " + (sprite.spriteName + " fill ").TrimStart() + sprite.fillAmount.ToString("0.00") : " hidden"));
+					}
 					break;
 				case "key":
 					Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), value));
@@ -83,6 +115,29 @@ public static class Program
 		}
 		Console.WriteLine("host: now in " + Application.loadedLevelName);
 		return 0;
+	}
+
+	/// <summary>Presses at from, moves to to over steps frames and releases, a frame each.</summary>
+	public static void Drag(Vector3 from, Vector3 to, int steps)
+	{
+		for (int i = 0; i <= steps; i++)
+		{
+			Engine.SetPointer(Vector3.Lerp(from, to, (float)i / steps), true);
+			Engine.RunFrames(1);
+		}
+		Engine.SetPointer(to, false);
+		Engine.RunFrames(1);
+	}
+
+	/// <summary>Where the object shows on the screen: through the camera it hangs under (the UI's), else the main one.</summary>
+	public static Vector3 OnScreen(GameObject go)
+	{
+		Camera camera = Camera.main;
+		for (Transform t = go.transform; t != null; t = t.parent)
+			if (t.GetComponent<Camera>() != null)
+				camera = t.GetComponent<Camera>();
+		Vector3 at = camera.WorldToScreenPoint(go.transform.position);
+		return new Vector3(at.x, at.y, 0f);
 	}
 
 	static float Number(string text)

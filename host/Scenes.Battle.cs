@@ -68,10 +68,12 @@ public static partial class Scenes
 		GameObject director = new GameObject("Director");
 		foreach (System.Type type in new[] { typeof(FindMyObject), typeof(CUnitMapCollision), typeof(CMapCollisionData), typeof(CMapBoomPos),
 			typeof(MapLineColor), typeof(CAIPlayerManager), typeof(JGameTimer), typeof(JWindMng), typeof(TurnManager), typeof(CJAIMng),
-			typeof(ItemManager), typeof(MatchMakingManager), typeof(SuddenDeathMng) })
+			typeof(ItemManager), typeof(MatchMakingManager), typeof(CTouchManager), typeof(SuddenDeathMng) })
 			director.AddComponent(type);
-		// The wind's force a step, in proportion to the engine's gravity.
-		director.GetComponent<JWindMng>().StepWind = 0.16f;
+		// The battle's gravity, in the map's units (a pixel): a full shot crosses the map in about
+		// three seconds. The wind's force a step, in proportion to it.
+		Physics.gravity = new Vector3(0f, -400f, 0f);
+		director.GetComponent<JWindMng>().StepWind = 6.5f;
 		CJAIMng ai = director.GetComponent<CJAIMng>();
 		for (int i = 0; i < ai.AI.Length; i++)
 			ai.AI[i] = new CAIMode { AIMode = (E_J_AI)i, ErrorRange_Power = 6 - 2 * i, ErrorRange_Angle = 3 - i };
@@ -101,6 +103,14 @@ public static partial class Scenes
 		CCameraManager camMng = main.AddComponent<CCameraManager>();
 		camMng.TargetScript = main.AddComponent<CCameraTarget>();
 		camMng.MapCamera = camMng.MapBackCamera = camMng.MapFrontCamera = cam;
+		// The camera looks at the map from in front of the characters (z -1), near enough that a
+		// touch's ray reaches them; it stands over the ground's middle while it follows no one.
+		camMng.CaemraFixPos = main.transform.position = new Vector3(512f, -460f, -600f);
+		// NGUI's camera is orthographic, a unit a screen pixel, and reaches the panels in front of it.
+		Camera ui = GameObject.Find("2D Camera").camera;
+		ui.orthographic = true;
+		ui.orthographicSize = Screen.height / 2f;
+		ui.nearClipPlane = -10f;
 
 		GameObject sound = new GameObject("GameSoundManager");
 		for (int i = 0; i < 8; i++)

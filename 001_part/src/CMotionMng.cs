@@ -91,8 +91,8 @@ public class CMotionMng : MonoBehaviour
 		Ability_Attack = UInfo.nAbilityAttack;
 		Ability_Defence = UInfo.nAbilityDefence;
 
-		// Stand, walk, special fire, stun and sudden death have no motion here: those states are
-		// empty, and the character then runs no motion.
+		// Stand, walk, special fire, stun and sudden death have no motion component: those states
+		// are empty, and the walk is this manager's own (Walk).
 		pcStates[(int)E_CHAR_MOTION_STATE.E_CH_AIM] = GetComponent<CMotionAim>();
 		pcStates[(int)E_CHAR_MOTION_STATE.E_CH_JUMP] = GetComponent<CMotionJump>();
 		pcStates[(int)E_CHAR_MOTION_STATE.E_CH_FALL] = GetComponent<CMotionFall>();
@@ -134,6 +134,27 @@ public class CMotionMng : MonoBehaviour
 
 		if (cStateCurrent != null)
 			cStateCurrent.Execute(Time.deltaTime);
+		else if (nCurKeyStateNum == (int)E_CHAR_MOTION_STATE.E_CH_WALK)
+			Walk(Time.deltaTime);
+	}
+
+	/// <summary>
+	/// A step of the walk: the left or right key moves the character along the ground at its speed
+	/// (UserInfo.fSpeed), unless ground as high as half its radius stands in the way; off a ledge
+	/// it goes on in the air and the fall key takes over. The local player's steps spend the move
+	/// gauge.
+	/// </summary>
+	void Walk(float fDt)
+	{
+		bool bLeft = pnKeyStates[(int)E_CHAR_KEY_STATE.E_CH_KEY_LEFT] == 1;
+		Vector3 vPos = transform.parent.position;
+		vPos.x += (bLeft ? -UInfo.fSpeed : UInfo.fSpeed) * fDt;
+		if (bLeft ? cUMCollision.CollisionUnitLeft(vPos, cCharRoot.fRadius) : cUMCollision.CollisionUnitRight(vPos, cCharRoot.fRadius))
+			return;
+		cUMCollision.CollisionUnit(vPos, cCharRoot.fRadius, out vPos);
+		transform.parent.position = vPos;
+		if (eWho == E_WHO.E_ME)
+			MoveGauge.DecreaseGauge();
 	}
 
 	/// <summary>
@@ -199,7 +220,8 @@ public class CMotionMng : MonoBehaviour
 
 	/// <summary>
 	/// Leaves the current motion and enters the new one; the same number again changes nothing.
-	/// An empty state leaves the character with no motion running.
+	/// An empty state leaves the character with no motion running; standing and walking play
+	/// their loops.
 	/// </summary>
 	public void ChangeState(ref CState pNewState, int nNum)
 	{
@@ -208,10 +230,15 @@ public class CMotionMng : MonoBehaviour
 
 		if (cStateCurrent != null)
 			cStateCurrent.Exit();
+		// A fall hides the jump button (CMotionFall); it shows again once the faller stands.
+		if (nCurKeyStateNum == (int)E_CHAR_MOTION_STATE.E_CH_FALL)
+			MoveButton.bJumpBtnShow = true;
 		cStateCurrent = pNewState;
 		nCurKeyStateNum = nNum;
 		if (cStateCurrent != null)
 			cStateCurrent.Enter();
+		else if (nNum == (int)E_CHAR_MOTION_STATE.E_CH_WALK || nNum == (int)E_CHAR_MOTION_STATE.E_CH_STAND)
+			cSpriteCtrl.PlayAnimation(nNum == (int)E_CHAR_MOTION_STATE.E_CH_WALK ? "walk" : "stand");
 	}
 
 	/// <summary>

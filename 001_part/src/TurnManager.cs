@@ -154,8 +154,9 @@ public class TurnManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Starts the turn of the current owner: the master restarts the turn time, and the owner may
-	/// aim and shoot again.
+	/// Starts the turn of the current owner: the master restarts the turn time, the owner may aim
+	/// and shoot again, and the camera goes back to following it (it was left where the last
+	/// missile went, so a touch where the owner stood at its last turn missed it).
 	/// </summary>
 	public void WaitChangeTurn()
 	{
@@ -164,6 +165,8 @@ public class TurnManager : MonoBehaviour
 		cMng.bCreateMissile = false;
 		cMng.bAimAble = true;
 		bUpdateTurn = true;
+		CCameraTarget.TargetGame = NowTurn;
+		CCameraManager.I.SetFree(false);
 		if (ServerFunction.I.GetMasterControl())
 			ServerFunction.I.TurnTime();
 	}

@@ -36,11 +36,72 @@ namespace Game.Tests
 			Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "6_Result", 30000));
 			Engine.RunFrames(300);
 
-			// One of them died, and the result reached the server and the result screen.
+			// One of them died, and the result reached the server and the result screen (the exp
+			// gained from level 1: the levels' exp and what is left over).
 			GameServer.Account me = World.Server.FindByFbId("610001");
 			Assert.Equal(1, me.BattleWin + me.BattleLose);
-			Assert.Equal("+" + me.Current.Exp, GameObject.Find("JBottomRight_Offset(AddExp)(Clone)").GetComponent<UILabel>().text);
+			int exp = me.Current.Exp;
+			for (int level = 1; level < me.Current.Level; level++)
+				exp += GameServer.Catalog.NextExp(level);
+			Assert.Equal("+" + exp, GameObject.Find("JBottomRight_Offset(AddExp)(Clone)").GetComponent<UILabel>().text);
 			Assert.Equal(me.Score.ToString(), GameObject.Find("TotalRankLabel").GetComponent<UILabel>().text);
+		}
+
+		[Fact]
+		public void MoveButtonWalksTheHeroSpendingTheGaugeAndJumpButtonJumps()
+		{
+			CMotionMng hero = ToMyTurn("610011");
+			float x = hero.transform.parent.position.x;
+			Vector3 left = Program.OnScreen(GameObject.Find("MoveButton")) + new Vector3(-60f, 0f, 0f);
+
+			Engine.SetPointer(left, true);
+			Engine.RunFrames(30);
+			Engine.SetPointer(left, false);
+			Engine.Frame();
+
+			Assert.Equal(x - 30f, hero.transform.parent.position.x, 0);
+			Assert.Equal(7f, hero.MoveGauge.NowStateGuage, 1);
+			Engine.SetPointer(Program.OnScreen(GameObject.Find("JumpBtn")), true);
+			Engine.Frame();
+			Assert.IsType<CMotionJump>(hero.cStateCurrent);
+		}
+
+		[Fact]
+		public void DragFromTheHeroAimsAndReleaseFiresAndItAimsAgainNextTurn()
+		{
+			CMotionMng hero = ToMyTurn("610012");
+			Vector3 at = Program.OnScreen(hero.transform.parent.gameObject);
+
+			Program.Drag(at, at + new Vector3(-200f, -100f, 0f), 10);
+
+			CMissileMng missile = GameObject.Find(hero.transform.parent.name + "_Missile0").GetComponent<CMissileMng>();
+			Assert.Equal(Mathf.Sqrt(200f * 200f + 100f * 100f) * 0.72f * hero.cCharRoot.fDistancePower, missile.fPower, 0);
+			// The turn goes to the AI and back; the camera follows the hero again, so a drag where
+			// it stood at its first turn aims again.
+			Assert.True(Engine.RunUntil(() => TurnManager.I.GetNowTurn() != hero.transform.parent.gameObject, 900));
+			Assert.True(Engine.RunUntil(() => TurnManager.I.GetUpdateTurn() && TurnManager.I.GetNowTurn() == hero.transform.parent.gameObject, 900));
+			Engine.RunFrames(2);
+			Engine.SetPointer(at, true);
+			Engine.Frame();
+			Assert.IsType<CMotionAim>(hero.cStateCurrent);
+		}
+
+		[Fact]
+		public void MountedSkillIsUsedOnceAndMakesTheNextShotItsItemShot()
+		{
+			CMotionMng hero = ToMyTurn("610013", 9000);
+
+			World.Click("ItemBtn");
+			World.Click("ItemBtn");
+
+			Assert.True(hero.UseItem);
+			Assert.Equal(ItemEnum.POWERUP, hero.cItem.UseItemKind.ItemName);
+			Vector3 at = Program.OnScreen(hero.transform.parent.gameObject);
+			Program.Drag(at, at + new Vector3(-200f, -100f, 0f), 10);
+			CMissileMng missile = GameObject.Find(hero.transform.parent.name + "_Missile0").GetComponent<CMissileMng>();
+			Assert.True(missile.ItemMissile);
+			Assert.Equal(ItemEnum.POWERUP, missile.ItemName);
+			Assert.Null(GameObject.Find(hero.transform.parent.name + "_Missile1"));
 		}
 
 		[Fact]
@@ -59,12 +120,13 @@ namespace Game.Tests
 			Assert.True(meteors > 0);
 		}
 
-		/// <summary>From the lobby into an AI battle, until the player's turn.</summary>
-		static CMotionMng ToMyTurn(string fbid)
+		/// <summary>From the lobby into an AI battle, with the skill given mounted, until the player's turn.</summary>
+		static CMotionMng ToMyTurn(string fbid, short skill = -1)
 		{
 			World.ToLobby(fbid);
 			Mng.I.MeUserInfo.UserTable.Ai.character = 1100;
 			Mng.I.MeUserInfo.GameMode = E_J_GAMEMODE.E_J_GAMEMODE_BATTLE;
+			Mng.I.MeUserInfo.Skill1 = skill;
 			Application.LoadLevel("5_Game");
 			Assert.True(Engine.RunUntil(() => TurnManager.I != null && TurnManager.I.GetUpdateTurn() && TurnManager.I.GetNowTurn() == FindMyObject.I.MeObject, 600));
 			Engine.RunFrames(30);
