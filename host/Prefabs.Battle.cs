@@ -87,8 +87,8 @@ public static partial class Prefabs
 
 		// The battle screen's panels, laid out in screen pixels from the screen's middle: the turn
 		// time; the move buttons (left and right halves of one) with the move gauge; the jump
-		// button; the skills mounted in the three slots and the special button; the life bars of
-		// the player and the AI.
+		// button; the skills mounted in the three slots and the special button; the exit button
+		// and the life bars of the player and the AI.
 		Resources.RegisterPrefab("TopCenterIn_Offset_GameScene(Time_Turn_Zoom)", prefab => Child(prefab, "TimeNumber", typeof(UILabel), typeof(PrintTime)));
 		Resources.RegisterPrefab("LeftBottom_Offset_GameScene(MoveLR)", prefab =>
 		{
@@ -108,7 +108,11 @@ public static partial class Prefabs
 			}
 			Child(prefab, "Special2Btn", typeof(Special2Btn), typeof(BoxCollider));
 		});
-		Resources.RegisterPrefab("LeftTop_Offset_GameScene(Info)", prefab => Sprite(prefab, "HPBar", typeof(JHPSlider)).GetComponent<JHPSlider>().who = "Me");
+		Resources.RegisterPrefab("LeftTop_Offset_GameScene(Info)", prefab =>
+		{
+			Button(prefab, "ExitBtn", -590f, 310f, 80f, 80f, typeof(ExitBtn));
+			Sprite(prefab, "HPBar", typeof(JHPSlider)).GetComponent<JHPSlider>().who = "Me";
+		});
 		Resources.RegisterPrefab("RightTop_Offset_GameScene(Info)", prefab => Sprite(prefab, "HPBar", typeof(JHPSlider)).GetComponent<JHPSlider>().who = "Other");
 		// The banners whose clips send events; the hurry-up banner starts sudden death, whose
 		// meteors fall while its apply banner's clip plays (DAutoDestroy).
@@ -175,6 +179,12 @@ public static partial class Prefabs
 			prefab.AddComponent<DBottomRight_CharInfo>();
 		});
 		Resources.RegisterPrefab("JBottomRight_Offset(AddExp)", prefab => { prefab.AddComponent<UILabel>(); prefab.AddComponent<DBottomRight_AddExp>(); });
+		Resources.RegisterPrefab("JTopRight_Offset(FacebookButton)", prefab =>
+		{
+			HFacebookUploadBtn share = Child(prefab, "FacebookBtn", typeof(HFacebookUploadBtn), typeof(BoxCollider)).GetComponent<HFacebookUploadBtn>();
+			share.Sprite = Sprite(share.gameObject, "Background");
+			share.Label = Label(share.gameObject, "Label");
+		});
 		Resources.RegisterPrefab("JBottomRight_Offset(Button)", prefab =>
 		{
 			JResultConfirmBtn confirm = Child(prefab, "ConfirmBtn", typeof(JResultConfirmBtn), typeof(BoxCollider)).GetComponent<JResultConfirmBtn>();

@@ -116,7 +116,7 @@ public static partial class Scenes
 		for (int i = 0; i < 8; i++)
 			new GameObject("Sound" + i).transform.parent = sound.transform;
 		sound.AddComponent<GameSoundManager>();
-		new GameObject("SoundBGM");
+		new GameObject("SoundBGM").AddComponent<AudioSource>();
 
 		// The "Start" banner that GameStart shows ends its clip by starting the first phase; the
 		// hurry-up banner stays until the game is over, its clip starting a round of meteors each
@@ -131,11 +131,11 @@ public static partial class Scenes
 		Manager<HResultSceneMng>(typeof(HResultScene)).cSceneList = States;
 		AnimationCtrlEvent clip = SceneAnimation("JResultTotal");
 		// JResultTotalBattleAni: the panel, the rank points counting into the total, the coins,
-		// the character's exp, and the button back.
+		// the character's exp, the button back and the share button.
 		if (Mng.I.MeUserInfo.GameMode == E_J_GAMEMODE.E_J_GAMEMODE_BATTLE)
 			clip.StartCoroutine(ClipEvents(clip, 0.2f, "ResultSceneStyle", 0, 0.3f, "ResultSceneResultInfo", 30, 0.3f, "ResultSceneResultInfo", 31,
 				0.3f, "ResultSceneResultInfo", 32, 0.3f, "ResultSceneCoinInfo", null, 0.3f, "ResultSceneCoinLabel", null, 0.3f, "ResultSceneCharInfo", null,
-				0.3f, "ResultSceneAddExp", null, 0.3f, "ResultSceneConfirmBtn", null));
+				0.3f, "ResultSceneAddExp", null, 0.3f, "ResultSceneConfirmBtn", null, 0.3f, "ResultSceneFaceBookBtn", null));
 		// JResultTotalUserBattleAni: the panel with the MVP, the title, the grade, kills and damage
 		// rows, the coins, the character's exp, and the button.
 		else if (Mng.I.MeUserInfo.GameMode == E_J_GAMEMODE.E_J_GAMEMODE_USERBATTLE)

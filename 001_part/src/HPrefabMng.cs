@@ -8,8 +8,9 @@ using System.Collections.Generic;
 /// </summary>
 public class HPrefabMng : MonoBehaviour
 {
-	// The message popup (0_Common): its buttons close it three levels above them, as
-	// HCommon_Exit3Btn does, so they sit at PopupGroup/BtnGroup/OkBtn and CancelBtn.
+	// The message popup (0_Common): its OK button closes it three levels above it, as
+	// HCommon_Exit3Btn does, and its cancel button two levels above it, as JGameExitCancelBtn
+	// does, so they sit at PopupGroup/BtnGroup/OkBtn and PopupGroup/CancelBtn.
 	const string sMessagePopupName		= "HMsgPopup";
 	const string sMessagePopupParent	= "PopupOffset_IV";
 	// The loading spinner (0_Common), at the depth ServerRPCMng also gives it.
@@ -186,7 +187,7 @@ public class HPrefabMng : MonoBehaviour
 		if (eType != E_H_POPUPWINDOWTYPE.E_CANCEL)
 			AddBtnScript(GetPart(BtnGroup, "OkBtn"), sOkBtnName);
 		if (eType != E_H_POPUPWINDOWTYPE.E_OK)
-			AddBtnScript(GetPart(BtnGroup, "CancelBtn"), sCancelBtnName);
+			AddBtnScript(GetPart(Group, "CancelBtn"), sCancelBtnName);
 
 		MessagePopupGam = Popup;
 		return Popup;

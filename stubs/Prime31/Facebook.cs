@@ -1,5 +1,5 @@
 // Stand-in for the Prime31 Facebook plug-in's Facebook: graph requests answered from the signed-in test
-// identity of FacebookAndroid; posting is not available. Never reaches a network.
+// identity of FacebookAndroid; a post is logged and answered as not available. Never reaches a network.
 using System;
 using System.Collections.Generic;
 
@@ -12,6 +12,7 @@ namespace Prime31
 
 		public void postImage(byte[] image, string message, Action<string, object> completionHandler)
 		{
+			UnityEngine.Debug.Log("Facebook: postImage of " + image.Length + " bytes, \"" + message + "\": not available");
 			completionHandler("not available", null);
 		}
 

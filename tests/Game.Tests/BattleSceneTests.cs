@@ -120,6 +120,22 @@ namespace Game.Tests
 			Assert.True(meteors > 0);
 		}
 
+		[Fact]
+		public void ExitButtonPausesTheBattleInItsPopupAndCancelResumesIt()
+		{
+			ToMyTurn("610015");
+
+			World.Click("ExitBtn");
+			Assert.NotNull(GameObject.Find("HMsgPopup(Clone)"));
+			Assert.Equal(0f, Time.timeScale);
+			World.Click("JGameExitCancelBtn");
+			Engine.Frame();
+
+			Assert.Null(GameObject.Find("HMsgPopup(Clone)"));
+			Assert.Equal(1f, Time.timeScale);
+			Assert.Equal("5_Game", Application.loadedLevelName);
+		}
+
 		/// <summary>From the lobby into an AI battle, with the skill given mounted, until the player's turn.</summary>
 		static CMotionMng ToMyTurn(string fbid, short skill = -1)
 		{

@@ -20,6 +20,10 @@ namespace Game.Tests
 			Assert.Equal("+200", Label("JBottomRight_Offset(AddExp)(Clone)"));
 			Assert.Equal("0", Label("JBottomRight_Offset(CoinLabel)(Clone)"));
 			Assert.Equal("10", Label("TotalRankLabel"));
+			// The share button posts the screen's shot.
+			World.Click("HFacebookUploadBtn");
+			Engine.RunFrames(3);
+			Assert.Contains(Engine.LogLines, line => line.StartsWith("Facebook: postImage"));
 		}
 
 		[Fact]
