@@ -12,8 +12,10 @@
 //   pull:NAME,DX,DY[,N]  press on the live object NAME, move DX,DY pixels away over N frames (default 10), release
 //   show:TEXT     print what the screen shows of each live object whose name contains TEXT: a label's text, a
 //                 sprite's name and fill (or that it is hidden), else where the object is on the screen
+//   wait:TEXT     run frames until a live object whose name contains TEXT shows (at most 3000 frames)
 // With no steps it signs in and runs until 3_Lobby.
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 public static class Program
@@ -89,12 +91,16 @@ public static class Program
 					}
 					Drag(at0, at0 + new Vector3(Number(part[1]), Number(part[2]), 0f), part.Length > 3 ? int.Parse(part[3]) : 10);
 					break;
-				case "show":
-					foreach (UnityEngine.Object o in UnityEngine.Object.FindObjectsOfType(typeof(Transform)))
+				case "wait":
+					if (!Engine.RunUntil(() => Shown(value).Count > 0))
 					{
-						GameObject go = ((Transform)o).gameObject;
-						if (!go.active || !go.name.Contains(value))
-							continue;
+						Console.WriteLine("host: nothing named " + value + " showed; now in " + Application.loadedLevelName);
+						return 1;
+					}
+					break;
+				case "show":
+					foreach (GameObject go in Shown(value))
+					{
 						string where = go.name;
 						for (Transform t = go.transform.parent; t != null; t = t.parent)
 							where = t.name + "/" + where;
@@ -127,6 +133,16 @@ public static class Program
 		}
 		Engine.SetPointer(to, false);
 		Engine.RunFrames(1);
+	}
+
+	/// <summary>The live objects whose name contains the text.</summary>
+	static List<GameObject> Shown(string text)
+	{
+		List<GameObject> shown = new List<GameObject>();
+		foreach (UnityEngine.Object o in UnityEngine.Object.FindObjectsOfType(typeof(Transform)))
+			if (((Transform)o).gameObject.active && o.name.Contains(text))
+				shown.Add(((Transform)o).gameObject);
+		return shown;
 	}
 
 	/// <summary>Where the object shows on the screen: through the camera it hangs under (the UI's), else the main one.</summary>
