@@ -72,10 +72,12 @@ public static partial class Scenes
 		GameObject director = new GameObject("Director");
 		foreach (System.Type type in new[] { typeof(FindMyObject), typeof(CUnitMapCollision), typeof(CMapCollisionData), typeof(CMapBoomPos),
 			typeof(MapLineColor), typeof(CAIPlayerManager), typeof(JGameTimer), typeof(JWindMng), typeof(CJAIMng),
-			typeof(ItemManager), typeof(MatchMakingManager) })
+			typeof(ItemManager), typeof(MatchMakingManager), typeof(CTouchManager), typeof(SuddenDeathMng) })
 			director.AddComponent(type);
-		// The wind's force a step, in proportion to the engine's gravity.
-		director.GetComponent<JWindMng>().StepWind = 0.16f;
+		// The battle's gravity, in the map's units (a pixel): a full shot crosses the map in about
+		// three seconds. The wind's force a step, in proportion to it.
+		Physics.gravity = new Vector3(0f, -400f, 0f);
+		director.GetComponent<JWindMng>().StepWind = 6.5f;
 		CJAIMng ai = director.GetComponent<CJAIMng>();
 		for (int i = 0; i < ai.AI.Length; i++)
 			ai.AI[i] = new CAIMode { AIMode = (E_J_AI)i, ErrorRange_Power = 6 - 2 * i, ErrorRange_Angle = 3 - i };
@@ -83,21 +85,48 @@ public static partial class Scenes
 		for (int i = 0; i < items.cItemActive.Length; i++)
 			items.cItemActive[i] = new Item { ItemName = (ItemEnum)i };
 
+		// Sudden death's meteors start above the map, one over each eighth of it; each launcher
+		// waits disabled until sudden death enables it.
+		GameObject meteors = new GameObject("MeteorPos");
+		meteors.active = false;
+		for (int i = 0; i < 8; i++)
+		{
+			GameObject launcher = new GameObject("MeteorPos" + i);
+			launcher.transform.parent = meteors.transform;
+			CMeteorMissileCreate create = launcher.AddComponent<CMeteorMissileCreate>();
+			create.StartPos = new Vector3(MapWidth / 8 * i, 300f, -1f);
+			create.EndPos = new Vector3(MapWidth / 8 * (i + 1), 400f, -1f);
+			create.MaxPower = create.MinPower = 0f;
+			create.enabled = false;
+		}
+		meteors.active = true;
+
 		GameObject main = GameObject.Find("Main Camera");
 		Camera cam = main.GetComponent<Camera>();
 		new GameObject("BackgroundCamera").AddComponent<Camera>();
 		CCameraManager camMng = main.AddComponent<CCameraManager>();
 		camMng.TargetScript = main.AddComponent<CCameraTarget>();
 		camMng.MapCamera = camMng.MapBackCamera = camMng.MapFrontCamera = cam;
+		// The camera looks at the map from in front of the characters (z -1), near enough that a
+		// touch's ray reaches them; it stands over the ground's middle while it follows no one.
+		camMng.CaemraFixPos = main.transform.position = new Vector3(512f, -460f, -600f);
+		// NGUI's camera is orthographic, a unit a screen pixel, and reaches the panels in front of it.
+		Camera ui = GameObject.Find("2D Camera").camera;
+		ui.orthographic = true;
+		ui.orthographicSize = Screen.height / 2f;
+		ui.nearClipPlane = -10f;
 
 		GameObject sound = new GameObject("GameSoundManager");
 		for (int i = 0; i < 8; i++)
 			new GameObject("Sound" + i).transform.parent = sound.transform;
 		sound.AddComponent<GameSoundManager>();
-		new GameObject("SoundBGM");
+		new GameObject("SoundBGM").AddComponent<AudioSource>();
 
-		// The "Start" banner that GameStart shows ends its clip by starting the first phase.
+		// The "Start" banner that GameStart shows ends its clip by starting the first phase; the
+		// hurry-up banner stays until the game is over, its clip starting a round of meteors each
+		// time round.
 		manager.StartCoroutine(BannerEvents("Center_Offset_GameScene(Start)(Clone)", 1.5f, "StartPhase"));
+		manager.StartCoroutine(BannerEvents("Center_Offset_GameScene(SuddenDeath)(Clone)", 5f, "SuddenPhase", true));
 	}
 
 	/// <summary>The result: the manager, and the object that plays the result clip.</summary>
@@ -106,11 +135,11 @@ public static partial class Scenes
 		Manager<HResultSceneMng>(typeof(HResultScene)).cSceneList = States;
 		AnimationCtrlEvent clip = SceneAnimation("JResultTotal");
 		// JResultTotalBattleAni: the panel, the rank points counting into the total, the coins,
-		// the character's exp, and the button back.
+		// the character's exp, the button back and the share button.
 		if (Mng.I.MeUserInfo.GameMode == E_J_GAMEMODE.E_J_GAMEMODE_BATTLE)
 			clip.StartCoroutine(ClipEvents(clip, 0.2f, "ResultSceneStyle", 0, 0.3f, "ResultSceneResultInfo", 30, 0.3f, "ResultSceneResultInfo", 31,
 				0.3f, "ResultSceneResultInfo", 32, 0.3f, "ResultSceneCoinInfo", null, 0.3f, "ResultSceneCoinLabel", null, 0.3f, "ResultSceneCharInfo", null,
-				0.3f, "ResultSceneAddExp", null, 0.3f, "ResultSceneConfirmBtn", null));
+				0.3f, "ResultSceneAddExp", null, 0.3f, "ResultSceneConfirmBtn", null, 0.3f, "ResultSceneFaceBookBtn", null));
 		// JResultTotalUserBattleAni: the panel with the MVP, the title, the grade, kills and damage
 		// rows, the coins, the character's exp, and the button.
 		else if (Mng.I.MeUserInfo.GameMode == E_J_GAMEMODE.E_J_GAMEMODE_USERBATTLE)
@@ -157,17 +186,23 @@ public static partial class Scenes
 		}
 	}
 
-	/// <summary>Each time a banner of that name appears, its clip's event comes after its length.</summary>
-	static IEnumerator BannerEvents(string banner, float length, string method)
+	/// <summary>
+	/// Each time a banner of that name appears, its clip's event comes after its length; a looping
+	/// clip's comes again each time round while the banner stays.
+	/// </summary>
+	static IEnumerator BannerEvents(string banner, float length, string method, bool loop = false)
 	{
 		while (true)
 		{
 			GameObject shown = null;
 			while ((shown = GameObject.Find(banner)) == null)
 				yield return null;
-			yield return new WaitForSeconds(length);
-			if (shown != null)
-				shown.SendMessage(method);
+			do
+			{
+				yield return new WaitForSeconds(length);
+				if (shown != null)
+					shown.SendMessage(method);
+			} while (loop && shown != null);
 			while (shown != null && GameObject.Find(banner) == shown)
 				yield return null;
 		}

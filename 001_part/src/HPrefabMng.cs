@@ -8,8 +8,9 @@ using System.Collections.Generic;
 /// </summary>
 public class HPrefabMng : MonoBehaviour
 {
-	// The message popup (0_Common): its buttons close it three levels above them, as
-	// HCommon_Exit3Btn does, so they sit at PopupGroup/BtnGroup/OkBtn and CancelBtn.
+	// The message popup (0_Common): its OK button closes it three levels above it, as
+	// HCommon_Exit3Btn does, and its cancel button two levels above it, as JGameExitCancelBtn
+	// does, so they sit at PopupGroup/BtnGroup/OkBtn and PopupGroup/CancelBtn.
 	const string sMessagePopupName		= "HMsgPopup";
 	const string sMessagePopupParent	= "PopupOffset_IV";
 	// The loading spinner (0_Common), at the depth ServerRPCMng also gives it.
@@ -112,10 +113,12 @@ public class HPrefabMng : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Destroys the newest prefab made here that has this object name; other names do nothing.
+	/// Destroys the newest prefab made here that has this object name; other names do nothing. A
+	/// name given with the prefab's Resources sub-path ("UI/...(Clone)") is its object name after it.
 	/// </summary>
 	public void DestroyPrefab(string sName)
 	{
+		sName = sName.Substring(sName.LastIndexOf('/') + 1);
 		for (int i = PrefabList.Count - 1; i >= 0; i--)
 		{
 			if (PrefabList[i] != null && PrefabList[i].name == sName)
@@ -184,7 +187,7 @@ public class HPrefabMng : MonoBehaviour
 		if (eType != E_H_POPUPWINDOWTYPE.E_CANCEL)
 			AddBtnScript(GetPart(BtnGroup, "OkBtn"), sOkBtnName);
 		if (eType != E_H_POPUPWINDOWTYPE.E_OK)
-			AddBtnScript(GetPart(BtnGroup, "CancelBtn"), sCancelBtnName);
+			AddBtnScript(GetPart(Group, "CancelBtn"), sCancelBtnName);
 
 		MessagePopupGam = Popup;
 		return Popup;
