@@ -68,10 +68,7 @@ public static class OtherPlayers
 		if (!Engine.RunUntil(() => TurnManager.I != null && TurnManager.I.GetUpdateTurn() && PhotonTimer.turntime < PhotonTimer.gameturnseconds
 			&& (character = TurnManager.I.GetNowTurn()) != null && character.name == player.name))
 			return false;
-		PhotonView view = null;
-		foreach (ServerRPCMng rpc in UnityEngine.Object.FindObjectsOfType(typeof(ServerRPCMng)))
-			if (rpc.photonView.viewID / 1000 == player.ID)
-				view = rpc.photonView;
+		PhotonView view = View(player);
 		if (view == null)
 			return false;
 		Console.WriteLine("host: " + player.name + "'s turn in phase " + TurnManager.I.PhaseCnt + "; life: "
@@ -126,7 +123,39 @@ public static class OtherPlayers
 				PhotonNetwork.OtherPlayerInstantiates(player, "5_Game/1_Prefabs/Chars/Char_" + player.customProperties["nCharNum"],
 					new Vector3(UnityEngine.Random.Range(area.StartX, area.EndX), area.StartY, -1f), Quaternion.identity);
 				break;
+			// The turns begin (InitTurn): its character, made in its spawn area, has fallen to the
+			// ground there, and its fall (CMotionFall) has reached the others.
+			case "InitTurn":
+				CMotionMng fallen = GameObject.Find(player.name).GetComponentInChildren<CMotionMng>();
+				View(player).OtherPlayerRPC(player, "CharState", fallen.transform.parent.position, (int)E_KEY.E_KEY_FALL, (int)E_KEY.E_KEY_FALL, (int)fallen.eCharDir);
+				break;
+			// A shot or meteor of this client's bursts there: its copy on that client bursts there too
+			// (CMapBoomPos), and its blast (CMissileBoom, CMeteorMissileBoom) hurts that client's own
+			// living character by the shot's Damage, which it tells everyone (Hit, MeteorHit). This
+			// client's shot is still here: it is destroyed at the end of the frame it burst in.
+			case "MapBoomPos":
+				GameObject shot = GameObject.Find((string)args[0]), own = GameObject.Find(player.name);
+				CMissileMng shell = shot == null ? null : shot.GetComponent<CMissileMng>();
+				CMeteorMissileMng meteor = shot == null ? null : shot.GetComponent<CMeteorMissileMng>();
+				if (own == null || !own.GetComponentInChildren<CMotionMng>().bLive || !(shell != null ? shell.MissileBoom : meteor != null && meteor.MissileBoom))
+					break;
+				Vector3 feet = own.transform.position - new Vector3(0f, own.transform.FindChild("MotionState").GetComponent<BoxCollider>().center.y, 0f);
+				int damage = shell != null ? shell.Damage((Vector3)args[1], feet, shell.fDamageRadius) : meteor.Damage((Vector3)args[1], feet, meteor.fDamageRadius);
+				if (damage > 0 && shell != null)
+					View(player).OtherPlayerRPC(player, "Hit", shell.CriticalCheck(player.name, damage), shell.ShotGame.name, player.name);
+				else if (damage > 0)
+					View(player).OtherPlayerRPC(player, "MeteorHit", damage, null, player.name);
+				break;
 		}
+	}
+
+	/// <summary>Its client's networked object (JPhotonObj, with ServerRPCMng), by which its RPCs go.</summary>
+	static PhotonView View(PhotonPlayer player)
+	{
+		foreach (ServerRPCMng rpc in UnityEngine.Object.FindObjectsOfType(typeof(ServerRPCMng)))
+			if (rpc.photonView.viewID / 1000 == player.ID)
+				return rpc.photonView;
+		return null;
 	}
 
 	/// <summary>

@@ -141,9 +141,10 @@ namespace Game.Tests
 			OtherPlayers.Step("ready", "Rival");
 			World.Click("JRoomStartBtn");
 			World.Until("5_Game");
-			// Rival fires on its turns; this player's turns run out.
-			while (TurnManager.I == null || TurnManager.I.WinTeam == E_TEAMCOLOR.E_MAX)
-				Assert.True(OtherPlayers.Step("turn", "Rival,45,2700"));
+			// Rival fires on its turns and this player's run out, up to sudden death (phase 10), where
+			// the meteors hold the turn until they put a team out.
+			for (int phase = 1; phase < 10; phase++)
+				Assert.True(OtherPlayers.Step("turn", "Rival,45,17400"));
 			World.Until("6_Result");
 			Engine.RunFrames(300);
 
