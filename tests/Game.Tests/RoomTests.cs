@@ -131,16 +131,7 @@ namespace Game.Tests
 		[Fact]
 		public void AMatchRunsUntilOneTeamIsOutAndItsResultLeadsBackToTheRoomForAnother()
 		{
-			World.ToLobby("310901");
-			World.Click("HMM_CustomBtn");
-			World.Until("9_Room");
-			CreateRoom("HULC_GMTeamBtn");
-			World.Click("JPlayerBtn");
-			OtherPlayers.Step("join", "Rival");
-			OtherPlayers.Step("seat", "Rival,1");
-			OtherPlayers.Step("ready", "Rival");
-			World.Click("JRoomStartBtn");
-			World.Until("5_Game");
+			ToMatch("310901", "HULC_GMTeamBtn");
 			// Rival fires on its turns and this player's run out, up to sudden death (phase 10), where
 			// the meteors hold the turn until they put a team out.
 			for (int phase = 1; phase < 10; phase++)
@@ -163,6 +154,27 @@ namespace Game.Tests
 			Assert.DoesNotContain(Engine.LogLines, line => line.StartsWith("Error"));
 		}
 
+		[Fact]
+		public void APlayersShotThatPutsTheOtherOutWinsTheMatch()
+		{
+			ToMatch("310902");
+			Assert.True(Engine.RunUntil(() => TurnManager.I.GetUpdateTurn() && TurnManager.I.GetNowTurn() == FindMyObject.I.MeObject, 300));
+			Engine.RunFrames(30);
+			// Rival's life is worn down; this player's shot bursts by it, and Rival's client reports the hit.
+			CMotionMng rival = GameObject.Find("Rival").GetComponentInChildren<CMotionMng>();
+			rival.cCharRoot.nLife = 10;
+			Vector3 at = Program.OnScreen(FindMyObject.I.MeObject);
+			Program.Drag(at, at + new Vector3(-155f, -155f, 0f), 10);
+			World.Until("6_Result");
+			Engine.RunFrames(300);
+
+			GameServer.Account me = World.Server.FindByFbId("310902");
+			Assert.Equal((1, 0), (me.UserBattleWin, me.UserBattleLose));
+			Assert.False(rival.bLive);
+			Assert.Equal("GR1Sprite", GameObject.Find("GradeSprite").GetComponent<UISprite>().spriteName);
+			Assert.Equal(Mng.I.MeUserInfo.sNickName, ((JMvpInfo)Object.FindObjectOfType(typeof(JMvpInfo))).NickLabel.text);
+		}
+
 		/// <summary>From the lobby, the main menu's user-battle button up to the room lobby.</summary>
 		static void ToRoomLobby(string fbid)
 		{
@@ -181,6 +193,21 @@ namespace Game.Tests
 			World.Click("HMM_CustomBtn");
 			World.Until("9_Room");
 			Engine.Frame();
+		}
+
+		/// <summary>From the lobby into a new room with the settings named, where Rival joins, takes seat 1 and readies, and the start into the match.</summary>
+		static void ToMatch(string fbid, params string[] settings)
+		{
+			World.ToLobby(fbid);
+			World.Click("HMM_CustomBtn");
+			World.Until("9_Room");
+			CreateRoom(settings);
+			World.Click("JPlayerBtn");
+			OtherPlayers.Step("join", "Rival");
+			OtherPlayers.Step("seat", "Rival,1");
+			OtherPlayers.Step("ready", "Rival");
+			World.Click("JRoomStartBtn");
+			World.Until("5_Game");
 		}
 
 		/// <summary>The create screen, the settings buttons named, then confirm: into the new room.</summary>
