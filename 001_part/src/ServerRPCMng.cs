@@ -854,6 +854,8 @@ public class ServerRPCMng : Photon.MonoBehaviour {
     }
     [RPC]
     public void WinTeam(int nTeam, PhotonMessageInfo info) {
+        // The turns stop on every client, as the master's TurnManager stops its own.
+        TurnManager.I.SetUpdateTurn(false);
         TurnManager.I.WinTeam = (E_TEAMCOLOR)nTeam;
     }
 
