@@ -2,7 +2,7 @@
 // loads the first scene, runs frames and prints the log. Steps, in order:
 //   until:SCENE   run frames until SCENE is loaded (at most 3000 frames)
 //   frames:N      run N frames (waiting a moment at each while a web request is out)
-//   click:SCRIPT  click the object that carries the script named SCRIPT as soon as one is live, as NGUI's UICamera would
+//   click:SCRIPT  click the object that carries the script named SCRIPT (or is named so) as soon as one is live, as NGUI's UICamera would
 //   type:NAME=TEXT  type TEXT into the input field of the live object named NAME
 //   pointer:X,Y,down|up  move the mouse pointer to screen pixels X,Y (from the bottom left), hold or release its button, run a frame
 //   drag:X1,Y1,X2,Y2[,N]  press at X1,Y1, move to X2,Y2 over N frames (default 10), release, run a frame

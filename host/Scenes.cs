@@ -96,7 +96,7 @@ public static partial class Scenes
 	static GameObject Find(string script)
 	{
 		foreach (MonoBehaviour behaviour in (MonoBehaviour[])UnityEngine.Object.FindObjectsOfType(typeof(MonoBehaviour)))
-			if (behaviour.GetType().Name == script && behaviour.gameObject.active && (behaviour.collider == null || behaviour.collider.enabled))
+			if ((behaviour.GetType().Name == script || behaviour.name == script) && behaviour.gameObject.active && (behaviour.collider == null || behaviour.collider.enabled))
 				return behaviour.gameObject;
 		return null;
 	}
