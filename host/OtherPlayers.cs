@@ -38,9 +38,12 @@ public static class OtherPlayers
 				player = PhotonNetwork.OtherPlayerJoins(value, Properties(value, -1, false));
 				PhotonNetwork.OtherPlayerInstantiates(player, "9_Room/1_Prefabs/JPhotonObj", Vector3.zero, Quaternion.identity);
 				return true;
-			// NAME clicks seat N (JPlayerBtn).
+			// NAME clicks seat N (JPlayerBtn), which a seat that a player holds refuses.
 			case "seat":
-				if (player == null)
+				PhotonPlayer holder = Array.Find(PhotonNetwork.playerList, p => (int)p.customProperties["MiniRoomPos"] == int.Parse(args[1]));
+				if (holder != null)
+					Debug.Log("host: seat " + args[1] + " is " + holder.name + "'s");
+				if (player == null || holder != null)
 					return false;
 				player.SetCustomProperties(Seat(new Hashtable(), int.Parse(args[1])));
 				return true;
