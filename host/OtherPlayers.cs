@@ -1,9 +1,11 @@
 // Plays the other players' clients for the program's steps. The Photon stand-in runs this client
 // only, so what another player's client sends (its room, its joining, its seat and ready buttons,
 // its networked objects, its turns) is sent for it here as its scripts send it, and the RPCs that
-// reach it get what its scripts do with them.
+// reach it get what its scripts do with them. When one of them is the room's master, its client
+// also does the master's part of the match (Clients).
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 
 public static class OtherPlayers
@@ -13,6 +15,8 @@ public static class OtherPlayers
 	{
 		string[] args = value.Split(',');
 		PhotonNetwork.OtherClientRPC = Received;
+		if (GameObject.Find("OtherClients") == null)
+			UnityEngine.Object.DontDestroyOnLoad(new GameObject("OtherClients").AddComponent<Clients>().gameObject);
 		PhotonPlayer player = Player(args[0]);
 		switch (verb)
 		{
@@ -52,6 +56,16 @@ public static class OtherPlayers
 				if (player == null)
 					return false;
 				player.SetCustomProperties(new Hashtable { { "eStartReadyBtnState", (int)E_STARTREADY.E_CLICKREADY } });
+				return true;
+			// NAME, the master, clicks its start button (JRoomStartBtn): once every other player is
+			// ready, the room closes and all go to the loading (its start call to the game server,
+			// whose answer only its client reads, is left out).
+			case "start":
+				if (player != PhotonNetwork.masterClient || View(player) == null || Array.Exists(PhotonNetwork.playerList,
+					p => p != player && (int)p.customProperties["eStartReadyBtnState"] != (int)E_STARTREADY.E_CLICKREADY))
+					return false;
+				PhotonNetwork.room.open = false;
+				Send(player, null, "ChangeScene", 3);
 				return true;
 			case "turn":
 				return player != null && Turn(player, args);
@@ -113,11 +127,11 @@ public static class OtherPlayers
 			case "SetMiniRoomPos":
 				player.SetCustomProperties(Seat(new Hashtable(), (int)args[0]));
 				break;
-			// The match begins (its client is not the master): not ready, not loaded, no spawn area.
+			// The match begins: not ready (the master: waiting to start), not loaded, no spawn area.
 			case "ChangeScene":
 				if ((int)args[0] == 3)
-					player.SetCustomProperties(new Hashtable { { "eStartReadyBtnState", (int)E_STARTREADY.E_NOREADY }, { "nGameLoading", 0 },
-						{ "nGameStartLoading", 0 }, { "nSpawnIndex", -1 } });
+					player.SetCustomProperties(new Hashtable { { "eStartReadyBtnState", (int)(player == PhotonNetwork.masterClient ? E_STARTREADY.E_NOSTART
+						: E_STARTREADY.E_NOREADY) }, { "nGameLoading", 0 }, { "nGameStartLoading", 0 }, { "nSpawnIndex", -1 } });
 				break;
 			// Its spawn area, from the master in 5_Game: it has loaded, and makes its character there.
 			case "SetSpawnArea":
@@ -149,6 +163,122 @@ public static class OtherPlayers
 				else if (damage > 0)
 					View(player).OtherPlayerRPC(player, "MeteorHit", damage, null, player.name);
 				break;
+		}
+	}
+
+	/// <summary>
+	/// An RPC that the sender's client sends by its networked object to one player, or to All when
+	/// none is given: this client runs it, and the other players' clients (the sender's too) get it.
+	/// </summary>
+	static void Send(PhotonPlayer sender, PhotonPlayer to, string method, params object[] args)
+	{
+		foreach (PhotonPlayer p in PhotonNetwork.playerList)
+		{
+			if (to != null && to != p)
+				continue;
+			if (p == PhotonNetwork.player)
+				View(sender).OtherPlayerRPC(sender, method, args);
+			else
+				Received(p, method, args);
+		}
+	}
+
+	/// <summary>
+	/// The other players' clients as frames run. The players of this client's room get their
+	/// networked objects once it is in the room (each one's JCreatePhotonView). When the master is
+	/// another player's client, that client does the master's part of the match, deciding from what
+	/// this client shows as its scripts would, and sends what they send: the spawn areas
+	/// (MatchMakingManager), the turns' start, each turn's wind and clock, sudden death, the dead out
+	/// of the turns, the winning team and the game over (TurnManager, GameStart), the MVP (GameOver),
+	/// each round of sudden death's meteors (SuddenDeathApply, CMeteorMissileCreate) and where they
+	/// burst (CMeteorMissileBoom), and after the result's reply the room to the result
+	/// (ServerFunction, ChangeScene).
+	/// </summary>
+	class Clients : MonoBehaviour
+	{
+		SpawnUnitPos spawned;
+		GameObject turn;
+		int phase;
+		HashSet<UnityEngine.Object> done = new HashSet<UnityEngine.Object>();
+
+		void Update()
+		{
+			foreach (PhotonPlayer p in PhotonNetwork.playerList)
+				if (p != PhotonNetwork.player && View(p) == null && GameObject.Find("3_JPhotonViewMng") != null)
+					PhotonNetwork.OtherPlayerInstantiates(p, "9_Room/1_Prefabs/JPhotonObj", Vector3.zero, Quaternion.identity);
+			PhotonPlayer master = PhotonNetwork.masterClient;
+			SpawnUnitPos spawn = (SpawnUnitPos)FindObjectOfType(typeof(SpawnUnitPos));
+			TurnManager turns = TurnManager.I;
+			if (master == PhotonNetwork.player || master == null || View(master) == null || spawn == null || turns == null)
+				return;
+			// Its battle has loaded: a spawn area for each player, no two alike, the smallest first
+			// in the players' order.
+			if (spawn != spawned)
+			{
+				spawned = spawn;
+				List<int> areas = new List<int>();
+				while (areas.Count < PhotonNetwork.playerList.Length)
+				{
+					int area = UnityEngine.Random.Range(0, spawn.SpawnPos.Length);
+					if (!areas.Contains(area))
+						areas.Add(area);
+				}
+				areas.Sort();
+				for (int i = 0; i < areas.Count; i++)
+					Send(master, PhotonNetwork.playerList[i], "SetSpawnArea", areas[i]);
+			}
+			// Every character is in: the turns begin.
+			if (turns.PhaseCnt == 0 && FindObjectsOfType(typeof(CMotionMng)).Length == PhotonNetwork.playerList.Length)
+			{
+				Send(master, null, "InitTurn");
+				Send(master, null, "GameStart");
+			}
+			if (turns.GetNowTurn() == null || turns.WinTeam == E_TEAMCOLOR.E_BLUE || turns.WinTeam == E_TEAMCOLOR.E_RED)
+				return;
+			// A turn has begun: sudden death with its phase, the turn's wind and its clock.
+			if (turns.GetUpdateTurn() && (turns.GetNowTurn() != turn || turns.PhaseCnt != phase))
+			{
+				if (turns.PhaseCnt != phase && turns.PhaseCnt == turns.SuddenDeathPhase)
+					Send(master, null, "GameSuddenDeath");
+				Send(master, null, "Wind", UnityEngine.Random.Range(-JWindMng.I.MaxStep, JWindMng.I.MaxStep + 1));
+				Send(master, null, "TurnTime");
+				turn = turns.GetNowTurn();
+				phase = turns.PhaseCnt;
+			}
+			// A round of sudden death: a meteor from each launcher; where one stops, it bursts.
+			foreach (SuddenDeathApply round in FindObjectsOfType(typeof(SuddenDeathApply)))
+				if (done.Add(round) && GameObject.Find("Director").GetComponent<SuddenDeathMng>().SuddenDeath)
+					foreach (CMeteorMissileCreate from in FindObjectsOfType(typeof(CMeteorMissileCreate)))
+						Send(master, null, "CreateMeteorMissile", new Vector3(UnityEngine.Random.Range(from.StartPos.x, from.EndPos.x), UnityEngine.Random.Range(from.StartPos.y, from.EndPos.y), 0f),
+							UnityEngine.Random.Range(from.MinPower, from.MaxPower), UnityEngine.Random.Range(from.StartAngle, from.EndAngle));
+			foreach (CMeteorMissileMng meteor in FindObjectsOfType(typeof(CMeteorMissileMng)))
+				if (meteor.ShotGame != null && meteor.ShotGame.name == master.name && meteor.pnCheckStates != null && meteor.pnCheckStates[2] == 1 && done.Add(meteor))
+				{
+					meteor.SetCircle(meteor.cCollData.GetHoleData(meteor.BoomShape), meteor.transform.position);
+					Send(master, null, "MapBoomPos", meteor.name, meteor.transform.position, meteor.nBoomPosX, meteor.nBoomPosY);
+				}
+			// The dead leave the turns; when a team has no one left, the other has won.
+			foreach (GameObject dead in turns.AllTeamPlayer.FindAll(p => !p.GetComponentInChildren<CMotionMng>().bLive))
+				Send(master, null, "DeleteTurn", dead.name);
+			if (turns.GetRedTeamPlayer().Count > 0 && turns.GetBlueTeamPlayer().Count > 0)
+				return;
+			Send(master, null, "WinTeam", (int)(turns.GetRedTeamPlayer().Count == 0 ? E_TEAMCOLOR.E_BLUE : E_TEAMCOLOR.E_RED));
+			Send(master, null, "GameOver");
+			CMotionMng mvp = null;
+			foreach (CMotionMng each in FindObjectsOfType(typeof(CMotionMng)))
+				if (mvp == null || each.TotalDamage > mvp.TotalDamage)
+					mvp = each;
+			Send(master, null, "SetMvpPlayer", (int)mvp.UInfo.nCharNum, mvp.UInfo.nLevel, mvp.UInfo.sNickName, mvp.UInfo.nRank);
+		}
+
+		/// <summary>The result's reply has come (the master's comes alike): the room opens again, and all go to the result.</summary>
+		void OnUserBattleGameResultSuccess()
+		{
+			PhotonPlayer master = PhotonNetwork.masterClient;
+			if (master == PhotonNetwork.player || master == null || View(master) == null)
+				return;
+			PhotonNetwork.room.open = true;
+			Send(master, null, "ChangeScene", 2);
 		}
 	}
 

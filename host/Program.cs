@@ -13,7 +13,7 @@
 //   show:TEXT     print what the screen shows of each live object whose path contains TEXT: a label's text, a
 //                 sprite's name and fill (or that it is hidden), else where the object is on the screen
 //   wait:TEXT     run frames until a live object whose path contains TEXT shows (at most 3000 frames)
-//   room:NAME,MAX,IN[,started]  join:NAME  seat:NAME,N  ready:NAME  turn:NAME[,ANGLE,POWER]
+//   room:NAME,MAX,IN[,started]  join:NAME  seat:NAME,N  ready:NAME  start:NAME  turn:NAME[,ANGLE,POWER]
 //                 another player's client acts (OtherPlayers.cs)
 // With no steps it signs in and runs until 3_Lobby.
 using System;
@@ -118,6 +118,7 @@ public static class Program
 				case "join":
 				case "seat":
 				case "ready":
+				case "start":
 				case "turn":
 					if (!OtherPlayers.Step(verb, value))
 					{

@@ -132,17 +132,8 @@ namespace Game.Tests
 		public void AMatchRunsUntilOneTeamIsOutAndItsResultLeadsBackToTheRoomForAnother()
 		{
 			ToMatch("310901", "HULC_GMTeamBtn");
-			// Rival fires on its turns and this player's run out, up to sudden death (phase 10), where
-			// the meteors hold the turn until they put a team out.
-			for (int phase = 1; phase < 10; phase++)
-				Assert.True(OtherPlayers.Step("turn", "Rival,45,17400"));
-			World.Until("6_Result");
-			Engine.RunFrames(300);
-
-			GameServer.Account me = World.Server.FindByFbId("310901");
-			Assert.Equal((0, 1), (me.UserBattleWin, me.UserBattleLose));
+			LoseToRival("310901", "45,17400");
 			Assert.NotNull(GameObject.Find("JTopLeft_Offset(Loser)(Clone)"));
-			Assert.Equal("Rival", ((JMvpInfo)Object.FindObjectOfType(typeof(JMvpInfo))).NickLabel.text);
 
 			World.Click("JResultConfirmBtn");
 			World.Until("10_GameRoom");
@@ -173,6 +164,43 @@ namespace Game.Tests
 			Assert.False(rival.bLive);
 			Assert.Equal("GR1Sprite", GameObject.Find("GradeSprite").GetComponent<UISprite>().spriteName);
 			Assert.Equal(Mng.I.MeUserInfo.sNickName, ((JMvpInfo)Object.FindObjectOfType(typeof(JMvpInfo))).NickLabel.text);
+		}
+
+		[Fact]
+		public void AJoinersMatchIsStartedAndRunByTheOwnersClientUpToTheResultAndBack()
+		{
+			World.ToLobby("310903");
+			World.Click("HMM_CustomBtn");
+			World.Until("9_Room");
+			OtherPlayers.Step("room", "Rival,2,1");
+			World.Click("HULJ_RoomBtn");
+			World.Until("10_GameRoom");
+			World.Click("JPlayerBtn1");
+			World.Click("JRoomStartBtn");
+			Assert.True(OtherPlayers.Step("start", "Rival"));
+			World.Until("5_Game");
+			LoseToRival("310903", "-45,17400");
+			World.Click("JResultConfirmBtn");
+			World.Until("10_GameRoom");
+			Assert.Equal(("Rival", true), (PhotonNetwork.masterClient.name, PhotonNetwork.room.open));
+			Assert.DoesNotContain(Engine.LogLines, line => line.StartsWith("Error"));
+		}
+
+		/// <summary>
+		/// Rival fires on its turns (at ANGLE,POWER) and this player's run out, up to sudden death
+		/// (phase 10), where the meteors hold the turn until they put a team out: to the result, with
+		/// this player's loss recorded and Rival the MVP.
+		/// </summary>
+		static void LoseToRival(string fbid, string aim)
+		{
+			for (int phase = 1; phase < 10; phase++)
+				Assert.True(OtherPlayers.Step("turn", "Rival," + aim));
+			World.Until("6_Result");
+			Engine.RunFrames(300);
+
+			GameServer.Account me = World.Server.FindByFbId(fbid);
+			Assert.Equal((0, 1), (me.UserBattleWin, me.UserBattleLose));
+			Assert.Equal("Rival", ((JMvpInfo)Object.FindObjectOfType(typeof(JMvpInfo))).NickLabel.text);
 		}
 
 		/// <summary>From the lobby, the main menu's user-battle button up to the room lobby.</summary>
