@@ -2,7 +2,7 @@
 // loads the first scene, runs frames and prints the log. Steps, in order:
 //   until:SCENE   run frames until SCENE is loaded (at most 3000 frames)
 //   frames:N      run N frames (waiting a moment at each while a web request is out)
-//   click:SCRIPT  click the object that carries the script named SCRIPT as soon as one is live, as NGUI's UICamera would
+//   click:SCRIPT  click the object that carries the script named SCRIPT (or is named so) as soon as one is live, as NGUI's UICamera would
 //   type:NAME=TEXT  type TEXT into the input field of the live object named NAME
 //   pointer:X,Y,down|up  move the mouse pointer to screen pixels X,Y (from the bottom left), hold or release its button, run a frame
 //   drag:X1,Y1,X2,Y2[,N]  press at X1,Y1, move to X2,Y2 over N frames (default 10), release, run a frame
@@ -13,7 +13,7 @@
 //   show:TEXT     print what the screen shows of each live object whose path contains TEXT: a label's text, a
 //                 sprite's name and fill (or that it is hidden), else where the object is on the screen
 //   wait:TEXT     run frames until a live object whose path contains TEXT shows (at most 3000 frames)
-//   room:NAME,MAX,IN[,started]  join:NAME  seat:NAME,N  ready:NAME  turn:NAME[,ANGLE,POWER]
+//   room:NAME,MAX,IN[,started]  join:NAME  seat:NAME,N  ready:NAME  start:NAME  turn:NAME[,ANGLE,POWER]
 //                 another player's client acts (OtherPlayers.cs)
 // With no steps it signs in and runs until 3_Lobby.
 using System;
@@ -118,6 +118,7 @@ public static class Program
 				case "join":
 				case "seat":
 				case "ready":
+				case "start":
 				case "turn":
 					if (!OtherPlayers.Step(verb, value))
 					{
