@@ -58,6 +58,7 @@ public class PAuthenticationResponse : MonoBehaviour {
             totalnum += info_list.Count;
 
             XmlNodeList lastweek_list = document.SelectNodes("server/lastweek");
+            JWeekRankMng.I._Info.Clear();
             foreach (XmlNode node in lastweek_list)
             {
 
@@ -298,6 +299,7 @@ public class PAuthenticationResponse : MonoBehaviour {
 
 
             XmlNodeList popup_list = document.SelectNodes("server/popup");
+            JUrlViewMng.I.NoticePopupInfo.Clear();
             foreach (XmlNode node in popup_list)
             {
 
@@ -322,6 +324,7 @@ public class PAuthenticationResponse : MonoBehaviour {
 
 
             XmlNodeList banner_list = document.SelectNodes("server/banner");
+            JUrlViewMng.I.BannerInfo.Clear();
             foreach (XmlNode node in banner_list)
             {
                 UrlViewInfo _Info = new UrlViewInfo();

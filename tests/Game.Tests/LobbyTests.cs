@@ -428,6 +428,20 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void SigningInAgainBringsOnlyThisLoginsLists()
+		{
+			ToLobby("310241", new[] { "banner", "notice.example/b.png", "notice.example/p.png", "" });
+			JWeekRankMng.I._Info.Add(new WeekRankInfo());
+			World.Click("HMM_TopOptionBtn");
+			World.Click("JFaceBookLogOutBtn");
+			World.Until("1_FacebookLogin");
+			World.Click("HFBLoginBtn");
+			World.Until("3_Lobby");
+			Assert.Empty(JWeekRankMng.I._Info);
+			Assert.Single(JUrlViewMng.I.BannerInfo);
+		}
+
+		[Fact]
 		public void DeletingTheAccountTakesTheWordDeleteThenRemovesIt()
 		{
 			ToLobby("310171");
