@@ -152,8 +152,8 @@ public class HPrefabMng : MonoBehaviour
 
 	/// <summary>
 	/// The message popup with one button: sBtnName is the script put on it (none when empty), the
-	/// OK button or, for E_CANCEL, the cancel button. Lines are indices in the message text list
-	/// (-1: no line).
+	/// OK button or, for E_CANCEL, the cancel button (empty: it closes the popup). Lines are indices
+	/// in the message text list (-1: no line).
 	/// </summary>
 	public GameObject CreateMessagePopupPrefab(string sBtnName, Vector3 Pos, int nLine1, int nLine2, bool bOption = false, E_H_POPUPWINDOWTYPE eType = E_H_POPUPWINDOWTYPE.E_OK)
 	{
@@ -163,9 +163,10 @@ public class HPrefabMng : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The message popup with the scripts of its OK and cancel buttons; E_OK shows only the OK
-	/// button, E_CANCEL only the cancel button. bOption is true only for the no-ticket popup and
-	/// nothing in the code shows what it changes, so it changes nothing here.
+	/// The message popup with the scripts of its OK and cancel buttons (a cancel button with none
+	/// named closes the popup, as HMsgPopupCancel2Btn does); E_OK shows only the OK button, E_CANCEL
+	/// only the cancel button. bOption is true only for the no-ticket popup and nothing in the code
+	/// shows what it changes, so it changes nothing here.
 	/// </summary>
 	public GameObject CreateMessagePopupPrefab(Vector3 Pos, int nLine1, int nLine2, bool bOption, E_H_POPUPWINDOWTYPE eType, string sOkBtnName, string sCancelBtnName = "")
 	{
@@ -187,7 +188,7 @@ public class HPrefabMng : MonoBehaviour
 		if (eType != E_H_POPUPWINDOWTYPE.E_CANCEL)
 			AddBtnScript(GetPart(BtnGroup, "OkBtn"), sOkBtnName);
 		if (eType != E_H_POPUPWINDOWTYPE.E_OK)
-			AddBtnScript(GetPart(Group, "CancelBtn"), sCancelBtnName);
+			AddBtnScript(GetPart(Group, "CancelBtn"), string.IsNullOrEmpty(sCancelBtnName) ? "HMsgPopupCancel2Btn" : sCancelBtnName);
 
 		MessagePopupGam = Popup;
 		return Popup;

@@ -428,6 +428,17 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void TheBackKeysPopupClosesOnCancel()
+		{
+			ToLobby("310251");
+			Engine.PressKey(KeyCode.Escape);
+			Engine.Frame();
+			World.Click("HMsgPopupCancel2Btn");
+			Assert.Null(GameObject.Find("HMsgPopup(Clone)"));
+			Assert.False(Engine.QuitRequested);
+		}
+
+		[Fact]
 		public void SigningInAgainBringsOnlyThisLoginsLists()
 		{
 			ToLobby("310241", new[] { "banner", "notice.example/b.png", "notice.example/p.png", "" });
