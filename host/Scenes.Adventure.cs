@@ -11,9 +11,9 @@ public static partial class Scenes
 		Manager<DObjectCtrlMng>();
 		DAdvSceneMng manager = Manager<DAdvSceneMng>();
 		manager.m_sCountDownScale = new[] { Vector3.one, Vector3.one, Vector3.one, Vector3.one };
-		// NGUI's UIRoot makes a screen pixel 2 / Screen.height units; the main camera (60 degrees high) stands where a pixel
-		// of the screen is one of the UI, within the 12 units that the drags' rays reach.
-		GameObject.Find("2D Camera").transform.localScale = Vector3.one * (2f / Screen.height);
+		// NGUI's UI scale; the main camera (60 degrees high) stands where a pixel of the screen is one of the UI, within the
+		// 12 units that the drags' rays reach.
+		UIRoot();
 		GameObject.Find("Main Camera").transform.position = new Vector3(0f, 0f, -1f / Mathf.Tan(30f * Mathf.Deg2Rad));
 		// The monster stands where the blocks' missiles fly (DPangMissile: 85, 450 from the blocks' parent).
 		GameObject.Find("3_EnermyCharOffset").transform.localPosition = new Vector3(-65f, 450f, 0f);

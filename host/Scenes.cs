@@ -105,7 +105,7 @@ public static partial class Scenes
 
 	/// <summary>
 	/// The lobby's managers: the menu with its screens, the notice marquee, and the back key's
-	/// listener. A notice popup leaves by its exit clip, which JUrlExitBtn plays: the marquee's
+	/// listener, under NGUI's UI root. A notice popup leaves by its exit clip, which JUrlExitBtn plays: the marquee's
 	/// object does the clip's part, removing the popup as the clip ends.
 	/// </summary>
 	static void Lobby(params Type[] states)
@@ -113,6 +113,13 @@ public static partial class Scenes
 		new GameObject("JNoticeMng").AddComponent<JNoticeMng>().StartCoroutine(ClipRemoves("JUrlViewPopupExit", 0.5f));
 		new GameObject("JAndBackBtn").AddComponent<JAndBackBtn>();
 		Manager<HMainMenuSceneMng>(states).cSceneList = States;
+		UIRoot();
+	}
+
+	/// <summary>NGUI's UIRoot makes a screen pixel 2 / Screen.height units (the marquee's speed is for it).</summary>
+	static void UIRoot()
+	{
+		GameObject.Find("2D Camera").transform.localScale = Vector3.one * (2f / Screen.height);
 	}
 
 	/// <summary>Each object whose Animation has played the clip is destroyed the clip's length after.</summary>

@@ -178,12 +178,12 @@ namespace UnityEngine
 		public Vector3 right { get { return Rotate(m_LocalRotation, new Vector3(1f, 0f, 0f)); } }
 		public Vector3 up { get { return Rotate(m_LocalRotation, new Vector3(0f, 1f, 0f)); } }
 
-		// Moves along the object's own axes, as Unity's default Space.Self.
+		// Moves along the object's own axes by world units (the parents' scale aside), as Unity's default Space.Self.
 		public void Translate(Vector3 translation)
 		{
 			Vector3 d = Rotate(m_LocalRotation, translation);
-			Vector3 p = m_LocalPosition;
-			m_LocalPosition = new Vector3(p.x + d.x, p.y + d.y, p.z + d.z);
+			Vector3 p = position;
+			position = new Vector3(p.x + d.x, p.y + d.y, p.z + d.z);
 		}
 
 		public void Translate(float x, float y, float z)
