@@ -1,6 +1,6 @@
-// Does Unity's part for the adventure's round (8_DAdvScene): its managers, the UI root's scale with the main camera that
-// looks at it, the monster's place, and the clip events of the monster's death and of the result's popups, which the host
-// calls in the clips' order as it does for the battle's scenes (see the top of Scenes.Battle.cs).
+// Does Unity's part for the adventure's round (8_DAdvScene): its managers, the UI root's scale and camera with the main
+// camera that looks at it, the monster's place, and the clip events of the monster's death and of the result's popups,
+// which the host calls in the clips' order as it does for the battle's scenes (see the top of Scenes.Battle.cs).
 using System.Collections;
 using UnityEngine;
 
@@ -11,8 +11,8 @@ public static partial class Scenes
 		Manager<DObjectCtrlMng>();
 		DAdvSceneMng manager = Manager<DAdvSceneMng>();
 		manager.m_sCountDownScale = new[] { Vector3.one, Vector3.one, Vector3.one, Vector3.one };
-		// NGUI's UI scale; the main camera (60 degrees high) stands where a pixel of the screen is one of the UI, within the
-		// 12 units that the drags' rays reach.
+		// NGUI's UI root and camera; the main camera (60 degrees high) stands where a pixel of the screen is one of the UI,
+		// as through NGUI's camera, within the 12 units that the drags' rays reach.
 		UIRoot();
 		GameObject.Find("Main Camera").transform.position = new Vector3(0f, 0f, -1f / Mathf.Tan(30f * Mathf.Deg2Rad));
 		// The monster stands where the blocks' missiles fly (DPangMissile: 85, 450 from the blocks' parent).

@@ -116,10 +116,16 @@ public static partial class Scenes
 		UIRoot();
 	}
 
-	/// <summary>NGUI's UIRoot makes a screen pixel 2 / Screen.height units (the marquee's speed is for it).</summary>
+	/// <summary>
+	/// NGUI's UIRoot makes a screen pixel 2 / Screen.height units (the marquee's speed is for it), and its UI camera shows
+	/// them orthographically, so that a pixel of the UI is one of the screen.
+	/// </summary>
 	static void UIRoot()
 	{
-		GameObject.Find("2D Camera").transform.localScale = Vector3.one * (2f / Screen.height);
+		Camera ui = GameObject.Find("2D Camera").camera;
+		ui.transform.localScale = Vector3.one * (2f / Screen.height);
+		ui.orthographic = true;
+		ui.orthographicSize = 1f;
 	}
 
 	/// <summary>Each object whose Animation has played the clip is destroyed the clip's length after.</summary>
