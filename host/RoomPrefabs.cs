@@ -6,11 +6,14 @@ public static partial class Prefabs
 {
 	static partial void RegisterRoomPrefabs()
 	{
-		// The room list: six room buttons a page, and the button to the create screen.
+		// The room list: six room buttons a page, the page label with the buttons that turn the pages (HULJ_LRBtn tells
+		// them by name), and the button to the create screen.
 		Resources.RegisterPrefab("HULJ_UserBattleLobby1Scene", prefab =>
 		{
 			GameObject group = Child(prefab, "HULJ_RoomBtnGroup", typeof(HULJ_RoomBtnGroup));
 			group.GetComponent<HULJ_RoomBtnGroup>().HULJ_PageLabel = Label(group, "HULJ_PageLabel");
+			Child(group, "HULJ_LBtn", typeof(HULJ_LRBtn), typeof(BoxCollider));
+			Child(group, "HULJ_RBtn", typeof(HULJ_LRBtn), typeof(BoxCollider));
 			for (int i = 1; i <= 6; i++)
 			{
 				GameObject room = Child(group, "HULJ_RoomBtn" + i, typeof(HULJ_RoomBtn), typeof(BoxCollider), typeof(UIDragCamera));

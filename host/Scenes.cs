@@ -33,8 +33,14 @@ public static partial class Scenes
 		Register("7_Adventure", () => Manager<DAdvReadySceneMng>(), 7, "BottomItemSelectPanel", "CenterWeekRankingPanel", "TopInfoPanel");
 		Register("8_DAdvScene", AdventureScene, 8,
 			"2_MyCharOffset", "3_EnermyCharOffset", "Center_Offset", "GameAnchor", "MapAnchor", "StateAnchor", "DragBarLayout");
-		Register("9_Room", () => Manager<HMainMenuSceneMng>(typeof(HUserBattleLobby1Scene), typeof(HUserBattleLobby2Scene),
-			typeof(HCharSelScene), typeof(HMyRoomEquipScene), typeof(HMyRoomShopScene)).cSceneList = States, 9, "3_CenterAnchor");
+		Register("9_Room", () =>
+		{
+			HMainMenuSceneMng manager = Manager<HMainMenuSceneMng>(typeof(HUserBattleLobby1Scene), typeof(HUserBattleLobby2Scene),
+				typeof(HCharSelScene), typeof(HMyRoomEquipScene), typeof(HMyRoomShopScene));
+			manager.cSceneList = States;
+			// The room list's page buttons find the manager by its name in the scene (HULJ_LRBtn).
+			manager.gameObject.name = "Root_I";
+		}, 9, "3_CenterAnchor");
 		Register("10_GameRoom", () => GameRoom(typeof(HUserBattleLobbyScene), typeof(HCharSelScene), typeof(HMyRoomEquipScene),
 			typeof(HMyRoomShopScene)), 10, "3_CenterAnchor");
 		Register("11_AdventureLoading", () => Manager<DAdventureLoadingSceneMng>(), 11);
@@ -79,8 +85,9 @@ public static partial class Scenes
 	}
 
 	/// <summary>
-	/// Clicks the first live object that carries the named script and has no collider turned off, waiting up to 300 frames for one
-	/// and then a frame more, so that its Start has run, as it has before anything can be touched.
+	/// Clicks the first live object that carries the named script (else one of that name that carries a script, as the room
+	/// list's HULJ_LBtn and HULJ_RBtn) and has no collider turned off, waiting up to 300 frames for one and then a frame more,
+	/// so that its Start has run, as it has before anything can be touched.
 	/// </summary>
 	public static bool Click(string script)
 	{
@@ -95,18 +102,24 @@ public static partial class Scenes
 
 	static GameObject Find(string script)
 	{
+		GameObject named = null;
 		foreach (MonoBehaviour behaviour in (MonoBehaviour[])UnityEngine.Object.FindObjectsOfType(typeof(MonoBehaviour)))
-			if (behaviour.GetType().Name == script && behaviour.gameObject.active && (behaviour.collider == null || behaviour.collider.enabled))
-				return behaviour.gameObject;
-		return null;
+			if (behaviour.gameObject.active && (behaviour.collider == null || behaviour.collider.enabled))
+			{
+				if (behaviour.GetType().Name == script)
+					return behaviour.gameObject;
+				if (named == null && behaviour.gameObject.name == script)
+					named = behaviour.gameObject;
+			}
+		return named;
 	}
 
 	static List<State> States;
 
 	/// <summary>
 	/// The lobby's managers: the menu with its screens, the notice marquee, and the back key's
-	/// listener, under NGUI's UI root. A notice popup leaves by its exit clip, which JUrlExitBtn plays: the marquee's
-	/// object does the clip's part, removing the popup as the clip ends.
+	/// listener, under NGUI's UI root. A notice popup leaves by its exit clip, which JUrlExitBtn
+	/// plays: the marquee's object does the clip's part, removing the popup as the clip ends.
 	/// </summary>
 	static void Lobby(params Type[] states)
 	{
