@@ -21,8 +21,11 @@ public static class OtherPlayers
 		switch (verb)
 		{
 			// NAME has made a room on the create screen (HULC_ConfirmBtn: the lowest free number,
-			// map 0, one team) for MAX players, IN of them in it (NAME, NAME2, ...), in play if "started".
+			// map 0, one team) for MAX players, IN of them in it (NAME, NAME2, ...), in play if "started";
+			// its players copy this player's account values, so not before they are uploaded (9_Room).
 			case "room":
+				if (PhotonNetwork.player.customProperties.Count == 0)
+					return false;
 				int number = 1;
 				while (Array.Exists(PhotonNetwork.GetRoomList(), listed => listed.name == number.ToString()))
 					number++;
