@@ -76,7 +76,7 @@ public static partial class Prefabs
 		Resources.RegisterPrefab("Missile_Meteor", prefab =>
 		{
 			prefab.AddComponent<Rigidbody>();
-			prefab.AddComponent<SphereCollider>();
+			Shell(prefab);
 			CMeteorMissileMng mng = prefab.AddComponent<CMeteorMissileMng>();
 			mng.pcStates[0] = prefab.AddComponent<CMeteorMissileWing>();
 			mng.pcStates[1] = prefab.AddComponent<CMeteorMissileBoom>();
@@ -235,8 +235,8 @@ public static partial class Prefabs
 		GameObject motion = Child(prefab, "MotionState", typeof(BoxCollider), typeof(CMotionMng), typeof(CMotionAim), typeof(CMotionJump),
 			typeof(CMotionFall), typeof(CMotionShot), typeof(CMotionDie), typeof(CMotionDamage));
 		motion.tag = "Character";
-		// The hit box stands on the character's feet, one radius below its centre.
-		motion.GetComponent<BoxCollider>().center = new Vector3(0f, 20f, 0f);
+		// The hit box that shells burst on: the character's size, about its centre.
+		motion.GetComponent<BoxCollider>().size = new Vector3(40f, 40f, 10f);
 		if (ai)
 		{
 			CAIControlManager control = motion.AddComponent<CAIControlManager>();
@@ -260,7 +260,7 @@ public static partial class Prefabs
 	static void Missile(GameObject prefab)
 	{
 		prefab.AddComponent<Rigidbody>();
-		prefab.AddComponent<SphereCollider>();
+		Shell(prefab);
 		CMissileMng mng = prefab.AddComponent<CMissileMng>();
 		mng.pcStates[0] = prefab.AddComponent<CMissileWing>();
 		mng.pcStates[1] = prefab.AddComponent<CMissileEvent>();
@@ -269,6 +269,13 @@ public static partial class Prefabs
 		mng.BoomShape = E_HOLE.E_HOLE_105;
 		mng.ExplosionGame = Resources.Load("5_Game/1_Prefabs/Explosion/Explosion1") as GameObject;
 		Child(prefab, "Img", typeof(NcBillboard));
+	}
+
+	/// <summary>A shell's collider: a trigger (its scripts burst it on the characters it enters), on the missiles' layer.</summary>
+	static void Shell(GameObject prefab)
+	{
+		prefab.AddComponent<SphereCollider>().isTrigger = true;
+		prefab.layer = LayerMask.NameToLayer("Missile");
 	}
 
 	/// <summary>

@@ -112,11 +112,13 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true;
+		public bool isTrigger;
 	}
 
 	public class BoxCollider : Collider
 	{
 		public Vector3 center;
+		public Vector3 size = new Vector3(1f, 1f, 1f);
 	}
 
 	public class SphereCollider : Collider

@@ -39,7 +39,8 @@ namespace UnityEngine
 
 		// ---- the host's and tests' API ----
 
-		// Destroys every object (kept ones too), clears PlayerPrefs, time, gravity, pending work, the pointer and the log; scene registrations stay.
+		// Destroys every object (kept ones too), clears PlayerPrefs, time, gravity and the ignored collisions, pending work, the pointer and the log;
+		// scene registrations stay.
 		public static void Reset()
 		{
 			foreach (GameObject go in new List<GameObject>(s_Objects))
@@ -57,7 +58,7 @@ namespace UnityEngine
 			Resources.Clear();
 			Time.Reset();
 			Random.Reset();
-			Physics.gravity = new Vector3(0f, -9.81f, 0f);
+			Physics.Reset();
 			Application.s_LoadedLevelName = "";
 			Application.s_LoadedLevel = -1;
 			QuitRequested = false;

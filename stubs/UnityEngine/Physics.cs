@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's physics: Ray, RaycastHit, LayerMask, Collision and Physics. There is no simulation here; a ray hits the
 // nearest enabled SphereCollider or BoxCollider of a live active object, measured with the object's world position and scale and its
-// rotation, and a collider on an object with a Rigidbody that comes to touch another collider sends both objects OnCollisionEnter.
+// rotation, and a collider on an object with a Rigidbody that comes to touch another collider sends both objects OnCollisionEnter, or
+// OnTriggerEnter and, when they part, OnTriggerExit if either is a trigger; pairs and layers told to ignore each other send nothing.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -119,14 +120,14 @@ namespace UnityEngine
 			BoxCollider box = c as BoxCollider;
 			if (box == null)
 				return false;
-			// A box of size 1 about its centre, in the object's scaled and rotated space.
+			// A box of its size about its centre, in the object's scaled and rotated space.
 			Quaternion inverse = Quaternion.Inverse(tr.rotation);
 			Vector3 o = inverse * (ray.m_Origin - tr.position);
 			Vector3 d = inverse * ray.m_Direction;
 			float near = float.NegativeInfinity, far = float.PositiveInfinity;
-			if (!Slab(o.x - box.center.x * s.x, d.x, Mathf.Abs(s.x) * 0.5f, ref near, ref far)
-				|| !Slab(o.y - box.center.y * s.y, d.y, Mathf.Abs(s.y) * 0.5f, ref near, ref far)
-				|| !Slab(o.z - box.center.z * s.z, d.z, Mathf.Abs(s.z) * 0.5f, ref near, ref far)
+			if (!Slab(o.x - box.center.x * s.x, d.x, Mathf.Abs(s.x * box.size.x) * 0.5f, ref near, ref far)
+				|| !Slab(o.y - box.center.y * s.y, d.y, Mathf.Abs(s.y * box.size.y) * 0.5f, ref near, ref far)
+				|| !Slab(o.z - box.center.z * s.z, d.z, Mathf.Abs(s.z * box.size.z) * 0.5f, ref near, ref far)
 				|| near < 0f)
 				return false;
 			t = near;
@@ -144,13 +145,26 @@ namespace UnityEngine
 			return near <= far;
 		}
 
-		// The pairs of colliders that touched at the last frame's step.
+		// The pairs of colliders that touched at the last frame's step; the pairs and the layer pairs (lower * 32 + higher) ignored.
 		static readonly List<KeyValuePair<Collider, Collider>> s_Contacts = new List<KeyValuePair<Collider, Collider>>();
+		static readonly List<KeyValuePair<Collider, Collider>> s_Ignored = new List<KeyValuePair<Collider, Collider>>();
+		static readonly HashSet<int> s_IgnoredLayers = new HashSet<int>();
+
+		internal static void Reset()
+		{
+			gravity = new Vector3(0f, -9.81f, 0f);
+			s_Contacts.Clear();
+			s_Ignored.Clear();
+			s_IgnoredLayers.Clear();
+		}
 
 		// After the bodies move (Engine.Frame): a pair of enabled colliders of live active objects, one of them on an object with a
-		// Rigidbody, that touches now and did not at the last step sends OnCollisionEnter to both objects, each with the other's collider.
+		// Rigidbody and neither ignoring the other, that touches now and did not at the last step sends both objects, each with the
+		// other's collider, OnTriggerEnter if either is a trigger, else OnCollisionEnter; a trigger pair that touched and no longer
+		// does sends OnTriggerExit.
 		internal static void SendContacts()
 		{
+			s_Ignored.RemoveAll(p => p.Key.m_Destroyed || p.Value.m_Destroyed);
 			List<Collider> all = new List<Collider>();
 			foreach (Object o in Engine.LiveObjectsOfType(typeof(Collider)))
 				if (((Collider)o).enabled && ((Collider)o).gameObject.m_Active)
@@ -161,16 +175,25 @@ namespace UnityEngine
 				for (int j = i + 1; j < all.Count; j++)
 				{
 					Collider a = all[i], b = all[j];
-					if (ReferenceEquals(a.gameObject, b.gameObject) || (a.GetComponent<Rigidbody>() == null && b.GetComponent<Rigidbody>() == null) || !Touch(a, b))
+					if (ReferenceEquals(a.gameObject, b.gameObject) || (a.GetComponent<Rigidbody>() == null && b.GetComponent<Rigidbody>() == null)
+						|| Ignores(a, b) || !Touch(a, b))
 						continue;
 					KeyValuePair<Collider, Collider> pair = new KeyValuePair<Collider, Collider>(a, b);
 					now.Add(pair);
 					if (s_Contacts.Contains(pair))
 						continue;
-					Engine.Deliver(a.gameObject, "OnCollisionEnter", new Collision { collider = b }, true);
-					Engine.Deliver(b.gameObject, "OnCollisionEnter", new Collision { collider = a }, true);
+					if (a.isTrigger || b.isTrigger)
+						Send(pair, "OnTriggerEnter");
+					else
+					{
+						Engine.Deliver(a.gameObject, "OnCollisionEnter", new Collision { collider = b }, true);
+						Engine.Deliver(b.gameObject, "OnCollisionEnter", new Collision { collider = a }, true);
+					}
 				}
 			}
+			foreach (KeyValuePair<Collider, Collider> pair in s_Contacts)
+				if ((pair.Key.isTrigger || pair.Value.isTrigger) && !now.Contains(pair) && !pair.Key.m_Destroyed && !pair.Value.m_Destroyed)
+					Send(pair, "OnTriggerExit");
 			s_Contacts.Clear();
 			s_Contacts.AddRange(now);
 		}
@@ -199,13 +222,51 @@ namespace UnityEngine
 			if (box != null)
 			{
 				centre += new Vector3(box.center.x * s.x, box.center.y * s.y, box.center.z * s.z);
-				half = size * 0.5f;
+				half = new Vector3(size.x * Mathf.Abs(box.size.x), size.y * Mathf.Abs(box.size.y), size.z * Mathf.Abs(box.size.z)) * 0.5f;
 			}
 			return 0f;
 		}
 
-		public static void IgnoreCollision(Collider collider1, Collider collider2) { }
-		public static void IgnoreCollision(Collider collider1, Collider collider2, bool ignore) { }
-		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore) { }
+		static void Send(KeyValuePair<Collider, Collider> pair, string message)
+		{
+			Engine.Deliver(pair.Key.gameObject, message, pair.Value, true);
+			Engine.Deliver(pair.Value.gameObject, message, pair.Key, true);
+		}
+
+		static bool Ignores(Collider a, Collider b)
+		{
+			return s_IgnoredLayers.Contains(LayerPair(a.gameObject.layer, b.gameObject.layer))
+				|| s_Ignored.Exists(p => Same(p, a, b));
+		}
+
+		static bool Same(KeyValuePair<Collider, Collider> pair, Collider a, Collider b)
+		{
+			return (ReferenceEquals(pair.Key, a) && ReferenceEquals(pair.Value, b)) || (ReferenceEquals(pair.Key, b) && ReferenceEquals(pair.Value, a));
+		}
+
+		static int LayerPair(int layer1, int layer2)
+		{
+			return System.Math.Min(layer1, layer2) * 32 + System.Math.Max(layer1, layer2);
+		}
+
+		public static void IgnoreCollision(Collider collider1, Collider collider2)
+		{
+			IgnoreCollision(collider1, collider2, true);
+		}
+
+		public static void IgnoreCollision(Collider collider1, Collider collider2, bool ignore)
+		{
+			s_Ignored.RemoveAll(p => Same(p, collider1, collider2));
+			if (ignore)
+				s_Ignored.Add(new KeyValuePair<Collider, Collider>(collider1, collider2));
+		}
+
+		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore)
+		{
+			if (ignore)
+				s_IgnoredLayers.Add(LayerPair(layer1, layer2));
+			else
+				s_IgnoredLayers.Remove(LayerPair(layer1, layer2));
+		}
 	}
 }

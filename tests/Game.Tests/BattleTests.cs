@@ -51,26 +51,23 @@ namespace Game.Tests
 		[Fact]
 		public void ShotDriftsWithTheWindAndHurtsTheCharacterItLandsOn()
 		{
-			BuildBattle();
-			AddCharacter("A", E_TEAMCOLOR.E_BLUE, E_WHO.E_ME, 190f);
-			GameObject b = AddCharacter("B", E_TEAMCOLOR.E_RED, E_WHO.E_AI, 140f);
-			GameObject c = AddCharacter("C", E_TEAMCOLOR.E_RED, E_WHO.E_AI, 40f);
-			Engine.RunFrames(2);
-			ServerFunction.I.ChangeTurn();
-			ServerFunction.I.Wind(-4);
+			// B fires straight up: with no wind the missile would come down on B about two seconds
+			// later; the wind carries it 100 to the left, onto C.
+			BFires(-4, 0f, -Physics.gravity.y / Time.deltaTime);
 
-			// B aims and fires straight up, as CAIControlManager does it: with no wind the missile
-			// would come down on B about two seconds later; the wind carries it 100 to the left, onto C.
-			CMotionMng shooter = b.GetComponentInChildren<CMotionMng>();
-			shooter.pnKeyStates[(int)E_CHAR_KEY_STATE.E_CH_KEY_AIM] = 1;
-			Engine.Frame();
-			CMotionAim aim = b.GetComponentInChildren<CMotionAim>();
-			aim.fAngle = 0f;
-			aim.fDistance = -Physics.gravity.y / Time.deltaTime;
-			shooter.pnKeyStates[(int)E_CHAR_KEY_STATE.E_CH_KEY_AIM] = 0;
+			Assert.True(Engine.RunUntil(() => LifeOf(GameObject.Find("C")) < Life, 300));
+			Assert.Equal(Life, LifeOf(GameObject.Find("B")));
+		}
 
-			Assert.True(Engine.RunUntil(() => LifeOf(c) < Life, 300));
-			Assert.Equal(Life, LifeOf(b));
+		[Fact]
+		public void ShotStraightAtACharacterBurstsOnIt()
+		{
+			// B fires flat to the left, through C's middle: the shell bursts on C, not on B as it
+			// leaves, nor on the ground far beyond C.
+			CMissileMng missile = BFires(0, 90f, 1200f / Time.deltaTime);
+
+			Assert.True(Engine.RunUntil(() => LifeOf(GameObject.Find("C")) < Life, 60));
+			Assert.Equal("C", missile.HitUnitName);
 		}
 
 		[Fact]
@@ -86,6 +83,30 @@ namespace Game.Tests
 
 			Assert.Equal(E_TEAMCOLOR.E_BLUE, TurnManager.I.WinTeam);
 			Assert.False(TurnManager.I.GetUpdateTurn());
+		}
+
+		/// <summary>
+		/// The player A at 190 and the AI's B at 140 and C at 40; in B's turn, in the wind given, B
+		/// aims and fires as CAIControlManager does it, at the angle and power given. Returns B's missile.
+		/// </summary>
+		static CMissileMng BFires(int wind, float angle, float distance)
+		{
+			BuildBattle();
+			AddCharacter("A", E_TEAMCOLOR.E_BLUE, E_WHO.E_ME, 190f);
+			GameObject b = AddCharacter("B", E_TEAMCOLOR.E_RED, E_WHO.E_AI, 140f);
+			AddCharacter("C", E_TEAMCOLOR.E_RED, E_WHO.E_AI, 40f);
+			Engine.RunFrames(2);
+			ServerFunction.I.ChangeTurn();
+			ServerFunction.I.Wind(wind);
+			CMotionMng shooter = b.GetComponentInChildren<CMotionMng>();
+			shooter.pnKeyStates[(int)E_CHAR_KEY_STATE.E_CH_KEY_AIM] = 1;
+			Engine.Frame();
+			CMotionAim aim = b.GetComponentInChildren<CMotionAim>();
+			aim.fAngle = angle;
+			aim.fDistance = distance;
+			shooter.pnKeyStates[(int)E_CHAR_KEY_STATE.E_CH_KEY_AIM] = 0;
+			Engine.Frame();
+			return GameObject.Find("B_Missile0").GetComponent<CMissileMng>();
 		}
 
 		static int LifeOf(GameObject character)
@@ -179,7 +200,7 @@ namespace Game.Tests
 
 			GameObject motion = Child(root, "MotionState");
 			motion.tag = "Character";
-			motion.AddComponent<BoxCollider>();
+			motion.AddComponent<BoxCollider>().size = new Vector3(40f, 40f, 10f);
 			CMotionMng cMng = motion.AddComponent<CMotionMng>();
 			cMng.cCharRoot = new CCharRoot
 			{
@@ -205,7 +226,7 @@ namespace Game.Tests
 			if (missile.GetComponent<CMissileMng>() != null)
 				return missile;
 			missile.AddComponent<Rigidbody>();
-			missile.AddComponent<SphereCollider>();
+			missile.AddComponent<SphereCollider>().isTrigger = true;
 			CMissileMng mng = missile.AddComponent<CMissileMng>();
 			mng.pcStates[0] = missile.AddComponent<CMissileWing>();
 			mng.pcStates[1] = missile.AddComponent<CMissileEvent>();
