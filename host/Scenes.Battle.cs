@@ -81,9 +81,13 @@ public static partial class Scenes
 		CJAIMng ai = director.GetComponent<CJAIMng>();
 		for (int i = 0; i < ai.AI.Length; i++)
 			ai.AI[i] = new CAIMode { AIMode = (E_J_AI)i, ErrorRange_Power = 6 - 2 * i, ErrorRange_Angle = 3 - i };
+		// The heals (life and stamina) work on their user as soon as they are used.
 		ItemManager items = director.GetComponent<ItemManager>();
 		for (int i = 0; i < items.cItemActive.Length; i++)
-			items.cItemActive[i] = new Item { ItemName = (ItemEnum)i };
+		{
+			bool heal = (ItemEnum)i == ItemEnum.HEAL || (ItemEnum)i == ItemEnum.STHEAL;
+			items.cItemActive[i] = new Item { ItemName = (ItemEnum)i, SelfDirectApplyActive = heal, DirectApplyActive = heal };
+		}
 
 		// Sudden death's meteors start above the map, one over each eighth of it; each launcher
 		// waits disabled until sudden death enables it.
