@@ -114,9 +114,11 @@ public static partial class Prefabs
 			Sprite(prefab, "HPBar", typeof(JHPSlider)).GetComponent<JHPSlider>().who = "Me";
 		});
 		Resources.RegisterPrefab("RightTop_Offset_GameScene(Info)", prefab => Sprite(prefab, "HPBar", typeof(JHPSlider)).GetComponent<JHPSlider>().who = "Other");
-		// The banners whose clips send events; the hurry-up banner starts sudden death, whose
+		// The banners whose clips send events: the start banner's and the your-turn and skill cut-in
+		// banners' (which end by removing themselves); the hurry-up banner starts sudden death, whose
 		// meteors fall while its apply banner's clip plays (DAutoDestroy).
-		Resources.RegisterPrefab("Center_Offset_GameScene(Start)", prefab => { prefab.AddComponent<Animation>(); prefab.AddComponent<AnimationCtrlEvent>(); });
+		foreach (string banner in new[] { "Start", "YourTurn", "CutInBg", "lightning" })
+			Resources.RegisterPrefab("Center_Offset_GameScene(" + banner + ")", prefab => { prefab.AddComponent<Animation>(); prefab.AddComponent<AnimationCtrlEvent>(); });
 		Resources.RegisterPrefab("Center_Offset_GameScene(SuddenDeath)", prefab =>
 		{
 			prefab.AddComponent<Animation>();
@@ -129,7 +131,12 @@ public static partial class Prefabs
 			prefab.AddComponent<DAutoDestroy>();
 			prefab.AddComponent<SuddenDeathApply>();
 		});
-		Resources.RegisterPrefab("Center_Offset_GameScene(Char)", prefab => Child(prefab, "Char", typeof(UISprite)));
+		Resources.RegisterPrefab("Center_Offset_GameScene(Char)", prefab =>
+		{
+			prefab.AddComponent<Animation>();
+			prefab.AddComponent<AnimationCtrlEvent>();
+			Child(prefab, "Char", typeof(UISprite));
+		});
 
 		// The result screen's panels and labels.
 		Resources.RegisterPrefab("JCenterLeft_Offset(ResultInfo_Style4)", prefab =>
