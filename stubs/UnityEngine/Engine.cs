@@ -661,20 +661,27 @@ namespace UnityEngine
 			foreach (Coroutine co in s_Coroutines.ToArray())
 				if (!co.m_Done && co.m_Wait == Coroutine.Wait.EndOfFrame)
 					Step(co);
-			while (s_PendingDestroy.Count > 0)
-			{
-				Object obj = s_PendingDestroy[0];
-				s_PendingDestroy.RemoveAt(0);
-				DestroyNow(obj);
-			}
+			DestroyPending();
 			// One scene load a frame, as Unity finishes queued async loads one after another: the
-			// scene loaded first runs a frame before the next replaces it.
+			// scene loaded first runs a frame before the next replaces it. What the load's scripts
+			// destroy (in Awake, OnLevelWasLoaded) goes as the load completes, before the next frame.
 			if (s_PendingLoads.Count > 0)
 			{
 				KeyValuePair<string, AsyncOperation> load = s_PendingLoads[0];
 				s_PendingLoads.RemoveAt(0);
 				LoadNow(load.Key);
 				load.Value.m_Done = true;
+				DestroyPending();
+			}
+		}
+
+		static void DestroyPending()
+		{
+			while (s_PendingDestroy.Count > 0)
+			{
+				Object obj = s_PendingDestroy[0];
+				s_PendingDestroy.RemoveAt(0);
+				DestroyNow(obj);
 			}
 		}
 
