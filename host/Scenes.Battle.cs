@@ -126,12 +126,13 @@ public static partial class Scenes
 		sound.AddComponent<GameSoundManager>();
 		new GameObject("SoundBGM").AddComponent<AudioSource>();
 
-		// The "Start" banner that GameStart shows ends its clip by starting the first phase; the
-		// your-turn banner and a skill's cut-in banners end theirs by removing themselves; the
+		// The "Start" banner that GameStart shows ends its clip by starting the first phase and,
+		// as the your-turn banner and a skill's cut-in banners do, by removing itself; the
 		// hurry-up banner stays until the game is over, its clip starting a round of meteors each
 		// time round.
 		manager.StartCoroutine(BannerEvents("Center_Offset_GameScene(Start)(Clone)", 1.5f, "StartPhase"));
-		manager.StartCoroutine(BannerEvents("Center_Offset_GameScene(YourTurn)(Clone)", 1.5f, "DestroyThisPrefab"));
+		foreach (string banner in new[] { "Start", "YourTurn" })
+			manager.StartCoroutine(BannerEvents("Center_Offset_GameScene(" + banner + ")(Clone)", 1.5f, "DestroyThisPrefab"));
 		foreach (string cutIn in new[] { "CutInBg", "lightning", "Char" })
 			manager.StartCoroutine(BannerEvents("Center_Offset_GameScene(" + cutIn + ")(Clone)", 1.1f, "DestroyThisPrefab"));
 		manager.StartCoroutine(BannerEvents("Center_Offset_GameScene(SuddenDeath)(Clone)", 5f, "SuddenPhase", true));
