@@ -76,7 +76,7 @@ public static partial class Prefabs
 		Resources.RegisterPrefab("Missile_Meteor", prefab =>
 		{
 			prefab.AddComponent<Rigidbody>();
-			prefab.AddComponent<SphereCollider>();
+			Shell(prefab);
 			CMeteorMissileMng mng = prefab.AddComponent<CMeteorMissileMng>();
 			mng.pcStates[0] = prefab.AddComponent<CMeteorMissileWing>();
 			mng.pcStates[1] = prefab.AddComponent<CMeteorMissileBoom>();
@@ -114,9 +114,11 @@ public static partial class Prefabs
 			Sprite(prefab, "HPBar", typeof(JHPSlider)).GetComponent<JHPSlider>().who = "Me";
 		});
 		Resources.RegisterPrefab("RightTop_Offset_GameScene(Info)", prefab => Sprite(prefab, "HPBar", typeof(JHPSlider)).GetComponent<JHPSlider>().who = "Other");
-		// The banners whose clips send events; the hurry-up banner starts sudden death, whose
+		// The banners whose clips send events: the start banner's and the your-turn and skill cut-in
+		// banners' (which end by removing themselves); the hurry-up banner starts sudden death, whose
 		// meteors fall while its apply banner's clip plays (DAutoDestroy).
-		Resources.RegisterPrefab("Center_Offset_GameScene(Start)", prefab => { prefab.AddComponent<Animation>(); prefab.AddComponent<AnimationCtrlEvent>(); });
+		foreach (string banner in new[] { "Start", "YourTurn", "CutInBg", "lightning" })
+			Resources.RegisterPrefab("Center_Offset_GameScene(" + banner + ")", prefab => { prefab.AddComponent<Animation>(); prefab.AddComponent<AnimationCtrlEvent>(); });
 		Resources.RegisterPrefab("Center_Offset_GameScene(SuddenDeath)", prefab =>
 		{
 			prefab.AddComponent<Animation>();
@@ -129,7 +131,12 @@ public static partial class Prefabs
 			prefab.AddComponent<DAutoDestroy>();
 			prefab.AddComponent<SuddenDeathApply>();
 		});
-		Resources.RegisterPrefab("Center_Offset_GameScene(Char)", prefab => Child(prefab, "Char", typeof(UISprite)));
+		Resources.RegisterPrefab("Center_Offset_GameScene(Char)", prefab =>
+		{
+			prefab.AddComponent<Animation>();
+			prefab.AddComponent<AnimationCtrlEvent>();
+			Child(prefab, "Char", typeof(UISprite));
+		});
 
 		// The result screen's panels and labels.
 		Resources.RegisterPrefab("JCenterLeft_Offset(ResultInfo_Style4)", prefab =>
@@ -235,8 +242,8 @@ public static partial class Prefabs
 		GameObject motion = Child(prefab, "MotionState", typeof(BoxCollider), typeof(CMotionMng), typeof(CMotionAim), typeof(CMotionJump),
 			typeof(CMotionFall), typeof(CMotionShot), typeof(CMotionDie), typeof(CMotionDamage));
 		motion.tag = "Character";
-		// The hit box stands on the character's feet, one radius below its centre.
-		motion.GetComponent<BoxCollider>().center = new Vector3(0f, 20f, 0f);
+		// The hit box that shells burst on: the character's size, about its centre.
+		motion.GetComponent<BoxCollider>().size = new Vector3(40f, 40f, 10f);
 		if (ai)
 		{
 			CAIControlManager control = motion.AddComponent<CAIControlManager>();
@@ -260,7 +267,7 @@ public static partial class Prefabs
 	static void Missile(GameObject prefab)
 	{
 		prefab.AddComponent<Rigidbody>();
-		prefab.AddComponent<SphereCollider>();
+		Shell(prefab);
 		CMissileMng mng = prefab.AddComponent<CMissileMng>();
 		mng.pcStates[0] = prefab.AddComponent<CMissileWing>();
 		mng.pcStates[1] = prefab.AddComponent<CMissileEvent>();
@@ -269,6 +276,13 @@ public static partial class Prefabs
 		mng.BoomShape = E_HOLE.E_HOLE_105;
 		mng.ExplosionGame = Resources.Load("5_Game/1_Prefabs/Explosion/Explosion1") as GameObject;
 		Child(prefab, "Img", typeof(NcBillboard));
+	}
+
+	/// <summary>A shell's collider: a trigger (its scripts burst it on the characters it enters), on the missiles' layer.</summary>
+	static void Shell(GameObject prefab)
+	{
+		prefab.AddComponent<SphereCollider>().isTrigger = true;
+		prefab.layer = LayerMask.NameToLayer("Missile");
 	}
 
 	/// <summary>

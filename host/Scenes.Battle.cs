@@ -81,9 +81,13 @@ public static partial class Scenes
 		CJAIMng ai = director.GetComponent<CJAIMng>();
 		for (int i = 0; i < ai.AI.Length; i++)
 			ai.AI[i] = new CAIMode { AIMode = (E_J_AI)i, ErrorRange_Power = 6 - 2 * i, ErrorRange_Angle = 3 - i };
+		// The heals (life and stamina) work on their user as soon as they are used.
 		ItemManager items = director.GetComponent<ItemManager>();
 		for (int i = 0; i < items.cItemActive.Length; i++)
-			items.cItemActive[i] = new Item { ItemName = (ItemEnum)i };
+		{
+			bool heal = (ItemEnum)i == ItemEnum.HEAL || (ItemEnum)i == ItemEnum.STHEAL;
+			items.cItemActive[i] = new Item { ItemName = (ItemEnum)i, SelfDirectApplyActive = heal, DirectApplyActive = heal };
+		}
 
 		// Sudden death's meteors start above the map, one over each eighth of it; each launcher
 		// waits disabled until sudden death enables it.
@@ -122,10 +126,15 @@ public static partial class Scenes
 		sound.AddComponent<GameSoundManager>();
 		new GameObject("SoundBGM").AddComponent<AudioSource>();
 
-		// The "Start" banner that GameStart shows ends its clip by starting the first phase; the
+		// The "Start" banner that GameStart shows ends its clip by starting the first phase and,
+		// as the your-turn banner and a skill's cut-in banners do, by removing itself; the
 		// hurry-up banner stays until the game is over, its clip starting a round of meteors each
 		// time round.
 		manager.StartCoroutine(BannerEvents("Center_Offset_GameScene(Start)(Clone)", 1.5f, "StartPhase"));
+		foreach (string banner in new[] { "Start", "YourTurn" })
+			manager.StartCoroutine(BannerEvents("Center_Offset_GameScene(" + banner + ")(Clone)", 1.5f, "DestroyThisPrefab"));
+		foreach (string cutIn in new[] { "CutInBg", "lightning", "Char" })
+			manager.StartCoroutine(BannerEvents("Center_Offset_GameScene(" + cutIn + ")(Clone)", 1.1f, "DestroyThisPrefab"));
 		manager.StartCoroutine(BannerEvents("Center_Offset_GameScene(SuddenDeath)(Clone)", 5f, "SuddenPhase", true));
 	}
 
