@@ -198,6 +198,34 @@ public static partial class Prefabs
 			confirm.SceneName = "3_Lobby";
 			confirm.LobbyMode = E_H_3_LOBBYSCENE.E_HMAINMENUSCENE;
 		});
+
+		// The VS loading's fighters: this player on the left, the AI on the right, each with its
+		// info (nick, level, character name, rank), its character's big image and its small one.
+		Resources.RegisterPrefab("JCommon_BottomLeft_Offset(CharInfo)", prefab => FighterInfo(prefab.AddComponent<JSetMyInfo>()));
+		Resources.RegisterPrefab("JCommon_BottomRight_Offset(CharInfo)", prefab =>
+			FighterInfo(prefab.AddComponent<JSetOtherInfo>()).who = E_J_SETINFOWHO.E_J_SETINFOWHO_AI);
+		foreach (string side in new[] { "Left", "Right" })
+		{
+			E_J_SETINFOWHO who = side == "Left" ? E_J_SETINFOWHO.E_J_SETINFOWHO_ME : E_J_SETINFOWHO.E_J_SETINFOWHO_AI;
+			Resources.RegisterPrefab("JCommon_Center" + side + "_Offset(Char)", prefab => prefab.AddComponent<JSelectBigChar>().who = who);
+			Resources.RegisterPrefab("JCommon_Center" + side + "_Offset(MiniChar)", prefab =>
+			{
+				JSelectChar mini = prefab.AddComponent<JSelectChar>();
+				mini.who = who;
+				mini.charObj = Sprite(prefab, "CharSprite").gameObject;
+			});
+		}
+	}
+
+	/// <summary>A fighter's info on the loading: the labels and sprites that JSetMyInfo or JSetOtherInfo fill.</summary>
+	static T FighterInfo<T>(T info) where T : MonoBehaviour
+	{
+		foreach (string name in new[] { "NickLabel", "LevelLabel", "RankSprite", "RankNumSprite", "RankShpere" })
+			typeof(T).GetField(name).SetValue(info, name.EndsWith("Label") ? (object)Label(info.gameObject, name) : Sprite(info.gameObject, name));
+		HSetLabel charName = Label(info.gameObject, "CharName", typeof(HSetLabel)).GetComponent<HSetLabel>();
+		charName.eTextKind = E_H_MULTILANGUAGE_KIND.E_CHARACTER;
+		typeof(T).GetField("CharName").SetValue(info, charName);
+		return info;
 	}
 
 	/// <summary>
