@@ -184,6 +184,10 @@ public static partial class Prefabs
 			Child(prefab, "LevelLabel", typeof(UILabel));
 			Child(prefab, "Offset_AddLabel");
 			prefab.AddComponent<DBottomRight_CharInfo>();
+			// The exp bar: the exp before the battle, and over it the exp gained filling up.
+			JExpBar bar = Child(prefab, "ExpBar", typeof(JExpBar)).GetComponent<JExpBar>();
+			bar.BeforeBar = Sprite(bar.gameObject, "BeforeBar");
+			bar.AddBar = Sprite(bar.gameObject, "AddBar");
 		});
 		Resources.RegisterPrefab("JBottomRight_Offset(AddExp)", prefab => { prefab.AddComponent<UILabel>(); prefab.AddComponent<DBottomRight_AddExp>(); });
 		Resources.RegisterPrefab("JTopRight_Offset(FacebookButton)", prefab =>
@@ -215,6 +219,17 @@ public static partial class Prefabs
 				mini.charObj = Sprite(prefab, "CharSprite").gameObject;
 			});
 		}
+		// The result's popups that the exp bar opens: the level-up, whose OK goes on to the rank-up
+		// or the missions; the rank-up, whose OK goes on to the missions completed; and a completed
+		// mission, one at a time, with the button to the next.
+		Resources.RegisterPrefab("DCenter_Offset(LevelUp_Popup)", prefab => Child(prefab, "OkBtn", typeof(DLevelUpPopUpOkBtn), typeof(BoxCollider)));
+		Resources.RegisterPrefab("DCenter_Offset(Rank_Popup)", prefab => Child(prefab, "OkBtn", typeof(JRankUpPopUpOkBtn), typeof(BoxCollider)));
+		Resources.RegisterPrefab("JCenter_Offset(MissionComplete)", prefab =>
+		{
+			prefab.AddComponent<JCreateMissionComplete>();
+			Child(prefab, "MissionInfoOffset");
+			Child(prefab, "OkBtn", typeof(JMissionCompletePopUpOkBtn), typeof(BoxCollider));
+		});
 	}
 
 	/// <summary>A fighter's info on the loading: the labels and sprites that JSetMyInfo or JSetOtherInfo fill.</summary>

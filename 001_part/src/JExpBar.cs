@@ -20,9 +20,9 @@ public class JExpBar : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
     {
-        // In adventure mode the inspector values are replaced by server figures, e.g. 30 of 120
-        // exp plus 60 gained gives 0.25 and 0.5.
-        if (Mng.I.MeUserInfo.GameMode == E_J_GAMEMODE.E_J_GAMEMODE_ADVENTURE)
+        // In the AI battle, as in DBottomRight_CharInfo, the inspector values are replaced by the
+        // battle's figures, e.g. 30 of 120 exp plus 60 gained gives 0.25 and 0.5.
+        if (Mng.I.MeUserInfo.GameMode == E_J_GAMEMODE.E_J_GAMEMODE_SINGLE)
         {
             BeforeExp = (float)JGameDataMng.I.CurLevelExp / (float)JGameDataMng.I.CurLevelNextExp;
             AddExp = (float)JGameDataMng.I.GetExp / (float)JGameDataMng.I.CurLevelNextExp;
@@ -58,7 +58,7 @@ public class JExpBar : MonoBehaviour {
 
                 DBottomRight_CharInfo.UpdateInformation();
 
-                if (Mng.I.MeUserInfo.GameMode == E_J_GAMEMODE.E_J_GAMEMODE_ADVENTURE && JGameDataMng.I.LevelUp == true)
+                if (Mng.I.MeUserInfo.GameMode == E_J_GAMEMODE.E_J_GAMEMODE_SINGLE && JGameDataMng.I.LevelUp == true)
                 {
                     HPrefabMng.I.CreatePrefab("PopupOffset_III", E_H_RESOURCELOAD.E_RESULTSCENE, "DCenter_Offset(LevelUp_Popup)", 0.0f, string.Empty, string.Empty);
                 }
@@ -104,7 +104,7 @@ public class JExpBar : MonoBehaviour {
         sCharNum = (short)(Mng.I.MeUserInfo.UserTable.character / 100 * 100);
         bIsMaxLevel = false;
 
-        if (Mng.I.MeUserInfo.GameMode == E_J_GAMEMODE.E_J_GAMEMODE_ADVENTURE)
+        if (Mng.I.MeUserInfo.GameMode == E_J_GAMEMODE.E_J_GAMEMODE_SINGLE)
         {
             BeforeExp = (float)JGameDataMng.I.CurLevelExp / (float)JGameDataMng.I.CurLevelNextExp;
             AddExp = (float)JGameDataMng.I.GetExp / (float)JGameDataMng.I.CurLevelNextExp;
