@@ -63,5 +63,17 @@ namespace Game.Tests
 		{
 			return GameObject.Find(name).GetComponent<UILabel>().text;
 		}
+
+		[Fact]
+		public void RankUpResultOpensTheRankPopupAndItsOkClosesIt()
+		{
+			World.ToLobby("result-rankup");
+			World.Server.FindByFbId("result-rankup").RankExp = 900;
+			EndBattle("result-rankup", E_TEAMCOLOR.E_BLUE);
+
+			Assert.NotNull(GameObject.Find("DCenter_Offset(Rank_Popup)(Clone)"));
+			World.Click("JRankUpPopUpOkBtn");
+			Assert.Null(GameObject.Find("DCenter_Offset(Rank_Popup)(Clone)"));
+		}
 	}
 }
