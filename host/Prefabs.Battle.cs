@@ -184,6 +184,10 @@ public static partial class Prefabs
 			Child(prefab, "LevelLabel", typeof(UILabel));
 			Child(prefab, "Offset_AddLabel");
 			prefab.AddComponent<DBottomRight_CharInfo>();
+			// The exp bar: the exp before the battle, and over it the exp gained filling up.
+			JExpBar bar = Child(prefab, "ExpBar", typeof(JExpBar)).GetComponent<JExpBar>();
+			bar.BeforeBar = Sprite(bar.gameObject, "BeforeBar");
+			bar.AddBar = Sprite(bar.gameObject, "AddBar");
 		});
 		Resources.RegisterPrefab("JBottomRight_Offset(AddExp)", prefab => { prefab.AddComponent<UILabel>(); prefab.AddComponent<DBottomRight_AddExp>(); });
 		Resources.RegisterPrefab("JTopRight_Offset(FacebookButton)", prefab =>
@@ -198,6 +202,45 @@ public static partial class Prefabs
 			confirm.SceneName = "3_Lobby";
 			confirm.LobbyMode = E_H_3_LOBBYSCENE.E_HMAINMENUSCENE;
 		});
+
+		// The VS loading's fighters: this player on the left, the AI on the right, each with its
+		// info (nick, level, character name, rank), its character's big image and its small one.
+		Resources.RegisterPrefab("JCommon_BottomLeft_Offset(CharInfo)", prefab => FighterInfo(prefab.AddComponent<JSetMyInfo>()));
+		Resources.RegisterPrefab("JCommon_BottomRight_Offset(CharInfo)", prefab =>
+			FighterInfo(prefab.AddComponent<JSetOtherInfo>()).who = E_J_SETINFOWHO.E_J_SETINFOWHO_AI);
+		foreach (string side in new[] { "Left", "Right" })
+		{
+			E_J_SETINFOWHO who = side == "Left" ? E_J_SETINFOWHO.E_J_SETINFOWHO_ME : E_J_SETINFOWHO.E_J_SETINFOWHO_AI;
+			Resources.RegisterPrefab("JCommon_Center" + side + "_Offset(Char)", prefab => prefab.AddComponent<JSelectBigChar>().who = who);
+			Resources.RegisterPrefab("JCommon_Center" + side + "_Offset(MiniChar)", prefab =>
+			{
+				JSelectChar mini = prefab.AddComponent<JSelectChar>();
+				mini.who = who;
+				mini.charObj = Sprite(prefab, "CharSprite").gameObject;
+			});
+		}
+		// The result's popups that the exp bar opens: the level-up, whose OK goes on to the rank-up
+		// or the missions; the rank-up, whose OK goes on to the missions completed; and a completed
+		// mission, one at a time, with the button to the next.
+		Resources.RegisterPrefab("DCenter_Offset(LevelUp_Popup)", prefab => Child(prefab, "OkBtn", typeof(DLevelUpPopUpOkBtn), typeof(BoxCollider)));
+		Resources.RegisterPrefab("DCenter_Offset(Rank_Popup)", prefab => Child(prefab, "OkBtn", typeof(JRankUpPopUpOkBtn), typeof(BoxCollider)));
+		Resources.RegisterPrefab("JCenter_Offset(MissionComplete)", prefab =>
+		{
+			prefab.AddComponent<JCreateMissionComplete>();
+			Child(prefab, "MissionInfoOffset");
+			Child(prefab, "OkBtn", typeof(JMissionCompletePopUpOkBtn), typeof(BoxCollider));
+		});
+	}
+
+	/// <summary>A fighter's info on the loading: the labels and sprites that JSetMyInfo or JSetOtherInfo fill.</summary>
+	static T FighterInfo<T>(T info) where T : MonoBehaviour
+	{
+		foreach (string name in new[] { "NickLabel", "LevelLabel", "RankSprite", "RankNumSprite", "RankShpere" })
+			typeof(T).GetField(name).SetValue(info, name.EndsWith("Label") ? (object)Label(info.gameObject, name) : Sprite(info.gameObject, name));
+		HSetLabel charName = Label(info.gameObject, "CharName", typeof(HSetLabel)).GetComponent<HSetLabel>();
+		charName.eTextKind = E_H_MULTILANGUAGE_KIND.E_CHARACTER;
+		typeof(T).GetField("CharName").SetValue(info, charName);
+		return info;
 	}
 
 	/// <summary>
