@@ -694,17 +694,18 @@ namespace UnityEngine
 			return op;
 		}
 
+		// As in Unity, the new scene's name and index are set before the old scene's objects go (their OnDestroy reads them).
 		static void LoadNow(string name)
 		{
-			foreach (GameObject go in s_Objects.ToArray())
-				if (go.IsLive && ReferenceEquals(go.transform.m_Parent, null) && !go.m_KeepOnLoad)
-					DestroyNow(go);
 			KeyValuePair<Action, int> scene;
 			bool known = s_Scenes.TryGetValue(name, out scene);
 			if (!known)
 				Debug.LogError("Level '" + name + "' couldn't be loaded because it has not been registered (Engine.RegisterScene).");
 			Application.s_LoadedLevelName = name;
 			Application.s_LoadedLevel = known ? scene.Value : -1;
+			foreach (GameObject go in s_Objects.ToArray())
+				if (go.IsLive && ReferenceEquals(go.transform.m_Parent, null) && !go.m_KeepOnLoad)
+					DestroyNow(go);
 			if (known && scene.Key != null)
 			{
 				try
