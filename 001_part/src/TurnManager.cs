@@ -173,7 +173,7 @@ public class TurnManager : MonoBehaviour
 
 	/// <summary>
 	/// Takes a character out of the turn order (a player who left, or one who died). If it held the
-	/// turn, the turn moves on.
+	/// turn, the turn moves on, unless its team is left empty: the game is over, and nobody's turn begins.
 	/// </summary>
 	public void DeleteTurnID(GameObject DeleteGame)
 	{
@@ -189,6 +189,8 @@ public class TurnManager : MonoBehaviour
 			NowTurn = null;
 			return;
 		}
+		if (RedTeamPlayer.Count == 0 || BlueTeamPlayer.Count == 0)
+			return;
 		if (nIndex < nTurnIndex)
 			nTurnIndex--;
 		else if (nIndex == nTurnIndex)

@@ -257,5 +257,23 @@ namespace Game.Tests
 			child.transform.localPosition = Vector3.zero;
 			return child;
 		}
+
+		[Fact]
+		public void PlayerDyingFirstInItsTurnEndsTheAIBattleWithTheAIWinning()
+		{
+			World.ToLobby("610021");
+			Mng.I.MeUserInfo.UserTable.Ai.character = 1100;
+			Mng.I.MeUserInfo.GameMode = E_J_GAMEMODE.E_J_GAMEMODE_BATTLE;
+			Application.LoadLevel("5_Game");
+			Assert.True(Engine.RunUntil(() => TurnManager.I != null && TurnManager.I.GetUpdateTurn() && TurnManager.I.GetNowTurn() == FindMyObject.I.MeObject, 600));
+			GameObject ai = TurnManager.I.GetAllTeamPlayer().Find(player => player != FindMyObject.I.MeObject);
+
+			ServerFunction.I.Hit(FindMyObject.I.MotionMng.cCharRoot.nLife, ai.name, FindMyObject.I.MeObject.name);
+			Assert.True(Engine.RunUntil(() => TurnManager.I.WinTeam != E_TEAMCOLOR.E_MAX, 60));
+
+			Assert.Equal(ai.GetComponent<UserInfo>().eTeamColor, TurnManager.I.WinTeam);
+			Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "6_Result", 3000));
+			Assert.DoesNotContain(Engine.LogLines, line => line.Contains("CAIControlManager"));
+		}
 	}
 }
