@@ -56,8 +56,8 @@ public static partial class Prefabs
 		{
 			for (int skin = 0; skin < 10; skin++)
 			{
-				Resources.RegisterPrefab("Char_" + (character + skin), prefab => Character(prefab, false));
-				Resources.RegisterPrefab("CharAI_" + (character + skin), prefab => Character(prefab, true));
+				Resources.RegisterPrefab("Char_" + (character + skin), prefab => Character(prefab, false, character));
+				Resources.RegisterPrefab("CharAI_" + (character + skin), prefab => Character(prefab, true, character));
 			}
 		}
 		Resources.RegisterPrefab("DamageUI", prefab => prefab.AddComponent<UILabel>());
@@ -70,6 +70,9 @@ public static partial class Prefabs
 		});
 		foreach (string missile in new[] { "Missile1", "Missile2", "Missile_Power", "Missile_Scale", "Missile_Ice", "Missile_Posion" })
 			Resources.RegisterPrefab(missile, Missile);
+		// Selen's bolts also swing from side to side (CrossMissile), each the way her shot sets.
+		foreach (string missile in new[] { "Missile1_Selen", "Missile2_Selen" })
+			Resources.RegisterPrefab(missile, prefab => { Missile(prefab); prefab.AddComponent<CrossMissile>(); });
 		// The aim marker: its gauge fills with the drag's power.
 		Resources.RegisterPrefab("AimMarker", prefab => Child(prefab, "AimGauge", typeof(UIFilledSprite)));
 		// Sudden death's meteor: it flies and bursts, and its explosion passes no turn.
@@ -203,9 +206,9 @@ public static partial class Prefabs
 	/// <summary>
 	/// A character: its info (the player's also its network view), its item rules, the sprite, the
 	/// aim and hit colliders, the name bar with the damage numbers, the item effects, and the motions
-	/// with the battle values; the AI's motions are driven by its AI.
+	/// with the battle values and the missiles of its character (Selen's own); the AI's motions are driven by its AI.
 	/// </summary>
-	static void Character(GameObject prefab, bool ai)
+	static void Character(GameObject prefab, bool ai, int character)
 	{
 		prefab.AddComponent<UserInfo>().fSpeed = 30f;
 		// The player's character is also spawned online (PhotonNetwork.Instantiate): its view ties
@@ -257,8 +260,8 @@ public static partial class Prefabs
 			GaugeBar = new StateGaugeBar(),
 			Missile = new MissileRoot
 			{
-				Missile1Game = Resources.Load("5_Game/1_Prefabs/Missile/Missile1") as GameObject,
-				Missile2Game = Resources.Load("5_Game/1_Prefabs/Missile/Missile2") as GameObject,
+				Missile1Game = Resources.Load("5_Game/1_Prefabs/Missile/Missile1" + (character == (int)ECharNum.SELEN ? "_Selen" : "")) as GameObject,
+				Missile2Game = Resources.Load("5_Game/1_Prefabs/Missile/Missile2" + (character == (int)ECharNum.SELEN ? "_Selen" : "")) as GameObject,
 			},
 		};
 	}

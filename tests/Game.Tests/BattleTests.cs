@@ -275,5 +275,34 @@ namespace Game.Tests
 			Assert.True(Engine.RunUntil(() => Application.loadedLevelName == "6_Result", 3000));
 			Assert.DoesNotContain(Engine.LogLines, line => line.Contains("CAIControlManager"));
 		}
+
+		[Fact]
+		public void SelensShotFliesAsTwoCrossMissilesThatBothBurst()
+		{
+			World.ToLobby("610022");
+			GameServer.Account account = World.Server.FindByFbId("610022");
+			account.AddCharacter(1200);
+			account.Character = 1200;
+			World.ToLobby("610022");
+			Mng.I.MeUserInfo.UserTable.Ai.character = 1100;
+			Mng.I.MeUserInfo.GameMode = E_J_GAMEMODE.E_J_GAMEMODE_BATTLE;
+			Application.LoadLevel("5_Game");
+			Assert.True(Engine.RunUntil(() => TurnManager.I != null && TurnManager.I.GetUpdateTurn() && TurnManager.I.GetNowTurn() == FindMyObject.I.MeObject, 600));
+			Engine.RunFrames(30);
+			Vector3 at = Program.OnScreen(FindMyObject.I.MeObject);
+
+			Program.Drag(at, at + new Vector3(-200f, -100f, 0f), 10);
+
+			GameObject[] bolts = { GameObject.Find(FindMyObject.I.MeObject.name + "_Missile0"), GameObject.Find(FindMyObject.I.MeObject.name + "_Missile1") };
+			Assert.All(bolts, bolt => Assert.NotNull(bolt.GetComponent<CrossMissile>()));
+			System.Collections.Generic.HashSet<Object> bursts = new System.Collections.Generic.HashSet<Object>();
+			Assert.True(Engine.RunUntil(() =>
+			{
+				foreach (Object burst in Object.FindObjectsOfType(typeof(NextTurn)))
+					bursts.Add(burst);
+				return bolts[0] == null && bolts[1] == null;
+			}, 600));
+			Assert.Equal(2, bursts.Count);
+		}
 	}
 }
