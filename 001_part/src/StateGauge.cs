@@ -35,9 +35,13 @@ public class StateGauge : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
+		// The tuning comes from the local character. Online it is made after this panel, so until
+		// it is there Update tries again.
+		if (FindMyObject.I.MeObject == null)
+			return;
+
 		Fill = transform.GetComponent<UIFilledSprite>();
 
-		// The tuning comes from the local character, so that object must exist when this starts.
 		StateGaugeBar bar = FindMyObject.I.MeObject.transform.FindChild("MotionState").GetComponent<CMotionMng>().cCharRoot.GaugeBar;
 
 		GaugeBar = bar;
@@ -64,6 +68,12 @@ public class StateGauge : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
+		if (Fill == null)
+		{
+			Start();
+			return;
+		}
+
 		// Example: 4 of MaxState 10 gives 40 percent, so a fill of 0.4.
 		FillPercentage = NowStateGuage / GaugeBar.MaxState * 100f;
 		
