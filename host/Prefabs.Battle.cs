@@ -88,16 +88,28 @@ public static partial class Prefabs
 		// The battle screen's panels, laid out in screen pixels from the screen's middle: the turn
 		// time; the move buttons (left and right halves of one) with the move gauge; the jump
 		// button; the skills mounted in the three slots and the special button; the exit button
-		// and the life bars of the player and the AI.
+		// and the life bars of the player and the AI. Online the "(UB)" panels come instead, the
+		// own life bar there being JHPSliderUB.
 		Resources.RegisterPrefab("TopCenterIn_Offset_GameScene(Time_Turn_Zoom)", prefab => Child(prefab, "TimeNumber", typeof(UILabel), typeof(PrintTime)));
-		Resources.RegisterPrefab("LeftBottom_Offset_GameScene(MoveLR)", prefab =>
+		foreach (string ub in new[] { "", "(UB)" })
 		{
-			UIShow show = prefab.AddComponent<UIShow>();
-			show.HideName = show.AlphaName = new string[0];
-			Button(prefab, "MoveButton", -480f, -260f, 240f, 120f, typeof(MoveButton));
-			Child(prefab, "MoveGauge", typeof(UIFilledSprite), typeof(StateGauge));
-		});
-		Resources.RegisterPrefab("RightBottom_Offset_GameScene(Jump)", prefab => Button(prefab, "JumpBtn", 540f, -260f, 120f, 120f));
+			Resources.RegisterPrefab("LeftBottom_Offset_GameScene(MoveLR)" + ub, prefab =>
+			{
+				UIShow show = prefab.AddComponent<UIShow>();
+				show.HideName = show.AlphaName = new string[0];
+				Button(prefab, "MoveButton", -480f, -260f, 240f, 120f, typeof(MoveButton));
+				Child(prefab, "MoveGauge", typeof(UIFilledSprite), typeof(StateGauge));
+			});
+			Resources.RegisterPrefab("RightBottom_Offset_GameScene(Jump)" + ub, prefab => Button(prefab, "JumpBtn", 540f, -260f, 120f, 120f));
+			Resources.RegisterPrefab("LeftTop_Offset_GameScene(Info)" + ub, prefab =>
+			{
+				Button(prefab, "ExitBtn", -590f, 310f, 80f, 80f, typeof(ExitBtn));
+				if (ub == "")
+					Sprite(prefab, "HPBar", typeof(JHPSlider)).GetComponent<JHPSlider>().who = "Me";
+				else
+					Sprite(prefab, "HPBar", typeof(JHPSliderUB));
+			});
+		}
 		Resources.RegisterPrefab("CenterBottom_Offset_GameScene(Item)", prefab =>
 		{
 			for (int slot = 1; slot <= 3; slot++)
@@ -107,11 +119,6 @@ public static partial class Prefabs
 				item.ItemSprite = Sprite(item.gameObject, "ItemSprite");
 			}
 			Child(prefab, "Special2Btn", typeof(Special2Btn), typeof(BoxCollider));
-		});
-		Resources.RegisterPrefab("LeftTop_Offset_GameScene(Info)", prefab =>
-		{
-			Button(prefab, "ExitBtn", -590f, 310f, 80f, 80f, typeof(ExitBtn));
-			Sprite(prefab, "HPBar", typeof(JHPSlider)).GetComponent<JHPSlider>().who = "Me";
 		});
 		Resources.RegisterPrefab("RightTop_Offset_GameScene(Info)", prefab => Sprite(prefab, "HPBar", typeof(JHPSlider)).GetComponent<JHPSlider>().who = "Other");
 		// The banners whose clips send events: the start banner's and the your-turn and skill cut-in
