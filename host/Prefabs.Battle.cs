@@ -89,8 +89,12 @@ public static partial class Prefabs
 		// time; the move buttons (left and right halves of one) with the move gauge; the jump
 		// button; the skills mounted in the three slots and the special button; the exit button
 		// and the life bars of the player and the AI. Online the "(UB)" panels come instead, the
-		// own life bar there being JHPSliderUB.
-		Resources.RegisterPrefab("TopCenterIn_Offset_GameScene(Time_Turn_Zoom)", prefab => Child(prefab, "TimeNumber", typeof(UILabel), typeof(PrintTime)));
+		// own life bar there being JHPSliderUB. The turn panel also has the skip button.
+		Resources.RegisterPrefab("TopCenterIn_Offset_GameScene(Time_Turn_Zoom)", prefab =>
+		{
+			Child(prefab, "TimeNumber", typeof(UILabel), typeof(PrintTime));
+			Button(prefab, "SkipBtn", 120f, 310f, 100f, 60f, typeof(SkipBtn));
+		});
 		foreach (string ub in new[] { "", "(UB)" })
 		{
 			Resources.RegisterPrefab("LeftBottom_Offset_GameScene(MoveLR)" + ub, prefab =>
