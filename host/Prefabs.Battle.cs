@@ -236,8 +236,13 @@ public static partial class Prefabs
 		// The box a touch starts the aim on: the character's size.
 		Child(prefab, "AimCollision", typeof(BoxCollider)).transform.localScale = new Vector3(40f, 40f, 10f);
 		GameObject ui = Child(prefab, "CharUI", typeof(DamageCreateUI));
-		// Over the head, the arrow of the turn's owner, and the player's aim circle and hint.
-		MyTurnUI turn = Child(Child(ui, "IDLabelBack"), "MyTurn", typeof(MyTurnUI)).GetComponent<MyTurnUI>();
+		// Over the head, on its back sprite, the nick (IDLabel), the arrow of the turn's owner, and
+		// the player's aim circle and hint.
+		GameObject back = Child(ui, "IDLabelBack", typeof(UISprite));
+		IDLabel nick = Label(back, "IDLabel", typeof(IDLabel)).GetComponent<IDLabel>();
+		nick.CharInfo = prefab.GetComponent<UserInfo>();
+		nick.IDBack = back.GetComponent<UISprite>();
+		MyTurnUI turn = Child(back, "MyTurn", typeof(MyTurnUI)).GetComponent<MyTurnUI>();
 		turn.Arrow = Sprite(turn.gameObject, "Arrow");
 		turn.Circle = Sprite(turn.gameObject, "Circle");
 		turn.TouchText = Sprite(turn.gameObject, "TouchText");
@@ -253,6 +258,7 @@ public static partial class Prefabs
 		GameObject motion = Child(prefab, "MotionState", typeof(BoxCollider), typeof(CMotionMng), typeof(CMotionAim), typeof(CMotionJump),
 			typeof(CMotionFall), typeof(CMotionShot), typeof(CMotionDie), typeof(CMotionDamage));
 		motion.tag = "Character";
+		nick.Motion = motion.GetComponent<CMotionMng>();
 		// The hit box that shells burst on: the character's size, about its centre.
 		motion.GetComponent<BoxCollider>().size = new Vector3(40f, 40f, 10f);
 		if (ai)
