@@ -91,16 +91,32 @@ public static partial class Prefabs
 		// The battle screen's panels, laid out in screen pixels from the screen's middle: the turn
 		// time; the move buttons (left and right halves of one) with the move gauge; the jump
 		// button; the skills mounted in the three slots and the special button; the exit button
-		// and the life bars of the player and the AI.
-		Resources.RegisterPrefab("TopCenterIn_Offset_GameScene(Time_Turn_Zoom)", prefab => Child(prefab, "TimeNumber", typeof(UILabel), typeof(PrintTime)));
-		Resources.RegisterPrefab("LeftBottom_Offset_GameScene(MoveLR)", prefab =>
+		// and the life bars of the player and the AI. Online the "(UB)" panels come instead, the
+		// own life bar there being JHPSliderUB. The turn panel also has the skip button.
+		Resources.RegisterPrefab("TopCenterIn_Offset_GameScene(Time_Turn_Zoom)", prefab =>
 		{
-			UIShow show = prefab.AddComponent<UIShow>();
-			show.HideName = show.AlphaName = new string[0];
-			Button(prefab, "MoveButton", -480f, -260f, 240f, 120f, typeof(MoveButton));
-			Child(prefab, "MoveGauge", typeof(UIFilledSprite), typeof(StateGauge));
+			Child(prefab, "TimeNumber", typeof(UILabel), typeof(PrintTime));
+			Button(prefab, "SkipBtn", 120f, 310f, 100f, 60f, typeof(SkipBtn));
 		});
-		Resources.RegisterPrefab("RightBottom_Offset_GameScene(Jump)", prefab => Button(prefab, "JumpBtn", 540f, -260f, 120f, 120f));
+		foreach (string ub in new[] { "", "(UB)" })
+		{
+			Resources.RegisterPrefab("LeftBottom_Offset_GameScene(MoveLR)" + ub, prefab =>
+			{
+				UIShow show = prefab.AddComponent<UIShow>();
+				show.HideName = show.AlphaName = new string[0];
+				Button(prefab, "MoveButton", -480f, -260f, 240f, 120f, typeof(MoveButton));
+				Child(prefab, "MoveGauge", typeof(UIFilledSprite), typeof(StateGauge));
+			});
+			Resources.RegisterPrefab("RightBottom_Offset_GameScene(Jump)" + ub, prefab => Button(prefab, "JumpBtn", 540f, -260f, 120f, 120f));
+			Resources.RegisterPrefab("LeftTop_Offset_GameScene(Info)" + ub, prefab =>
+			{
+				Button(prefab, "ExitBtn", -590f, 310f, 80f, 80f, typeof(ExitBtn));
+				if (ub == "")
+					Sprite(prefab, "HPBar", typeof(JHPSlider)).GetComponent<JHPSlider>().who = "Me";
+				else
+					Sprite(prefab, "HPBar", typeof(JHPSliderUB));
+			});
+		}
 		Resources.RegisterPrefab("CenterBottom_Offset_GameScene(Item)", prefab =>
 		{
 			for (int slot = 1; slot <= 3; slot++)
@@ -110,11 +126,6 @@ public static partial class Prefabs
 				item.ItemSprite = Sprite(item.gameObject, "ItemSprite");
 			}
 			Child(prefab, "Special2Btn", typeof(Special2Btn), typeof(BoxCollider));
-		});
-		Resources.RegisterPrefab("LeftTop_Offset_GameScene(Info)", prefab =>
-		{
-			Button(prefab, "ExitBtn", -590f, 310f, 80f, 80f, typeof(ExitBtn));
-			Sprite(prefab, "HPBar", typeof(JHPSlider)).GetComponent<JHPSlider>().who = "Me";
 		});
 		Resources.RegisterPrefab("RightTop_Offset_GameScene(Info)", prefab => Sprite(prefab, "HPBar", typeof(JHPSlider)).GetComponent<JHPSlider>().who = "Other");
 		// The banners whose clips send events: the start banner's and the your-turn and skill cut-in
@@ -271,8 +282,13 @@ public static partial class Prefabs
 		// The box a touch starts the aim on: the character's size.
 		Child(prefab, "AimCollision", typeof(BoxCollider)).transform.localScale = new Vector3(40f, 40f, 10f);
 		GameObject ui = Child(prefab, "CharUI", typeof(DamageCreateUI));
-		// Over the head, the arrow of the turn's owner, and the player's aim circle and hint.
-		MyTurnUI turn = Child(Child(ui, "IDLabelBack"), "MyTurn", typeof(MyTurnUI)).GetComponent<MyTurnUI>();
+		// Over the head, on its back sprite, the nick (IDLabel), the arrow of the turn's owner, and
+		// the player's aim circle and hint.
+		GameObject back = Child(ui, "IDLabelBack", typeof(UISprite));
+		IDLabel nick = Label(back, "IDLabel", typeof(IDLabel)).GetComponent<IDLabel>();
+		nick.CharInfo = prefab.GetComponent<UserInfo>();
+		nick.IDBack = back.GetComponent<UISprite>();
+		MyTurnUI turn = Child(back, "MyTurn", typeof(MyTurnUI)).GetComponent<MyTurnUI>();
 		turn.Arrow = Sprite(turn.gameObject, "Arrow");
 		turn.Circle = Sprite(turn.gameObject, "Circle");
 		turn.TouchText = Sprite(turn.gameObject, "TouchText");
@@ -288,6 +304,7 @@ public static partial class Prefabs
 		GameObject motion = Child(prefab, "MotionState", typeof(BoxCollider), typeof(CMotionMng), typeof(CMotionAim), typeof(CMotionJump),
 			typeof(CMotionFall), typeof(CMotionShot), typeof(CMotionDie), typeof(CMotionDamage));
 		motion.tag = "Character";
+		nick.Motion = motion.GetComponent<CMotionMng>();
 		// The hit box that shells burst on: the character's size, about its centre.
 		motion.GetComponent<BoxCollider>().size = new Vector3(40f, 40f, 10f);
 		if (ai)
