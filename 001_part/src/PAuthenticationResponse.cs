@@ -59,6 +59,7 @@ public class PAuthenticationResponse : MonoBehaviour {
 
             XmlNodeList lastweek_list = document.SelectNodes("server/lastweek");
             JWeekRankMng.I._Info.Clear();
+            JWeekRankMng.I.WeekRank = false;
             foreach (XmlNode node in lastweek_list)
             {
 

@@ -481,6 +481,24 @@ namespace Game.Tests
 			Assert.Contains("Application.OpenURL: https://www.gamepage.example/community", Engine.LogLines);
 		}
 
+		[Fact]
+		public void ALoginWithoutLastWeeksRowsOpensBattleReadyWithNoLastWeekPopup()
+		{
+			ToLobby("310261");
+			// As an earlier login of this run left it, with last week's rows not yet shown.
+			JWeekRankMng.I.WeekRank = true;
+			World.Click("HMM_TopOptionBtn");
+			World.Click("JFaceBookLogOutBtn");
+			World.Until("1_FacebookLogin");
+			World.Click("HFBLoginBtn");
+			World.Until("3_Lobby");
+			Settle();
+			World.Click("HMM_BattleBtn");
+			Settle();
+			Assert.IsType<HBattleReady1Scene>(HMainMenuSceneMng.I.GetCurrentScene());
+			Assert.Null(GameObject.Find("JWeekRankResultPrefab(Clone)"));
+		}
+
 		/// <summary>A new account signed up and in the lobby, with the main menu's requests answered.</summary>
 		static Account ToLobby(string fbid, params string[][] published)
 		{
