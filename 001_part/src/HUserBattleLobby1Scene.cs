@@ -184,7 +184,7 @@ public class HUserBattleLobby1Scene : State
 
                 setRoom(i, PhotonNetwork.GetRoomList()[i].name, PhotonNetwork.GetRoomList()[i].playerCount, PhotonNetwork.GetRoomList()[i].maxPlayers,
                             System.Convert.ToInt32(PhotonNetwork.GetRoomList()[i].customProperties["MapNum"]),
-                            System.Convert.ToInt32(PhotonNetwork.GetRoomList()[i].customProperties["OneTeam"]));
+                            System.Convert.ToInt32(PhotonNetwork.GetRoomList()[i].customProperties["OneTeam"]), PhotonNetwork.GetRoomList()[i].open);
 			}
 		}
 	}
@@ -193,7 +193,7 @@ public class HUserBattleLobby1Scene : State
     /// Binds one room to the button for its page slot and records it under its room name; a name
     /// already recorded keeps its first entry.
     /// </summary>
-    void setRoom(int nRoomNumber, string sRoomName, int nPlayers, int nMaxPlayer, int nMapName, int nOneTeamNum)
+    void setRoom(int nRoomNumber, string sRoomName, int nPlayers, int nMaxPlayer, int nMapName, int nOneTeamNum, bool bOpen)
     {
         UserRoomInfo userRoomInfo = new UserRoomInfo();
         GameObject gam = RoomBtnGroup.RoomBtnList[nRoomNumber % 6].gameObject;
@@ -243,6 +243,8 @@ public class HUserBattleLobby1Scene : State
         userRoomInfo.MapSprite.spriteName = "map" + nMapName.ToString();
         userRoomInfo.RoomNameLabel.text = "No." + sRoomName;
         userRoomInfo.TotalUserLabel.text = nPlayers.ToString() + "/" + nMaxPlayer.ToString();
+        userRoomInfo.UIRoomModeLabel.text = HConfigMng.I.GetMultiLanguageText(E_H_MULTILANGUAGE_KIND.E_ETC, bOpen ? 32 : 31);
+        userRoomInfo.UIRoomModeLabel.color = bOpen ? Color.green : Color.red;
 
         if (false == CreateRoomList.ContainsKey(sRoomName))
         {

@@ -499,6 +499,22 @@ namespace Game.Tests
 			Assert.Null(GameObject.Find("JWeekRankResultPrefab(Clone)"));
 		}
 
+		[Fact]
+		public void PagingBackTheRoomListShowsEachRoomsOwnState()
+		{
+			ToLobby("310271");
+			World.Click("HMM_CustomBtn");
+			World.Until("9_Room");
+			foreach (string room in new[] { "Ann,4,1", "Bob,4,1,started", "Cid,4,1", "Dan,4,1", "Eve,4,1", "Fay,4,1", "Gus,4,1,started", "Hal,4,1" })
+				Assert.True(OtherPlayers.Step("room", room));
+			World.Click("HULJ_RBtn");
+			World.Click("HULJ_LBtn");
+			HULJ_RoomBtnGroup group = Find<HULJ_RoomBtnGroup>();
+			// Room 1 is open (Waiting, text 32), room 2 in play (Playing, text 31).
+			Assert.Equal(HConfigMng.I.GetMultiLanguageText(E_H_MULTILANGUAGE_KIND.E_ETC, 32), group.RoomBtnList[0].GetComponent<HULJ_RoomBtn>().UIRoomModeLabel.text);
+			Assert.Equal(HConfigMng.I.GetMultiLanguageText(E_H_MULTILANGUAGE_KIND.E_ETC, 31), group.RoomBtnList[1].GetComponent<HULJ_RoomBtn>().UIRoomModeLabel.text);
+		}
+
 		/// <summary>A new account signed up and in the lobby, with the main menu's requests answered.</summary>
 		static Account ToLobby(string fbid, params string[][] published)
 		{
