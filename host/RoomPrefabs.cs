@@ -70,6 +70,7 @@ public static partial class Prefabs
 			setting.GetComponent<HUW_SettingBtn>().BtnSprite = Sprite(setting, "Background");
 			Label(prefab, "RoomNumLabel", typeof(JRoomNumLabel));
 			Label(prefab, "MapLabel", typeof(HUW_MapLabel));
+			Sprite(prefab, "MapSprite", typeof(HUW_MapSprite));
 			GameObject btns = Child(prefab, "JRoomBtnMng", typeof(JRoomBtnMng));
 			JRoomBtnMng mng = btns.GetComponent<JRoomBtnMng>();
 			mng.StartCol = Child(btns, "StartBtn", typeof(JRoomStartBtn), typeof(BoxCollider)).GetComponent<BoxCollider>();
