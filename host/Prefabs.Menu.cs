@@ -82,11 +82,12 @@ public static partial class Prefabs
 			Child(prefab, "HMM_CustomBtn", typeof(HMM_CustomBtn), typeof(BoxCollider));
 		});
 
-		// The notice marquee: the joined notices on "Label", and the tail that starts the next one.
+		// The notice marquee: the joined notices on "Label" (NGUI's font scale, its pixel size), and the tail that starts the next one.
 		Resources.RegisterPrefab("JMBotNoticeLabel", prefab =>
 		{
 			JNoticeLabel notice = prefab.AddComponent<JNoticeLabel>();
 			notice.NoticeLabel = Label(prefab, "Label");
+			notice.NoticeLabel.transform.localScale = new Vector3(24f, 24f, 1f);
 			notice.Tail = Child(prefab, "Tail").transform;
 		});
 

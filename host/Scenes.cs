@@ -124,6 +124,9 @@ public static partial class Scenes
 	static void Lobby(params Type[] states)
 	{
 		new GameObject("JNoticeMng").AddComponent<JNoticeMng>().StartCoroutine(ClipRemoves("JUrlViewPopupExit", 0.5f));
+		// The marquee's markers: the right and left ends of the notice bar across the screen's bottom.
+		GameObject.Find("JNoticeStart").transform.localPosition = new Vector3(640f, -340f, 0f);
+		GameObject.Find("JNoticeEnd").transform.localPosition = new Vector3(-640f, -340f, 0f);
 		new GameObject("JAndBackBtn").AddComponent<JAndBackBtn>();
 		Manager<HMainMenuSceneMng>(states).cSceneList = States;
 		UIRoot();
