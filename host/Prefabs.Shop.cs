@@ -108,12 +108,13 @@ public static partial class Prefabs
 			ShopButton(group, "HCSP_CancelBtn", typeof(HCSP_CancelBtn));
 		});
 
-		// The skin list and the skin purchase popup (its buttons read the popup two levels above them).
+		// The skin list with its close area, and the skin purchase popup (its buttons read the popup two levels above them).
 		Resources.RegisterPrefab("HCS_CharSkinSlotListScrollView", prefab =>
 		{
 			HCS_CharSkinSlotListScrollView view = prefab.GetComponent<HCS_CharSkinSlotListScrollView>();
 			view.DragCam = Child(prefab, "CSkinSScrollViewCamera", typeof(UIDraggableCamera)).GetComponent<UIDraggableCamera>();
 			view.CSkinSList_OffsetGam = Child(prefab, "CSkinSList_Offset");
+			ShopButton(prefab, "JCharSkinSlotExitCheck", typeof(JCharSkinSlotExitCheck));
 		});
 		Resources.RegisterPrefab("HCS_CharSelSkinBuyPopup", prefab =>
 		{
