@@ -314,7 +314,7 @@ public static partial class Prefabs
 			goods.SSPriceLabel = Label(prefab, "SSPriceLabel");
 		});
 
-		// Buying one, or a set of ten; the buttons read the popup two levels above them.
+		// Buying one, or a set of ten; the buttons read the popup two levels above them, and the exit closes it.
 		Resources.RegisterPrefab("HMPISP_MyRoomShopitemPopup", prefab =>
 		{
 			HMPISP_MyRoomShopitemPopup popup = prefab.GetComponent<HMPISP_MyRoomShopitemPopup>();
@@ -328,6 +328,7 @@ public static partial class Prefabs
 			GameObject group = Child(prefab, "BtnGroup");
 			ShopButton(group, "HMPISP_PurchaseBtn", typeof(HMPISP_PurchaseBtn));
 			ShopButton(group, "HMPISP_SetPurchaseBtn", typeof(HMPISP_SetPurchaseBtn));
+			ShopButton(group, "HCommon_ExitBtn", typeof(HCommon_ExitBtn));
 		});
 		Resources.RegisterPrefab("HMPISP_MyRoomShopSetitemPopup", prefab =>
 		{
@@ -339,7 +340,9 @@ public static partial class Prefabs
 			popup.HMPISP_ItemNameLabel = Label(prefab, "HMPISP_ItemNameLabel");
 			popup.HMPISP_ItemPriceLabel = Label(prefab, "HMPISP_ItemPriceLabel");
 			popup.HMPISP_ItemInfoLabel = Label(prefab, "HMPISP_ItemInfoLabel");
-			ShopButton(Child(prefab, "BtnGroup"), "HMPISP_SetItemPurchaseBtn", typeof(HMPISP_SetItemPurchaseBtn));
+			GameObject group = Child(prefab, "BtnGroup");
+			ShopButton(group, "HMPISP_SetItemPurchaseBtn", typeof(HMPISP_SetItemPurchaseBtn));
+			ShopButton(group, "HCommon_ExitBtn", typeof(HCommon_ExitBtn));
 		});
 	}
 	#endregion
