@@ -272,10 +272,14 @@ public static partial class Prefabs
 	// the music player SoundBGM.
 	static void SoundPlayers(GameObject prefab)
 	{
-		Child(prefab, "SoundBGM", typeof(AudioSource));
+		Child(prefab, "SoundBGM", typeof(AudioSource)).AddComponent<JSetVolume>().type = E_J_AUDIO.E_J_AUDIO_BG;
 		GameObject sounds = Child(prefab, "DGameSoundManager", typeof(DGameSoundManager));
 		for (int i = 0; i < (int)E_D_SOUND_GAME.E_D_SOUND_MAX; i++)
-			Child(sounds, "Sound" + i, typeof(AudioSource)).active = false;
+		{
+			GameObject sound = Child(sounds, "Sound" + i, typeof(AudioSource));
+			sound.AddComponent<JSetVolume>().type = E_J_AUDIO.E_J_AUDIO_EFFECT;
+			sound.active = false;
+		}
 	}
 
 	static void Banner(GameObject prefab)

@@ -11,7 +11,7 @@
 //                 off it), hold or release its button, run a frame
 //   pull:NAME,DX,DY[,N]  press on the live object NAME, move DX,DY pixels away over N frames (default 10), release
 //   show:TEXT     print what the screen shows of each live object whose path contains TEXT: a label's text, a
-//                 sprite's name and fill (or that it is hidden), else where the object is on the screen
+//                 sprite's name and fill (or that it is hidden), a sound player's volume, else where the object is on the screen
 //   wait:TEXT     run frames until a live object whose path contains TEXT shows (at most 3000 frames)
 //   room:NAME,MAX,IN[,started]  join:NAME  seat:NAME,N  ready:NAME  start:NAME  turn:NAME[,ANGLE,POWER]
 //                 another player's client acts (OtherPlayers.cs)
@@ -106,7 +106,9 @@ public static class Program
 						string where = PathOf(go);
 						UILabel label = go.GetComponent<UILabel>();
 						UISprite sprite = go.GetComponent<UISprite>();
-						Console.WriteLine("host: " + where + (label != null ? " \"" + label.text + "\"" : sprite == null ? " at " + OnScreen(go)
+						AudioSource audio = go.GetComponent<AudioSource>();
+						Console.WriteLine("host: " + where + (label != null ? " \"" + label.text + "\"" : audio != null ? " volume " + audio.volume.ToString("0.00")
+							: sprite == null ? " at " + OnScreen(go)
 							: sprite.enabled ? " " + (sprite.spriteName + " fill ").TrimStart() + sprite.fillAmount.ToString("0.00") : " hidden"));
 					}
 					break;

@@ -124,7 +124,7 @@ public static partial class Scenes
 		for (int i = 0; i < 8; i++)
 			new GameObject("Sound" + i).transform.parent = sound.transform;
 		sound.AddComponent<GameSoundManager>();
-		new GameObject("SoundBGM").AddComponent<AudioSource>();
+		new GameObject("SoundBGM").AddComponent<AudioSource>().gameObject.AddComponent<JSetVolume>().type = E_J_AUDIO.E_J_AUDIO_BG;
 
 		// The "Start" banner that GameStart shows ends its clip by starting the first phase and,
 		// as the your-turn banner and a skill's cut-in banners do, by removing itself; the
