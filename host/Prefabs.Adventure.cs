@@ -60,7 +60,7 @@ public static partial class Prefabs
 			Child(prefab, "DExitBtn", typeof(DExitBtn), typeof(BoxCollider));
 		});
 
-		// The puzzle's top bar, with the scene's sound players and round timer.
+		// The puzzle's top bar, with the scene's sound players, round timer and pause button.
 		Resources.RegisterPrefab("DTop_Offset_UI", prefab =>
 		{
 			SoundPlayers(prefab);
@@ -75,6 +75,13 @@ public static partial class Prefabs
 			boxes.GetComponent<DTreasureBoxCount>().pLabel = boxes;
 			GameObject fever = Child(prefab, "FeverGauge", typeof(UISprite), typeof(DFeverCtrl));
 			fever.GetComponent<DFeverCtrl>().Slider = fever.GetComponent<UISprite>();
+			Child(prefab, "DPauseBtn", typeof(DPauseBtn), typeof(BoxCollider));
+		});
+		// The pause popup's way back into the round and out to 7_Adventure.
+		Resources.RegisterPrefab("DPause_Popup", prefab =>
+		{
+			Child(prefab, "DResumeBtn", typeof(DResumeBtn), typeof(BoxCollider));
+			Child(prefab, "DExitPopupBtn", typeof(DExitPopupBtn), typeof(BoxCollider));
 		});
 
 		// The block board: seven columns and seven rows of spawn points on a hex grid (odd columns

@@ -172,5 +172,23 @@ namespace Game.Tests
 		{
 			return DObjectCtrlMng.I.BlockObjectArray[y, x];
 		}
+
+		[Fact]
+		public void PauseStopsTheRoundsClockAndResumeGoesOn()
+		{
+			StartRound("adv-pause");
+			Engine.RunFrames(30);
+			World.Click("DPauseBtn");
+			float left = DGameTimer.I.fTimeValue;
+
+			Engine.RunFrames(300);
+			Assert.True(DAdvSceneMng.I.PausePopup.active);
+			Assert.Equal(left, DGameTimer.I.fTimeValue);
+			World.Click("DResumeBtn");
+			Engine.RunFrames(30);
+			Assert.False(DAdvSceneMng.I.PausePopup.active);
+			// A second (30 frames) of the round has gone since the pause.
+			Assert.Equal(left - 1f, DGameTimer.I.fTimeValue, 2);
+		}
 	}
 }
