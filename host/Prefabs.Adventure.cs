@@ -202,8 +202,8 @@ public static partial class Prefabs
 		});
 		Resources.RegisterPrefab("Button", prefab => { prefab.AddComponent<DOKBtn>(); prefab.AddComponent<BoxCollider>(); });
 
-		// The box being opened (its third child holds the reward shown), a reward of coins (name, amount, icon) and the
-		// coins in their slot (amount, icon).
+		// The box being opened (its third child holds the reward shown), a reward of coins or gems (name, amount, icon) and
+		// them in their slot (amount, icon), a skill, item or accessory (name, icon) and its icon in its slot.
 		Resources.RegisterPrefab("JItemGetPopup", prefab =>
 		{
 			prefab.AddComponent<Animation>();
@@ -225,6 +225,17 @@ public static partial class Prefabs
 			Label(prefab, "MoneyLabel");
 			Sprite(prefab, "Icon");
 		});
+		foreach (string goods in new[] { "Skill", "Item", "Acc" })
+		{
+			Resources.RegisterPrefab("JItemGet" + goods + "Prefab", prefab =>
+			{
+				prefab.AddComponent<DGetItemPrefab>();
+				prefab.AddComponent<DGetItemDestroy>();
+				Label(prefab, "NameLabel");
+				Sprite(prefab, "Icon");
+			});
+			Resources.RegisterPrefab("JResut" + goods + "Prefab", prefab => Sprite(prefab, "Icon"));
+		}
 
 		// A completed mission, one at a time, with the button to the next.
 		Resources.RegisterPrefab("DCenter_Offset(MissionComplete)", prefab =>

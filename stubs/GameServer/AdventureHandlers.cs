@@ -7,8 +7,9 @@ namespace GameServer
 {
 	public static class AdventureHandlers
 	{
-		// coins in each treasure box brought home, and the treasure box chance (percent) given at the start
+		// coins or gems in a treasure box brought home, and the treasure box chance (percent) given at the start
 		const int BoxCoins = 100;
+		const int BoxGems = 1;
 		const byte BoxPercent = 10;
 
 		public static void Register(Dictionary<string, Action<Call>> routes)
@@ -67,8 +68,8 @@ namespace GameServer
 			call.Add("info", 1, ("coin", a.Coin), ("ticket", a.Ticket), ("tickettime", a.TicketTime(call.Now)), ("pcstar", BoxPercent));
 		}
 
-		// deviceid, user, itemcount (treasure boxes), totalscore, kill: each box holds coins, the score is kept when it is
-		// the best and is rank experience / 100 -> server/item {enum 1 (coin), itemnum, count} for each box, missions
+		// deviceid, user, itemcount (treasure boxes), totalscore, kill: each box holds a reward (Box), the score is kept when
+		// it is the best and is rank experience / 100 -> server/item {enum, itemnum, count} for each box, missions
 		// (missioncheck 1 on those just completed), server/info {advscore, advranking}
 		static void Result(Call call)
 		{
@@ -81,14 +82,38 @@ namespace GameServer
 			int boxes = call.Int("itemcount");
 			int totalscore = call.Int("totalscore");
 			for (int i = 0; i < boxes; i++)
-			{
-				a.Coin += BoxCoins;
-				call.Add("item", 1, ("enum", 1), ("itemnum", 0), ("count", BoxCoins));
-			}
+				Box(call, a);
 			a.AdventureScore = Math.Max(a.AdventureScore, totalscore);
 			a.AddRankExp(totalscore / 100);
 			Nodes.Missions(call, a, a.Progress(call.Server, "adventure_play", 1));
 			call.Add("info", 1, ("advscore", a.AdventureScore), ("advranking", call.Server.AdventureRanking(a)));
+		}
+
+		// one box's reward, granted to the account, drawn among the kinds that the client shows: a skill or an item
+		// (enum 0) or an accessory (3) to the inventory, coins (1) when it has no room for them, or gems (2)
+		static void Box(Call call, Account a)
+		{
+			// 0 a skill, 1 an item, 2 an accessory, 3 gems, 4 coins
+			int draw = Random.Shared.Next(5);
+			if (draw == 3)
+			{
+				a.Gem += BoxGems;
+				call.Add("item", 1, ("enum", 2), ("itemnum", 0), ("count", BoxGems));
+				return;
+			}
+			if (draw < 3)
+			{
+				List<CatalogEntry> goods = draw == 0 ? Catalog.Skills : draw == 1 ? Catalog.Items : Catalog.Accs;
+				CatalogEntry e = goods[Random.Shared.Next(goods.Count)];
+				if (a.CanAdd(e.Num, 1))
+				{
+					a.Add(e.Num, 1);
+					call.Add("item", 1, ("enum", draw == 2 ? 3 : 0), ("itemnum", e.Num), ("count", 1));
+					return;
+				}
+			}
+			a.Coin += BoxCoins;
+			call.Add("item", 1, ("enum", 1), ("itemnum", 0), ("count", BoxCoins));
 		}
 	}
 }
