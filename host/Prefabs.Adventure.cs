@@ -60,7 +60,7 @@ public static partial class Prefabs
 			Child(prefab, "DExitBtn", typeof(DExitBtn), typeof(BoxCollider));
 		});
 
-		// The puzzle's top bar, with the scene's sound players and round timer.
+		// The puzzle's top bar, with the scene's sound players, round timer and pause button.
 		Resources.RegisterPrefab("DTop_Offset_UI", prefab =>
 		{
 			SoundPlayers(prefab);
@@ -75,6 +75,13 @@ public static partial class Prefabs
 			boxes.GetComponent<DTreasureBoxCount>().pLabel = boxes;
 			GameObject fever = Child(prefab, "FeverGauge", typeof(UISprite), typeof(DFeverCtrl));
 			fever.GetComponent<DFeverCtrl>().Slider = fever.GetComponent<UISprite>();
+			Child(prefab, "DPauseBtn", typeof(DPauseBtn), typeof(BoxCollider));
+		});
+		// The pause popup's way back into the round and out to 7_Adventure.
+		Resources.RegisterPrefab("DPause_Popup", prefab =>
+		{
+			Child(prefab, "DResumeBtn", typeof(DResumeBtn), typeof(BoxCollider));
+			Child(prefab, "DExitPopupBtn", typeof(DExitPopupBtn), typeof(BoxCollider));
 		});
 
 		// The block board: seven columns and seven rows of spawn points on a hex grid (odd columns
@@ -195,8 +202,8 @@ public static partial class Prefabs
 		});
 		Resources.RegisterPrefab("Button", prefab => { prefab.AddComponent<DOKBtn>(); prefab.AddComponent<BoxCollider>(); });
 
-		// The box being opened (its third child holds the reward shown), a reward of coins (name, amount, icon) and the
-		// coins in their slot (amount, icon).
+		// The box being opened (its third child holds the reward shown), a reward of coins or gems (name, amount, icon) and
+		// them in their slot (amount, icon), a skill, item or accessory (name, icon) and its icon in its slot.
 		Resources.RegisterPrefab("JItemGetPopup", prefab =>
 		{
 			prefab.AddComponent<Animation>();
@@ -218,6 +225,17 @@ public static partial class Prefabs
 			Label(prefab, "MoneyLabel");
 			Sprite(prefab, "Icon");
 		});
+		foreach (string goods in new[] { "Skill", "Item", "Acc" })
+		{
+			Resources.RegisterPrefab("JItemGet" + goods + "Prefab", prefab =>
+			{
+				prefab.AddComponent<DGetItemPrefab>();
+				prefab.AddComponent<DGetItemDestroy>();
+				Label(prefab, "NameLabel");
+				Sprite(prefab, "Icon");
+			});
+			Resources.RegisterPrefab("JResut" + goods + "Prefab", prefab => Sprite(prefab, "Icon"));
+		}
 
 		// A completed mission, one at a time, with the button to the next.
 		Resources.RegisterPrefab("DCenter_Offset(MissionComplete)", prefab =>
