@@ -249,8 +249,7 @@ public static partial class Prefabs
 	/// <summary>A fighter's info on the loading: the labels and sprites that JSetMyInfo or JSetOtherInfo fill.</summary>
 	static T FighterInfo<T>(T info) where T : MonoBehaviour
 	{
-		foreach (string name in new[] { "NickLabel", "LevelLabel", "RankSprite", "RankNumSprite", "RankShpere" })
-			typeof(T).GetField(name).SetValue(info, name.EndsWith("Label") ? (object)Label(info.gameObject, name) : Sprite(info.gameObject, name));
+		Widgets(info);
 		HSetLabel charName = Label(info.gameObject, "CharName", typeof(HSetLabel)).GetComponent<HSetLabel>();
 		charName.eTextKind = E_H_MULTILANGUAGE_KIND.E_CHARACTER;
 		typeof(T).GetField("CharName").SetValue(info, charName);

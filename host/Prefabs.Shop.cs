@@ -317,14 +317,7 @@ public static partial class Prefabs
 		// Buying one, or a set of ten; the buttons read the popup two levels above them, and the exit closes it.
 		Resources.RegisterPrefab("HMPISP_MyRoomShopitemPopup", prefab =>
 		{
-			HMPISP_MyRoomShopitemPopup popup = prefab.GetComponent<HMPISP_MyRoomShopitemPopup>();
-			popup.HMPISP_ItemCoinSprite = Sprite(prefab, "HMPISP_ItemCoinSprite");
-			popup.HMPISP_ItemGemSprite = Sprite(prefab, "HMPISP_ItemGemSprite");
-			popup.HMPISP_ItemImageSprite = Sprite(prefab, "HMPISP_ItemImageSprite");
-			popup.HMPISP_SkillImageSprite = Sprite(prefab, "HMPISP_SkillImageSprite");
-			popup.HMPISP_ItemNameLabel = Label(prefab, "HMPISP_ItemNameLabel");
-			popup.HMPISP_ItemPriceLabel = Label(prefab, "HMPISP_ItemPriceLabel");
-			popup.HMPISP_ItemInfoLabel = Label(prefab, "HMPISP_ItemInfoLabel");
+			Widgets(prefab.GetComponent<HMPISP_MyRoomShopitemPopup>());
 			GameObject group = Child(prefab, "BtnGroup");
 			ShopButton(group, "HMPISP_PurchaseBtn", typeof(HMPISP_PurchaseBtn));
 			ShopButton(group, "HMPISP_SetPurchaseBtn", typeof(HMPISP_SetPurchaseBtn));
@@ -332,14 +325,7 @@ public static partial class Prefabs
 		});
 		Resources.RegisterPrefab("HMPISP_MyRoomShopSetitemPopup", prefab =>
 		{
-			HMPISP_MyRoomShopSetitemPopup popup = prefab.GetComponent<HMPISP_MyRoomShopSetitemPopup>();
-			popup.HMPISP_ItemCoinSprite = Sprite(prefab, "HMPISP_ItemCoinSprite");
-			popup.HMPISP_ItemGemSprite = Sprite(prefab, "HMPISP_ItemGemSprite");
-			popup.HMPISP_ItemImageSprite = Sprite(prefab, "HMPISP_ItemImageSprite");
-			popup.HMPISP_SkillImageSprite = Sprite(prefab, "HMPISP_SkillImageSprite");
-			popup.HMPISP_ItemNameLabel = Label(prefab, "HMPISP_ItemNameLabel");
-			popup.HMPISP_ItemPriceLabel = Label(prefab, "HMPISP_ItemPriceLabel");
-			popup.HMPISP_ItemInfoLabel = Label(prefab, "HMPISP_ItemInfoLabel");
+			Widgets(prefab.GetComponent<HMPISP_MyRoomShopSetitemPopup>());
 			GameObject group = Child(prefab, "BtnGroup");
 			ShopButton(group, "HMPISP_SetItemPurchaseBtn", typeof(HMPISP_SetItemPurchaseBtn));
 			ShopButton(group, "HCommon_ExitBtn", typeof(HCommon_ExitBtn));
