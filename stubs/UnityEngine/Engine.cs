@@ -368,7 +368,8 @@ namespace UnityEngine
 				Call(mb, "OnDestroy");
 			}
 			c.m_Destroyed = true;
-			if (mb != null)
+			// By reference: a destroyed object compares equal to null.
+			if (!ReferenceEquals(mb, null))
 			{
 				StopCoroutines(mb, null);
 				CancelInvokes(mb, null);

@@ -190,5 +190,23 @@ namespace Game.Tests
 			// A second (30 frames) of the round has gone since the pause.
 			Assert.Equal(left - 1f, DGameTimer.I.fTimeValue, 2);
 		}
+
+		[Fact]
+		public void TheRoundAfterOneLeftByThePausePopupShowsItsResultOnce()
+		{
+			StartRound("adv-pause-exit");
+			World.Click("DPauseBtn");
+			World.Click("DExitPopupBtn");
+			World.Until("7_Adventure");
+			Assert.True(Engine.RunUntil(() => GameObject.Find("DTopInfoOffset(Clone)") != null, 300));
+			World.Click("GameStartBtn");
+			World.Until("8_DAdvScene");
+
+			// The next round's result shows its score once, with one button.
+			Assert.True(Engine.RunUntil(() => GameObject.Find("Button(Clone)") != null, 3000));
+			Engine.RunFrames(60);
+			Assert.Equal(1, GameObject.Find("1_TotalScore_Offset").transform.childCount);
+			Assert.Equal(1, GameObject.Find("11_OkBtn").transform.childCount);
+		}
 	}
 }
