@@ -313,9 +313,10 @@ public static partial class Prefabs
 				control.AIItem[i] = new CAIItem();
 		}
 		motion.GetComponent<CMotionMng>().AimGame = Resources.Load("5_Game/1_Prefabs/Effect/AimMarker") as GameObject;
+		// A jump starts faster than the class's gravity (fGravity 80), so that it rises before it falls (CMotionJump).
 		motion.GetComponent<CMotionMng>().cCharRoot = new CCharRoot
 		{
-			nMaxLife = 1000, nLife = 1000, fRadius = 20f, fSpeed = 30f, fJump = 60f, fDistancePower = 100f, fPowerBasic = 0f,
+			nMaxLife = 1000, nLife = 1000, fRadius = 20f, fSpeed = 30f, fJump = 120f, fDistancePower = 100f, fPowerBasic = 0f,
 			GaugeBar = new StateGaugeBar(),
 			Missile = new MissileRoot
 			{

@@ -61,9 +61,14 @@ namespace Game.Tests
 
 			Assert.Equal(x - 30f, hero.transform.parent.position.x, 0);
 			Assert.Equal(7f, hero.MoveGauge.NowStateGuage, 1);
+			float ground = hero.transform.parent.position.y;
 			Engine.SetPointer(Program.OnScreen(GameObject.Find("JumpBtn")), true);
 			Engine.Frame();
 			Assert.IsType<CMotionJump>(hero.cStateCurrent);
+			// The jump rises above where the hero stood, then lands on the ground again, near that height.
+			float top = ground;
+			Assert.True(Engine.RunUntil(() => (top = System.Math.Max(top, hero.transform.parent.position.y)) > ground + 5f && !(hero.cStateCurrent is CMotionJump), 300));
+			Assert.InRange(hero.transform.parent.position.y, ground - 5f, ground + 5f);
 		}
 
 		[Fact]
