@@ -79,6 +79,7 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			s_InFrame = true;
+			WWW.ShowArrived();
 			RunStarts();
 			CallAll("FixedUpdate");
 			foreach (GameObject go in s_Objects.ToArray())

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's WWW: real HTTP through one shared HttpClient on a background task. The environment variable GAME_SERVER_URL (e.g. http://127.0.0.1:5123) replaces the scheme, host and port of every URL, so no request goes to the addresses the code names.
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Net.Http;
 using System.Text;
@@ -15,8 +16,9 @@ namespace UnityEngine
 
 		static readonly HttpClient s_Client = new HttpClient();
 		static int s_PendingCount;
+		static readonly ConcurrentQueue<WWW> s_Arrived = new ConcurrentQueue<WWW>();
 
-		// Requests still in flight.
+		// Requests still in flight, or whose reply has not shown yet.
 		public static int PendingCount { get { return Volatile.Read(ref s_PendingCount); } }
 
 		volatile bool m_IsDone;
@@ -87,7 +89,17 @@ namespace UnityEngine
 			finally
 			{
 				request.Dispose();
-				m_IsDone = true;
+				s_Arrived.Enqueue(this);
+			}
+		}
+
+		// As in Unity, a reply shows (isDone) between frames, not in the middle of one: the engine calls this as a frame starts.
+		internal static void ShowArrived()
+		{
+			WWW www;
+			while (s_Arrived.TryDequeue(out www))
+			{
+				www.m_IsDone = true;
 				Interlocked.Decrement(ref s_PendingCount);
 			}
 		}

@@ -132,7 +132,8 @@ namespace Game.Tests
 
 			World.Click("HMM_TopMailBoxBtn");
 			World.Click("PPTab_1_OutboxTabOnBtn");
-			Assert.NotNull(GameObject.Find("POP_AccGroupPrefab00(Clone)"));
+			// Rows go latest first, so the accessory's row is the first or, when the mission's gift came a second later, the second.
+			Assert.NotNull(GameObject.Find("POP_AccGroupPrefab00(Clone)") ?? GameObject.Find("POP_AccGroupPrefab01(Clone)"));
 			for (int i = 0; i < 2; i++)
 			{
 				World.Click("Pop_ReceiveBtn");
