@@ -548,7 +548,7 @@ public class CMeteorMissileMng : MonoBehaviour {
 		int				i = 0;
 		bool			check = false;
 		// A square bounds test first; Distance can still exceed the radius in the corners, giving
-		// negative damage that Abs turns positive.
+		// negative damage that is clamped to zero.
 		if(		Pos.x < missle.x + raduis 
 		   	&&		Pos.x > missle.x - raduis 
 		   	&&		Pos.y < missle.y + raduis  
@@ -562,7 +562,7 @@ public class CMeteorMissileMng : MonoBehaviour {
 			float nowsub = Mathf.Abs(Vector2.Distance(missle, Pos));
 			// Damage falls off linearly: radius 50, distance 20 and fDamage 100 give 60.
 			float damage = (raduis - nowsub) / raduis * fDamage;
-			i = Mathf.Abs((int)damage);
+			i = Mathf.Max(0, (int)damage);
 			
 			return i;
 		}
