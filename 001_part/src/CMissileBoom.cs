@@ -276,7 +276,7 @@ public class CMissileBoom : CState
 									else {
 										// POWERUP deals a fixed 300 on top of the hit already
 										// applied in Enter, unless a shield absorbs it.
-										ServerFunction.I.Hit(300, cMng.ShotGame.name, AIPlayer.name );	
+										ServerFunction.I.Hit(300, cMng.ShotGame != null ? cMng.ShotGame.name : null, AIPlayer.name );	
 									}
 									
 						            
@@ -302,7 +302,7 @@ public class CMissileBoom : CState
 							ServerFunction.I.ApplyItemActive ( 10, FindMyObject.I.MeObject.name );
 							}
 			                else {
-							ServerFunction.I.Hit(300, cMng.ShotGame.name, FindMyObject.I.MeObject.name );
+							ServerFunction.I.Hit(300, cMng.ShotGame != null ? cMng.ShotGame.name : null, FindMyObject.I.MeObject.name );
 							}
 			            }					
 				} break;
