@@ -718,10 +718,11 @@ public class CMissileMng : MonoBehaviour
 		int Mydamage= 0;
 		
 		bool blive = false;
-		// Square range test first; inside the square corners the distance exceeds the radius and
-		// the result goes negative before Abs.
+		// Square range test first, then the distance must also lie within the radius, so the
+		// square's corners are left out.
 		if (Pos.x < missle.x + raduis && Pos.x > missle.x - raduis &&
-		    Pos.y < missle.y + raduis && Pos.y > missle.y - raduis ) {
+		    Pos.y < missle.y + raduis && Pos.y > missle.y - raduis &&
+		    Vector2.Distance(missle, Pos) <= raduis) {
 			blive = true;
 		}
 		

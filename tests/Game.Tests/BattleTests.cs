@@ -68,6 +68,9 @@ namespace Game.Tests
 
 			Assert.True(Engine.RunUntil(() => LifeOf(GameObject.Find("C")) < Life, 60));
 			Assert.Equal("C", missile.HitUnitName);
+			// A character in a corner of the blast's square, outside its radius, takes nothing.
+			float radius = missile.fDamageRadius;
+			Assert.Equal(0, missile.Damage(Vector3.zero, new Vector3(0.8f * radius, 0.8f * radius, 0f), radius));
 		}
 
 		[Fact]
