@@ -54,16 +54,17 @@ public class CTouchManager : MonoBehaviour
         bool isValid = IsTouchValid(id);
         if (isValid)
         {
-            // The hit point is used instead of the ray point at depth, so depth has no effect on
-            // the result; with no collider hit the position comes back as zero.
+            // The hit point within depth is used when a collider is hit; otherwise the ray point
+            // at depth is used.
             Ray worldRay = Camera.main.ScreenPointToRay(touchCache[id].position);
 
             Vector3 touchPos = worldRay.GetPoint(depth);
 
             RaycastHit hit;
-            Physics.Raycast(worldRay, out hit);
-            pos.x = hit.point.x;
-            pos.y = hit.point.y;
+            if (Physics.Raycast(worldRay, out hit, depth))
+                touchPos = hit.point;
+            pos.x = touchPos.x;
+            pos.y = touchPos.y;
         }
         else
             pos = Vector2.zero;
@@ -118,12 +119,11 @@ public class CTouchManager : MonoBehaviour
     }
 
     /// <summary>
-    /// The phase is read from the last processed touch, not from the touch at count, so with
-    /// several fingers the two can differ.
+    /// The phase is read from the touch at count.
     /// </summary>
     public static GameObject GetTouchDownCollider(int count, float depth)
     {
-        if (touchItem.phase == TouchPhaseEnum.BEGAN)
+        if (touchCache[count].phase == TouchPhaseEnum.BEGAN)
         {
             RaycastHit hit;
             Ray ray = Camera.main.ScreenPointToRay(touchCache[count].position);
@@ -165,7 +165,7 @@ public class CTouchManager : MonoBehaviour
 
     public static GameObject GetTouchDownCollider(Camera camera, int count, float depth)
     {
-        if (touchItem.phase == TouchPhaseEnum.BEGAN)
+        if (touchCache[count].phase == TouchPhaseEnum.BEGAN)
         {
             RaycastHit hit;
             Ray ray = camera.ScreenPointToRay(touchCache[count].position);
@@ -189,7 +189,7 @@ public class CTouchManager : MonoBehaviour
     /// </summary>
     public static GameObject GetTouchMoveCollider(Camera camera, int count, float depth)
     {
-        if (touchItem.phase == TouchPhaseEnum.MOVED)
+        if (touchCache[count].phase == TouchPhaseEnum.MOVED)
         {
             RaycastHit hit;
             Ray ray = camera.ScreenPointToRay(touchCache[count].position);
@@ -301,7 +301,7 @@ public class CTouchManager : MonoBehaviour
     /// </returns>
     private static int ProcessRealTouches()
     {
-        count = Input.touchCount;
+        count = Mathf.Min(Input.touchCount, MAX_TOUCHES);
 
         // Touches are stored by index, not by fingerId, so the folded fingerId goes unused and a
         // slot can hold a different finger on the next frame.
