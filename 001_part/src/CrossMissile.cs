@@ -40,6 +40,6 @@ public class CrossMissile : MonoBehaviour {
 			CrossTimeCheck = 0.0f;
 		}
 
-		this.transform.Translate(this.transform.localRotation * Vector3.up * CrossPower * Time.deltaTime);
+		this.transform.Translate(Vector3.up * CrossPower * Time.deltaTime);
 		}
 }
