@@ -164,9 +164,8 @@ public class DAdvReadySceneMng : MonoBehaviour
 			//나일경우..
 			if (data.index == Mng.I.MeUserInfo.UserTable.user)
 			{
-				// Obj.transform is read before the null check below, so a failed CreatePrefab for
-				// the player's own entry throws here.
-				MeTm        = Obj.transform;
+				// A failed CreatePrefab for the player's own entry leaves MeTm null.
+				MeTm        = Obj != null ? Obj.transform : null;
 				myRankNum   = data.adventureRanking;
 			}
 
