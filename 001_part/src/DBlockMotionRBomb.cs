@@ -61,12 +61,14 @@ public class DBlockMotionRBomb : CState
         SameColorObject.Clear();
 
         int ObjectIndex = 0;
+        int nStartIndex = Random.Range(0, 5);
+        int nTryCount = 0;
 
-        // Retries with another colour until at least one idle block matches; if no idle block has
-        // colour 0 to 4, this loop never ends.
+        // Retries with another colour until at least one idle block matches; each of colours 0 to 4
+        // is tried at most once.
         do
         {
-            ObjectIndex = Random.Range(0, 5);
+            ObjectIndex = (nStartIndex + nTryCount) % 5;
 
             // Rows 1 to 6 and columns 0 to 6 form the playable grid; row 0 is the spawn row.
             for( int i = 1; i < 7; ++i)
@@ -93,7 +95,7 @@ public class DBlockMotionRBomb : CState
                 }
             }
 
-       } while (SameColorObject.Count == 0); 
+       } while (SameColorObject.Count == 0 && ++nTryCount < 5); 
 
         DGameSoundManager.PlaySound(E_D_SOUND_GAME.E_D_SOUND_RAINBOWBOMB);
 
