@@ -97,9 +97,10 @@ public static partial class Prefabs
 			Child(prefab, "BlockPosObject");
 		});
 
-		// One block: its sprites, its collider and its motion states, with the effects it clones.
+		// One block: its sprites, its collider (on the tiles' layer, which the board's rays hit) and its motion states, with the effects it clones.
 		Resources.RegisterPrefab("DBlockObject", prefab =>
 		{
+			prefab.layer = LayerMask.NameToLayer("ObjectTile");
 			Child(prefab, "Block", typeof(UISprite));
 			Child(prefab, "Select", typeof(UISprite));
 			Child(prefab, "SkillOver", typeof(UISprite), typeof(UISpriteAnimation));

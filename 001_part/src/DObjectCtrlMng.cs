@@ -436,7 +436,7 @@ public class DObjectCtrlMng : MonoBehaviour
 
                     RaycastHit aHit;
 
-                    if (Physics.Raycast(aRay, out aHit, LayerMask.NameToLayer("ObjectTile")))
+                    if (Physics.Raycast(aRay, out aHit, Mathf.Infinity, 1 << LayerMask.NameToLayer("ObjectTile")))
                     {
                         BlockDragSoundNumber = 0;
 
@@ -726,7 +726,7 @@ public class DObjectCtrlMng : MonoBehaviour
                     Ray ray = UnityEngine.Camera.mainCamera.ScreenPointToRay(Input.mousePosition);
                     RaycastHit objTouch;
 
-                    if (Physics.Raycast(ray, out objTouch, LayerMask.NameToLayer("ObjectTile")))
+                    if (Physics.Raycast(ray, out objTouch, Mathf.Infinity, 1 << LayerMask.NameToLayer("ObjectTile")))
                     {
                         int nINdex_y = GetIndex(objTouch.collider.name, 0);
                         int nINdex_x = GetIndex(objTouch.collider.name, 1);
