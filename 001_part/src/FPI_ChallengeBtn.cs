@@ -95,6 +95,11 @@ public class FPI_ChallengeBtn : MonoBehaviour
 				//친구정보 팝업 떠있을때
 				if(InfoPopup != null)
 				{
+					if(null == Friend)
+					{
+						return;
+					}
+
 					HEtcMng.I.BattleRequest.SendBattleFriendStart(Mng.I.MeUserInfo.UserTable.user.ToString(), Friend.index.ToString());
 					Mng.I.MeUserInfo.BattleIndex = Friend.index;
 					bCheck = true;
@@ -112,6 +117,11 @@ public class FPI_ChallengeBtn : MonoBehaviour
 				Mng.I.MeUserInfo.Skill3 = Mng.I.MeUserInfo.UserTable.SlotSkillDic[3].num;
 				
 				//회원 리스트에서 친구대전 요청
+				if(null == Friend)
+				{
+					return;
+				}
+
 				HEtcMng.I.BattleRequest.SendBattleFriendStart(Mng.I.MeUserInfo.UserTable.user.ToString(), Friend.index.ToString());
 				Mng.I.MeUserInfo.BattleIndex = Friend.index;
 			}
