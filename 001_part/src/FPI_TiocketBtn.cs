@@ -27,7 +27,7 @@ public class FPI_TiocketBtn : MonoBehaviour
 		TimeCtrl = new TicketCtrl();
 
 		// A nonzero tickettime means a gift cooldown is already running.
-		if(Friend.tickettime != 0)
+		if(null != Friend && Friend.tickettime != 0)
 		{
 			TimeCtrl.nCalcTime = Friend.tickettime;
 			TimeCtrl.bStartTime = true;
