@@ -17,8 +17,8 @@ public class HFP_CateFriendBtn : MonoBehaviour {
 	
 	void OnClick()
 	{
-		// Ignored when no community popup is open.
-		if(HEtcMng.I.eCommunityPopup == E_H_COMMUNITYPOPUP.E_NONE)
+		// Ignored when no community popup is open or the friend list is already shown.
+		if(HEtcMng.I.eCommunityPopup == E_H_COMMUNITYPOPUP.E_NONE || HEtcMng.I.eCommunityPopup == E_H_COMMUNITYPOPUP.E_FRIENDINFO)
 			return;
 		
 		HEtcMng.I.eCommunityPopup = E_H_COMMUNITYPOPUP.E_FRIENDINFO;
