@@ -11,10 +11,10 @@ public class HMM_CharacterBtn : MonoBehaviour
         SFAnimation = transform.GetComponent<HSpirteFillAnimation>();
 
         short nChrNum = Mng.I.MeUserInfo.UserTable.character;
-        // Looked up by the full character number, not the hundreds-rounded key the label scripts
-        // use.
-        int nExp = Mng.I.MeUserInfo.UserTable.CharacterDic[nChrNum].exp;
-        int nNextExp = Mng.I.MeUserInfo.UserTable.CharacterDic[nChrNum].nextexp;
+        // Looked up by the hundreds-rounded key the label scripts use.
+        short nChrKey = (short)(nChrNum / 100 * 100);
+        int nExp = Mng.I.MeUserInfo.UserTable.CharacterDic[nChrKey].exp;
+        int nNextExp = Mng.I.MeUserInfo.UserTable.CharacterDic[nChrKey].nextexp;
         SFAnimation.StartFillAnimation(nExp, nNextExp);
     }
     void Update()
