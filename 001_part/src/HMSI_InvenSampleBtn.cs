@@ -209,11 +209,13 @@ public class HMSI_InvenSampleBtn : MonoBehaviour
 			                                      false,
 			                                      E_H_POPUPWINDOWTYPE.E_OK);	
 			HEtcMng.I.AuthenticationRequest.SendLogFail(Mng.I.MeUserInfo.UserTable.user.ToString(), "OnSlotInvenAllFail() [HMSI_InvenSampleBtn.cs]");
+
+			isClick = false;
 		}
 	}
 
 	/// <summary>
-	/// Only the requesting cell shows the return-to-first-scene popup; isClick stays true here.
+	/// Only the requesting cell shows the return-to-first-scene popup, then clears isClick.
 	/// </summary>
 	void OnSlotInvenAllError ()
 	{
@@ -225,6 +227,8 @@ public class HMSI_InvenSampleBtn : MonoBehaviour
 			                                      27,
 			                                      false,
 			                                      E_H_POPUPWINDOWTYPE.E_OK);		
+
+			isClick = false;
 		}
 	}
 }
