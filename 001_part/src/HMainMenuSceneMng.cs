@@ -138,7 +138,7 @@ public class HMainMenuSceneMng : MonoBehaviour
 	
 	void	PopScene(State Scene)
 	{
-		ChangeSceneList.Remove(Scene);
+		ChangeSceneList.RemoveAt(ChangeSceneList.LastIndexOf(Scene));
 	}
 	
 	/// <summary>
@@ -181,8 +181,8 @@ public class HMainMenuSceneMng : MonoBehaviour
 			Debug.Log("Scene is NULL [BackChangeScene()/HMainMenuSceneMng.cs]");
 			return;
 		}
-		// Switch first, then pop. Remove takes out the first equal entry, which is not the last
-		// one when the same state appears twice.
+		// Switch first, then pop. The last equal entry is taken out, so a state that appears
+		// twice keeps its earlier place in the history.
 		ChangeSceneState(ChangeSceneList[nChSceneCount]);
 		PopScene(ChangeSceneList[nChSceneCount]);
 	}
