@@ -85,7 +85,10 @@ public class HUserBattleLobby1Scene : State
 		{
 			if (TempList.Contains(Name) == false)
 			{
-                HPrefabMng.I.DestroyPrefab(CreateRoomList[Name].RoomGame.name);
+                if (false == IsSlotButton(CreateRoomList[Name].RoomGame))
+                {
+                    HPrefabMng.I.DestroyPrefab(CreateRoomList[Name].RoomGame.name);
+                }
                 CreateRoomList.Remove(Name);
 				break;
 			}
@@ -190,8 +193,8 @@ public class HUserBattleLobby1Scene : State
 	}
 
     /// <summary>
-    /// Binds one room to the button for its page slot and records it under its room name; a name
-    /// already recorded keeps its first entry.
+    /// Binds one room to the button for its page slot and records it under its room name; the
+    /// entry replaces any earlier one for that name or that slot.
     /// </summary>
     void setRoom(int nRoomNumber, string sRoomName, int nPlayers, int nMaxPlayer, int nMapName, int nOneTeamNum, bool bOpen)
     {
@@ -246,10 +249,33 @@ public class HUserBattleLobby1Scene : State
         userRoomInfo.UIRoomModeLabel.text = HConfigMng.I.GetMultiLanguageText(E_H_MULTILANGUAGE_KIND.E_ETC, bOpen ? 32 : 31);
         userRoomInfo.UIRoomModeLabel.color = bOpen ? Color.green : Color.red;
 
-        if (false == CreateRoomList.ContainsKey(sRoomName))
+        string sStaleKey = null;
+        foreach (KeyValuePair<string, UserRoomInfo> pair in CreateRoomList)
         {
-            CreateRoomList.Add(sRoomName, userRoomInfo);
+            if (pair.Key != sRoomName && pair.Value.RoomGame == gam)
+            {
+                sStaleKey = pair.Key;
+                break;
+            }
         }
+        if (null != sStaleKey)
+        {
+            CreateRoomList.Remove(sStaleKey);
+        }
+
+        CreateRoomList[sRoomName] = userRoomInfo;
+    }
+
+    private bool IsSlotButton(GameObject gam)
+    {
+        for (int i = 0; i < 6; ++i)
+        {
+            if (RoomBtnGroup.RoomBtnList[i].gameObject == gam)
+            {
+                return true;
+            }
+        }
+        return false;
     }
     /// <summary>
     /// Builds a separate list button for a room under RoomList_OffsetGam and stops quietly if the
