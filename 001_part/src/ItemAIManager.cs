@@ -471,6 +471,11 @@ public class ItemAIManager : MonoBehaviour {
 
 				pPlayerMotion.cCharRoot.nLife += HealPt;
 
+				if (pPlayerMotion.cCharRoot.nLife > MaxLife) 
+				{
+					pPlayerMotion.cCharRoot.nLife = MaxLife;
+				}
+
 				pGameObject.GetComponentInChildren<DamageCreateUI>().SendMessage ("ShowDamage", HealPt);
 				Instantiate (HealEffect, vFront, Quaternion.identity);
 			}
