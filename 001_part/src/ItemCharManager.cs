@@ -386,6 +386,7 @@ public class ItemCharManager : MonoBehaviour
 			}
 			break;
 		case ItemEnum.STHEAL:
+			if(FindMyObject.I.MeObject == player)
 			{
 				StateGauge Gauge = GameObject.Find("MoveGauge").GetComponent<StateGauge>();
 				float max1 = cMotionMng.cCharRoot.GaugeBar.MaxState;
