@@ -49,12 +49,14 @@ public class JExpBar : MonoBehaviour {
             // reaches 1 when NowExp exceeds 1.
             AddBar.fillAmount = Mathf.Lerp(AddBar.fillAmount, NowExp, Time.deltaTime * 2);
           
-            // Reaching a full bar is treated as the level-up moment; this branch runs on every
-            // frame while the fill stays at or above 1.
-            if (AddBar.fillAmount >= 1)
+            // Reaching a full bar is treated as the level-up moment; when the bar is not restarted
+            // this branch runs only once.
+            if (AddBar.fillAmount >= 1 && bIsMaxLevel == false)
             {
                 if (Mng.I.MeUserInfo.UserTable.CharacterDic[sCharNum].level <= 20 && JGameDataMng.I.LevelUp)
                     ReSetBar();
+                else
+                    bIsMaxLevel = true;
 
                 DBottomRight_CharInfo.UpdateInformation();
 
