@@ -27,9 +27,13 @@ public class JGameTimer : MonoBehaviour
         {
             if (!GetTurnTimeStop())
             {
-                // While stopped, turntime is frozen but timeCheck does not move. With timeCheck
-                // 10, a stop at 13 and a resume at 20, turntime becomes 10.
+                // While stopped, turntime is frozen and timeCheck follows Time.time, so timing
+                // continues from the frozen value on resume.
                 turntime = Time.time - timeCheck;
+            }
+            else
+            {
+                timeCheck = Time.time - turntime;
             }
             
             // Fires once per turn, on the first frame past gameturnseconds (15 s by default),
