@@ -24,7 +24,7 @@ public class JResultConfirmBtn : MonoBehaviour {
     {
         if (Mng.I.MeUserInfo.GameMode == E_J_GAMEMODE.E_J_GAMEMODE_ADVENTURE)
         {
-            HEtcMng.I.eRoomScene = E_H_3_LOBBYSCENE.E_HMAINMENUSCENE;
+            HEtcMng.I.eLobbyScene = E_H_3_LOBBYSCENE.E_HMAINMENUSCENE;
 
             HEtcMng.I.LoadLevelAsync("3_Lobby");
         }
