@@ -95,7 +95,8 @@ public class JSelectBigChar : MonoBehaviour {
         charObj.transform.localScale = Temp1;
         charObj.transform.localPosition = Vector3.zero;
 
-        // charSprite still refers to the sprite of the first instance, not the one created here.
+        // charSprite now refers to the sprite of the instance created here.
+        charSprite = charObj.GetComponent<UISprite>();
         charSprite.enabled = true;  
     }
 }
