@@ -12,9 +12,9 @@ public class JSetRoomCharImg : MonoBehaviour {
 
 	void Start () 
     {
-        // TempcharNum is still its default 0 here, so this always sets charNum to 0 and the early
-        // return below skips drawing.
-        charNum = TempcharNum;
+        // Records the starting charNum so Update redraws only on later changes; 0 hits the early
+        // return below and skips drawing.
+        TempcharNum = charNum;
 
         string filePath = "0_Common/1_Prefabs/168SizeCharPrefab/JChar" + charNum.ToString() + "Prefab";                 //이건 HUWPS_UserBattleRoomSettingInMapListScrollView에서 Character 설정을 한 리스트 클릭했을 때 넘어오는 Prefab들을 가져오는 코드
         GameObject ResorcePrefab = (GameObject)Resources.Load(filePath, typeof(GameObject));                            //경로에 있는 프리팹 가져오기
