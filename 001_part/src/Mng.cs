@@ -196,8 +196,8 @@ public class Mng: MonoBehaviour{
 	//베이스 캐릭터 정보(스토어씬)
 	public GameCommon.PCharacter_Data GetCharInfoInStore(string sCharNum)
 	{
-		// The store variant for base characters matches on the level of the player's currently
-		// selected character, not the level of sCharNum. The result depends on what is equipped.
+		// The store variant for base characters matches on the level of the owned entry for
+		// sCharNum's base character; one not owned yet takes the selected character's level.
 		E_H_USERCHARSKINCHAR EType;
 		
 		if (IsSkinInfo(sCharNum) == true)
@@ -216,7 +216,9 @@ public class Mng: MonoBehaviour{
 			
 			short nCharNum = short.Parse(sCharNum);
 			
-			short nBaseCharNum = HEtcMng.I.CalcBaseCharNum(I.MeUserInfo.UserTable.character.ToString());
+			short nBaseCharNum = HEtcMng.I.CalcBaseCharNum(sCharNum);
+			if(I.MeUserInfo.UserTable.CharacterDic.ContainsKey(nBaseCharNum) == false)
+				nBaseCharNum = HEtcMng.I.CalcBaseCharNum(I.MeUserInfo.UserTable.character.ToString());
 			// Throws KeyNotFoundException if the selected character's base is not in CharacterDic.
 			byte bLevel = I.MeUserInfo.UserTable.CharacterDic[nBaseCharNum].level;
 

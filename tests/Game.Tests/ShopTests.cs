@@ -17,9 +17,11 @@ namespace Game.Tests
 		[Fact]
 		public void SelectingAnOwnedCharacterSavesItAndReturnsToTheMenu()
 		{
-			Lobby("312001", a => a.AddCharacter(1100));
+			Lobby("312001", a => { a.AddCharacter(1100); a.Characters[1100].Level = 3; });
 			Open<HMS_CharSelBtn>();
 			Engine.Click(GameObject.Find("1100(Clone)"));
+			// Its stats at its own level 3 (12 + 2 attack), not at the worn character's level 1.
+			Assert.Equal("14", GameObject.Find("ChStatusAttackValueLabel").GetComponent<UILabel>().text);
 			World.Click("HCS_SelectBtn");
 
 			Assert.True(Reply(() => HMainMenuSceneMng.I.GetCurrentScene() is HMainMenuScene));
