@@ -289,6 +289,10 @@ public class MoveButton : MonoBehaviour {
                 switch (phase)
                 {
                     case TouchPhaseEnum.BEGAN:   
+                        if (bJumpClick)
+                        {
+                            break;
+                        }
                         bJumpClick = ButtonObjectDownCollider(JumpButtonObject , count);
 
                         // In a network game a stunned press is thrown away so it cannot block
