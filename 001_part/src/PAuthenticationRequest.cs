@@ -259,7 +259,7 @@ public class PAuthenticationRequest : MonoBehaviour
         var encoding = new UTF8Encoding();
         var headers = new Hashtable();
         headers.Add("Content-Type", "text/json");
-        headers.Add("Content-Length", data.Length);
+        headers.Add("Content-Length", encoding.GetByteCount(data));
 
         url_Path = "http://203.0.113.57:26259/shootingfesta/" + url + "?temRand=" + Random.Range(0, 99999);
 
