@@ -187,7 +187,7 @@ public class PGameBattleRequest : MonoBehaviour
 		System.Text.Encoding encoding = new System.Text.UTF8Encoding();
 		Hashtable headers = new Hashtable();
 		headers.Add("Content-Type", "text/json");
-		headers.Add("Content-Length", data.Length);
+		headers.Add("Content-Length", encoding.GetByteCount(data));
 		url_Path = "http://203.0.113.57:26259/shootingfesta/" + url + "?temRand=" + UnityEngine.Random.Range(0, 99999);
 		WWW responseData = new WWW(url_Path, encoding.GetBytes(data), headers);
 		
