@@ -58,12 +58,12 @@ public class PNP_CharInfoBtn : MonoBehaviour
 
         // The popup is filled from Mng.I.MeUserInfo.UserTable.Ai, which the select reply is
         // expected to fill in.
-        CharinfoPopupSc.sFaceBookID = Mng.I.MeUserInfo.UserTable.Ai.fbid;
-
         GameCommon.PTypes_Friend UserInfo = Mng.I.MeUserInfo.UserTable.Ai;
 
         if (UserInfo != null)
         {
+            CharinfoPopupSc.sFaceBookID = UserInfo.fbid;
+
             CharinfoPopupSc.FPI_RankIconSprite.spriteName = "RankIcon" + HEtcMng.I.CalcRankImg(UserInfo.rank).ToString();
             CharinfoPopupSc.FPI_RankLevelSprite.spriteName = "RankNo" + HEtcMng.I.CalcRankNumImg(UserInfo.rank).ToString();
             CharinfoPopupSc.FPI_RankSphereSprite.spriteName = "RankSphere" + HEtcMng.I.CalcRankImg(UserInfo.rank).ToString();
