@@ -72,9 +72,10 @@ public class PrintTime : MonoBehaviour {
                 // "17".
                 PrintTimeText = (float)PhotonTimer.gameturnseconds - (float)PhotonTimer.turntime;
 
-                // TurnOver is reset every frame, so the !TurnOver test below always passes while
-                // time is running.
-                TurnOver = false;
+                // TurnOver is cleared only while time remains, so the turn is passed once per
+                // countdown.
+                if (PrintTimeText >= 0)
+                    TurnOver = false;
 
 				if ((PrintTimeText < 0) && (!TurnOver))
                 {
