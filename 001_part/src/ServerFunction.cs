@@ -513,7 +513,7 @@ public class ServerFunction : MonoBehaviour
 			switch(ItemNum)
 			{
 			case 3: //텔레포트
-				GameObject gameTail = (GameObject)Resources.Load("Prefabs/Game/Effect/ItemTail/Teleport_Tail") as GameObject;
+				GameObject gameTail = (GameObject)Resources.Load("5_Game/1_Prefabs/Effect/ItemTail/Teleport_Tail") as GameObject;
 				// The teleport tail spawns at this manager's position and then follows the missile
 				// through Tail.target.
 				GameObject gameTemp = (GameObject)Instantiate(gameTail, transform.position, Quaternion.identity);
