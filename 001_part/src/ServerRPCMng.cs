@@ -71,7 +71,7 @@ public class ServerRPCMng : Photon.MonoBehaviour {
                 if (ServerFunction.I.GetMasterControl()) {
                     if (Mng.I.MeUserInfo.cRoomInfo.nMapNum == 6) {
                         int num = Random.RandomRange(0, 6);
-                        SetRandomMapRPC(PhotonTargets.Others, num);
+                        SetRandomMapRPC(PhotonTargets.All, num);
                     }
                     Mng.I.MeUserInfo.SetGameLoading(0);
                     Mng.I.MeUserInfo.SetGameStartLoading(0);     // 방장 상태정보 초기화
