@@ -39,8 +39,8 @@ public class UserRoomInfo
     /// </summary>
     public void SetOneTeam(E_OT eChoice)
     {
-        // Without a connection nothing is stored, not even the local field.
-        if ( !PhotonNetwork.connected ) return;
+        // Without a connection and a room nothing is stored, not even the local field.
+        if ( !PhotonNetwork.connected || PhotonNetwork.room == null ) return;
         Room room = PhotonNetwork.room;
 
         eOneTeam = eChoice;
@@ -55,7 +55,7 @@ public class UserRoomInfo
     /// </summary>
     public E_OT GetOneTeam()
     {
-        if ( PhotonNetwork.connected )
+        if ( PhotonNetwork.connected && PhotonNetwork.room != null )
         {
             Room room = PhotonNetwork.room;
 
@@ -78,7 +78,7 @@ public class UserRoomInfo
             }
             return eOneTeam;
         }
-        // E_MAX means not connected.
+        // E_MAX means not connected or not in a room.
         return E_OT.E_MAX;
     }
 
@@ -87,7 +87,7 @@ public class UserRoomInfo
     /// </summary>
     public void SetQuickFind(E_QF eChoice)
     {
-        if ( !PhotonNetwork.connected ) return;
+        if ( !PhotonNetwork.connected || PhotonNetwork.room == null ) return;
         Room room = PhotonNetwork.room;
 
         eQuickFind = eChoice;
@@ -100,7 +100,7 @@ public class UserRoomInfo
     /// </summary>
     public E_QF GetQuickFind()
     {
-        if ( PhotonNetwork.connected )
+        if ( PhotonNetwork.connected && PhotonNetwork.room != null )
         {
             Room room = PhotonNetwork.room;
 
@@ -128,7 +128,7 @@ public class UserRoomInfo
     /// </summary>
     public void SetMapNum(int nNum)
     {
-        if ( !PhotonNetwork.connected ) return;
+        if ( !PhotonNetwork.connected || PhotonNetwork.room == null ) return;
         Room room = PhotonNetwork.room;
 
         nMapNum = nNum;
@@ -141,7 +141,7 @@ public class UserRoomInfo
     /// </summary>
     public int GetMapNum()
     {
-        if ( PhotonNetwork.connected )
+        if ( PhotonNetwork.connected && PhotonNetwork.room != null )
         {
             Room room = PhotonNetwork.room;
 
@@ -149,7 +149,7 @@ public class UserRoomInfo
             nMapNum = System.Convert.ToInt32( room.customProperties[ "MapNum" ] );
             return nMapNum;
         }
-        // -1000 signals not connected; a missing key gives 0 instead.
+        // -1000 signals not connected or not in a room; a missing key gives 0 instead.
         return -1000;
     }
 
