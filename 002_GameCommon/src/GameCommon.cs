@@ -81,7 +81,7 @@ namespace GameCommon
         public const string SlotSkill = "user/user_slot_skill.php";
         public const string InvenItem = "user/user_inven_item.php";
         public const string TicketTimeUpdate = "user/ticket_time_update.php";
-        public const string Attendance = "user/user_attendance.php.php";
+        public const string Attendance = "user/user_attendance.php";
         public const string SlotInvenAll = "user/user_slot_inven_all.php";
         public const string Mission = "user/user_mission.php";
         // Mail
