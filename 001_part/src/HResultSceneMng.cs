@@ -70,7 +70,7 @@ public class HResultSceneMng : MonoBehaviour
 
 	private void PopScene(State Scene)
 	{
-		ChangeSceneList.Remove(Scene);
+		ChangeSceneList.RemoveAt(ChangeSceneList.LastIndexOf(Scene));
 	}
     
     public void BackListClearAll()
