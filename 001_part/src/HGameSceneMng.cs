@@ -58,7 +58,7 @@ public class HGameSceneMng : MonoBehaviour
 
     void PopScene(State Scene)
     {
-        ChangeSceneList.Remove(Scene);     
+        ChangeSceneList.RemoveAt(ChangeSceneList.LastIndexOf(Scene));
     }
 
     /// <summary>
