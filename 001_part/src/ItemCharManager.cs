@@ -422,10 +422,15 @@ public class ItemCharManager : MonoBehaviour
 		case ItemEnum.HEAL_MISSILE:
 			{
 				int PlayerMaxLife = cMotionMng.cCharRoot.nMaxLife;
-				// Heal missile adds one eighth of max life and has no clamp, so life can pass max.
+				// Heal missile adds one eighth of max life, clamped to max.
 				int HealValue = PlayerMaxLife / 8;
 
 				cMotionMng.cCharRoot.nLife += HealValue;
+
+				if (cMotionMng.cCharRoot.nLife > PlayerMaxLife)
+				{
+					cMotionMng.cCharRoot.nLife = PlayerMaxLife;
+				}
 
 				player.GetComponentInChildren<DamageCreateUI>().SendMessage("ShowDamage", HealValue);
 				Instantiate(HealEffect, FrontPos, Quaternion.identity);
