@@ -37,7 +37,7 @@ public class JGameExitOkBtn : MonoBehaviour
 
 			GameSoundManager.BGM.GetComponent<AudioSource>().volume = 0.3f;
 
-			HEtcMng.I.eRoomScene = E_H_3_LOBBYSCENE.E_HMAINMENUSCENE;
+			HEtcMng.I.eLobbyScene = E_H_3_LOBBYSCENE.E_HMAINMENUSCENE;
 
 			GameObject.Find("SpawnMap").GetComponent<CCreateMap>().MapReset();
 			HEtcMng.I.LoadLevelAsync("3_Lobby");
