@@ -615,7 +615,7 @@ public class PShopRequest : MonoBehaviour {
 		Hashtable head = new Hashtable();
 		
 		head.Add("Content-Type","text/json");
-		head.Add("Content-Length",data.Length);
+		head.Add("Content-Length",utf8.GetByteCount(data));
 		
 		url_Path = "http://203.0.113.10:26259/shootingfesta/" + url + "?temRand=" + Random.Range(0, 99999);
 		
