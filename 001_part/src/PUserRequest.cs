@@ -214,7 +214,7 @@ public class PUserRequest : MonoBehaviour
 
         Hashtable headers = new Hashtable();
         headers.Add( "Content-Type", "text/json" );
-        headers.Add( "Content-Length", data.Length );
+        headers.Add( "Content-Length", encoding.GetByteCount( data ) );
 
         url_Path = "http://203.0.113.10:26259/shootingfesta/" + url + "?temRand=" + Random.Range(0, 99999);
 
