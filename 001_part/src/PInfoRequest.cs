@@ -133,7 +133,7 @@ public class PInfoRequest : MonoBehaviour
 		Encoding utf8 = new UTF8Encoding();
 		Hashtable hash = new Hashtable();
 		hash.Add("Content-Type", "text/json");
-		hash.Add("Content-Length", data.Length);
+		hash.Add("Content-Length", utf8.GetByteCount(data));
 		
 		url_Path = "http://203.0.113.10:26259/shootingfesta/"+ url +"?temRand=" + Random.Range(0, 99999);
 		
