@@ -16,14 +16,16 @@ namespace Game.Tests
 		public void BombBlockClearsTheBlocksAroundIt()
 		{
 			StartRound("adv-bomb");
-			DBlockMotionMng bomb = Block(3, 3);
-			DBlockMotionMng[] around = { Block(2, 3), Block(3, 2), Block(2, 2), Block(4, 3), Block(2, 4), Block(3, 4) };
+			DBlockMotionMng bomb = Block(4, 3);
+			// Its six neighbours, then the twelve cells around them.
+			DBlockMotionMng[] around = { Block(3, 3), Block(4, 2), Block(3, 2), Block(5, 3), Block(3, 4), Block(4, 4),
+				Block(2, 3), Block(2, 2), Block(3, 1), Block(4, 1), Block(5, 1), Block(5, 2), Block(6, 3), Block(5, 4), Block(5, 5), Block(4, 5), Block(3, 5), Block(2, 4) };
 
 			// What a tap on a bomb block does (DObjectCtrlMng); the popped blocks go back to the top.
 			bomb.SetObject(6);
 			bomb.pnKeyStates[5] = 1;
 
-			Assert.True(Engine.RunUntil(() => Array.TrueForAll(around, b => b.m_nYIndex <= 1), 30));
+			Assert.True(Popped(around));
 			Assert.True(Engine.RunUntil(() => bomb.m_nObjectIndex < 5, 60));
 			// The bomb, its six neighbours and the twelve cells around them.
 			Assert.Equal(19 * 19 * DObjectCtrlMng.I.NormalPerScore, DObjectCtrlMng.I.m_nScore);
