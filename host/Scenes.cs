@@ -1,5 +1,5 @@
 // Does Unity's part for the scenes: the .unity files are not in the project, so each scene is
-// built here from what the scripts show of it (JOBS.md §3): the scene's manager object with its
+// built here from what the scripts show of it: the scene's manager object with its
 // State components in the order of the scene's enum, and the named parent objects that the
 // scripts hang prefabs on. Boot() makes the managers that the first scene holds and that persist.
 using System;
