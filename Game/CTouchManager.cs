@@ -347,8 +347,8 @@ public class CTouchManager : MonoBehaviour
                     }
             }
 
-            // touchItem keeps the last touch of the loop, which the collider lookups then read as
-            // the current phase.
+            // touchItem keeps the last touch of the loop, which the collider lookups without a
+            // count then read as the current phase.
             touchCache[i] = touchItem;
         }
 
