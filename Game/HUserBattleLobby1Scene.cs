@@ -85,7 +85,7 @@ public class HUserBattleLobby1Scene : State
 		{
 			if (TempList.Contains(Name) == false)
 			{
-                if (false == IsSlotButton(CreateRoomList[Name].RoomGame))
+                if (false == RoomBtnGroup.RoomBtnList.Exists(Btn => Btn.gameObject == CreateRoomList[Name].RoomGame))
                 {
                     HPrefabMng.I.DestroyPrefab(CreateRoomList[Name].RoomGame.name);
                 }
@@ -264,18 +264,6 @@ public class HUserBattleLobby1Scene : State
         }
 
         CreateRoomList[sRoomName] = userRoomInfo;
-    }
-
-    private bool IsSlotButton(GameObject gam)
-    {
-        for (int i = 0; i < 6; ++i)
-        {
-            if (RoomBtnGroup.RoomBtnList[i].gameObject == gam)
-            {
-                return true;
-            }
-        }
-        return false;
     }
     /// <summary>
     /// Builds a separate list button for a room under RoomList_OffsetGam and stops quietly if the
