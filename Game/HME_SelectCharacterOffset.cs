@@ -28,13 +28,12 @@ public class HME_SelectCharacterOffset : MonoBehaviour
 	////////////////////////////////////////////////////////////////////////////////////////////
 	private void OnUpdateCharSpriteMessage()
 	{
-		// The character number is read again on each redraw, so the field starting at 0 does not
-		// choose the character.
-		nCurChrNum = Mng.I.MeUserInfo.UserTable.character;
-		
 		// The clone is destroyed before a new one is created, so repeated messages do not stack
 		// sprites.
 		HPrefabMng.I.DestroyPrefab("HMEMyRoomEquipScene" + nCurChrNum + "(Clone)");
+		// The character number is read again on each redraw, so the field starting at 0 does not
+		// choose the character.
+		nCurChrNum = Mng.I.MeUserInfo.UserTable.character;
 		// The new sprite is named "HMEMyRoomEquipScene" plus the character number so the next
 		// redraw can find and destroy it.
 		HPrefabMng.I.CreatePrefab(this.transform.name, E_H_RESOURCELOAD.E_CURRENTSCENE,

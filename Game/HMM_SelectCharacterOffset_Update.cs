@@ -17,10 +17,9 @@ public class HMM_SelectCharacterOffset_Update : MonoBehaviour
     /// </summary>
     private void OnUpdateCharSpriteMessage()
     {
-        nCurChrNum = Mng.I.MeUserInfo.UserTable.character;
-
-        // Uses the new number, so a sprite made for a previous character is not removed here.
+        // Uses the previous number, the one the old sprite was named for.
         HPrefabMng.I.DestroyPrefab(("MainMenuScene" + nCurChrNum) + "(Clone)");
+        nCurChrNum = Mng.I.MeUserInfo.UserTable.character;
 
        
         HPrefabMng.I.CreatePrefab(this.transform.name, E_H_RESOURCELOAD.E_CURRENTSCENE, ("HMCH_Sprite_" + nCurChrNum), -2.0f, ("MainMenuScene" + nCurChrNum), string.Empty);
