@@ -38,10 +38,10 @@ public class PFriendsResponse : MonoBehaviour
 					{
 						Mng.I.MeUserInfo.UserTable.FriendList.Add(friendInfo.fbid, friendInfo);	
 					}							
+					iResultCount++;
 				}
-				iNodeCount++;
 			}
-			iResultCount += xnList.Count;
+			iNodeCount += xnList.Count;
 			
 			// 수신받은 data 확인
 			if(iResultCount == iNodeCount)

@@ -83,6 +83,16 @@ namespace Game.Tests
 			Assert.Equal(HConfigMng.I.GetMultiLanguageText(E_H_MULTILANGUAGE_KIND.E_MESSAGE, 42), GameObject.Find("Line1Label").GetComponent<UILabel>().text);
 		}
 
+		[Fact]
+		public void FriendAddAllReplyWithARefusedFriendShowsTheFailPopup()
+		{
+			BuildLoginScene();
+
+			PFriendsResponse.ReceiveFriendAddALL("\"<server><friend><ret>-1</ret></friend></server>\"");
+
+			Assert.Equal(HConfigMng.I.GetMultiLanguageText(E_H_MULTILANGUAGE_KIND.E_MESSAGE, 26), GameObject.Find("Line1Label").GetComponent<UILabel>().text);
+		}
+
 		// The managers that persist from boot, started.
 		static void BuildAccount()
 		{
