@@ -176,6 +176,7 @@ public class PGameBattleRequest : MonoBehaviour
 		}
 		else
 		{
+			HEtcMng.I.SendResponseMessage(PGameNetworkingMessage.OnBattleGameResultError);
 			www.Dispose();
 			www = null;
 		}	
